@@ -1,0 +1,6 @@
+namespace Valnetor.PCsKeeper.Login.Logic
+{
+    internal class ConfigLogic
+    {
+    }
+}

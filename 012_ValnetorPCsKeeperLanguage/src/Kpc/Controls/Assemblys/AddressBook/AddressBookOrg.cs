@@ -1,0 +1,9 @@
+namespace Valnetor.PCsKeeper.Language.Kpc.Controls.Assemblys.AddressBook
+{
+    /// <summary>
+    /// 通讯录组织
+    /// </summary>
+    public class AddressBookOrg
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Valnetor.PCsKeeper.Language.Kpc.Controls.Assemblys
+{
+    /// <summary>
+    /// 选择框
+    /// </summary>
+    public class AddressBookWindow
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Valnetor.PCsKeeper.Language.Kpc.Controls.ImWindow
+{
+    /// <summary>
+    /// 消息窗体
+    /// </summary>
+    public class ImForm
+    {
+    }
+}

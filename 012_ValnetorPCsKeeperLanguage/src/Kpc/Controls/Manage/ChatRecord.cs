@@ -1,0 +1,9 @@
+namespace Valnetor.PCsKeeper.Language.Kpc.Controls.Manage
+{
+    /// <summary>
+    /// 聊天记录
+    /// </summary>
+    public class ChatRecord
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Valnetor.PCsKeeper.Language.Kpc.Controls
+{
+    /// <summary>
+    /// 跟新提示
+    /// </summary>
+    public class UpdateTip
+    {
+    }
+}
