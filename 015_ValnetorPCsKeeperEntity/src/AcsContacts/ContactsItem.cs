@@ -4,7 +4,7 @@
  * Contacts list. It links children to this node by Pid and tells people from units by Col. It then
  * recurses into every child unit.
  */
-using Valnetor.PCsKeeper.Json;
+using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -3,7 +3,7 @@
  * from Contacts rows, copying id, name, avatar, local avatar path, company, position, staff
  * number, PowerPackage and Sort.
  */
-using Valnetor.PCsKeeper.Json;
+using Newtonsoft.Json;
 using System;
 
 namespace Valnetor.PCsKeeper.Entity.AcsContacts

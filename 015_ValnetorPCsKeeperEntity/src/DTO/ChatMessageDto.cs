@@ -2,7 +2,7 @@
  * Transport shape of one chat message with lower-case property names. The numeric fields are
  * nullable ints, so an absent value stays null instead of zero.
  */
-using Valnetor.PCsKeeper.Json;
+using Newtonsoft.Json;
 
 namespace Valnetor.PCsKeeper.Entity.Dto
 {

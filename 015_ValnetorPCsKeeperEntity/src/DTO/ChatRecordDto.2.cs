@@ -3,7 +3,7 @@
  * The list stays null until assigned.
  */
 using Valnetor.PCsKeeper.Entity.Im;
-using Valnetor.PCsKeeper.Json;
+using Newtonsoft.Json;
 using System.Collections.Generic;
 
 namespace Valnetor.PCsKeeper.Entity.Dto

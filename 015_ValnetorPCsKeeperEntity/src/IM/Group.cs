@@ -4,7 +4,7 @@
  */
 using System;
 using System.Collections.Generic;
-using Valnetor.PCsKeeper.Json;
+using Newtonsoft.Json;
 namespace Valnetor.PCsKeeper.Entity.Im
 {
     [JsonObject(MemberSerialization.OptOut)]

@@ -5,7 +5,7 @@
  * starts at DateTime.MinValue. ShutUpUntil starts as an empty string, not "0".
  */
 using System;
-using Valnetor.PCsKeeper.Json;
+using Newtonsoft.Json;
 
 namespace Valnetor.PCsKeeper.Entity.Im
 {
