@@ -33,7 +33,7 @@ namespace Valnetor.PCsKeeper.Controls
     /// (myScrollBar) and positions the AutoScroll panels from their slider percentage instead of
     /// showing the panels' native scrollbars.
     /// </summary>
-    internal class Organization : ShadowForm
+    internal partial class Contact : ShadowForm
     {
         #region property
 
@@ -139,7 +139,7 @@ namespace Valnetor.PCsKeeper.Controls
         /// Organization_Load() starts the first LoadData thread, so the department tree begins
         /// loading as soon as the form is constructed.
         /// </summary>
-        internal Organization()
+        internal Contact()
         {
             InitializeComponent();
             _TH = new ThreadEntrustment(this);
@@ -853,6 +853,7 @@ namespace Valnetor.PCsKeeper.Controls
                     _TH.SetControlName(organizationUser, "organizationUser" + item.UserId);
                     _TH.SetControlSize(organizationUser, new Size(280, 40));
                     organizationUser.Tag = item.UserId;
+                    organizationUser.Enabled = !_DisableItems.Contains(item.UserId);
                     _TH.SetControlDockStyle(organizationUser, DockStyle.Top);
                     organizationUser.GotFocus += new EventHandler(organizationUser_MouseEnter);
                     organizationUser.LostFocus += new EventHandler(organizationUser_MouseLeave);
@@ -1257,7 +1258,7 @@ namespace Valnetor.PCsKeeper.Controls
         /// </summary>
         private void Organization_Load(object sender, EventArgs e)
         {
-            _TH.SetControlRegion(this, Logic.RoundRectOperation.DrawRoundRect(this.Width, this.Height, 12));
+            _TH.SetControlRegion(this, Logic.Customontrol.RoundRectOperation.DrawRoundRect(this.Width, this.Height, 12));
             _TH.SetControlRegion(PicSearchClose, GetPse(PicSearchClose));
         }
 

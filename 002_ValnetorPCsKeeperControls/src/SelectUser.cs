@@ -289,7 +289,7 @@ namespace Valnetor.PCsKeeper.Controls
             _TH.SetControlBackgroundImage(Btcan, ResourceSkpeeperManager.GetImage("cancel_btn_nor"));
             _TH.SetControlVisibleandEnabled(PicSearchClose, false);
 
-            _TH.SetControlRegion(this, RoundRectOperation.DrawRoundRect(Width, Height, 12));
+            _TH.SetControlRegion(this, Logic.Customontrol.RoundRectOperation.DrawRoundRect(Width, Height, 12));
             // Clips the clear-search icon to a circle so clicks on its corners miss it.
             _TH.SetControlRegion(PicSearchClose, GetPse(PicSearchClose));
         }

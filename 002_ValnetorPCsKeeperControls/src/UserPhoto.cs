@@ -114,8 +114,8 @@ namespace Valnetor.PCsKeeper.Controls
             _TH.SetControlRegion(NextPicture, GetPse(NextPicture));
             // The toolbar and the close button get rounded-rectangle regions from
             // RoundRectOperation, with corner values 10 and 6.
-            _TH.SetControlRegion(BottomPanel, RoundRectOperation.DrawRoundRect(BottomPanel.Width, BottomPanel.Height, 10));
-            _TH.SetControlRegion(ClosePicture, RoundRectOperation.DrawRoundRect(ClosePicture.Width, ClosePicture.Height, 6));
+            _TH.SetControlRegion(BottomPanel, Logic.Customontrol.RoundRectOperation.DrawRoundRect(BottomPanel.Width, BottomPanel.Height, 10));
+            _TH.SetControlRegion(ClosePicture, Logic.Customontrol.RoundRectOperation.DrawRoundRect(ClosePicture.Width, ClosePicture.Height, 6));
         }
 
         /// <summary>

@@ -14,7 +14,6 @@ using Valnetor.PCsKeeper.Entity.API;
 using Valnetor.PCsKeeper.Entity.Config;
 using Valnetor.PCsKeeper.Entity.Tcp;
 using Valnetor.PCsKeeper.Logic.Mail;
-using Valnetor.PCsKeeper.Logic.Mail.Model;
 using Valnetor.PCsKeeper.Public;
 using Valnetor.PCsKeeper.Public.Helper;
 using System.Text;

@@ -14,6 +14,7 @@ using System.Threading;
 using System.Windows.Forms;
 using Valnetor.PCsKeeper.Logic.Mail;
 using Valnetor.PCsKeeper.Public;
+using Json = Newtonsoft.Json;
 
 namespace Valnetor.PCsKeeper.Logic
 {

@@ -7,7 +7,6 @@
  * before FillDraft, CancelDraft, UpdateRead or a draft-preserving FillMessage runs.
  */
 using System;
-using Valnetor.PCsKeeper.Entity.Messages;
 using Valnetor.PCsKeeper.Logic.IM;
 
 namespace Valnetor.PCsKeeper.Logic

@@ -63,13 +63,13 @@ namespace Valnetor.PCsKeeper.DataOperation.DataLogic
         }
 
         /// <summary>
-        /// The id list is sent as the single UserId parameter, so one statement covers all of them.
+        /// The id list is sent as the userIds parameter, so one statement covers all of them.
         /// </summary>
         public int Delete( List<string> userIds )
         {
             int result =SQLiteHelper.Execute(SQLText.DeleteContacts, new
             {
-                UserId = userIds
+                userIds = userIds
             });
             return result;
         }
@@ -215,7 +215,7 @@ namespace Valnetor.PCsKeeper.DataOperation.DataLogic
             // Only the ids of contacts whose name matches "%keyword%" come back here.
             var ids =SQLiteHelper.QueryList<string>(SQLText.SearchIMContacts, new
             {
-                Name = "%" + keyword + "%"
+                keyword = "%" + keyword + "%"
             });
 
             // When nothing matches, an empty list is returned before any ancestor lookup.
@@ -238,7 +238,7 @@ namespace Valnetor.PCsKeeper.DataOperation.DataLogic
             // Each pass loads the rows for the current ids and then recurses on their Pids,
             // climbing one level per query. It stops when a pass finds no rows, that is, when the
             // Pids point at no stored contact.
-            var data =SQLiteHelper.QueryList<ApiContact>(SQLText.SelectInIMContacts, new { UserId = ids });
+            var data =SQLiteHelper.QueryList<ApiContact>(SQLText.SelectInIMContacts, new { ids = ids });
             if ( data.Count > 0 )
             {
                 list.AddRange(data);
@@ -252,7 +252,7 @@ namespace Valnetor.PCsKeeper.DataOperation.DataLogic
             // Search in SearchLogic calls this for the user part of its results.
             var data =SQLiteHelper.QueryList<SearchUserDTO>(SQLText.SearchUser, new
             {
-                Name = "%" + keyword + "%"
+                keyword = "%" + keyword + "%"
             });
             return data;
         }
@@ -279,11 +279,11 @@ namespace Valnetor.PCsKeeper.DataOperation.DataLogic
 
         public List<ApiContact> QueryUserList( List<string> userIds )
         {
-            // The id list is sent as the single UserId parameter, so all the users come back in
+            // The id list is sent as the userIds parameter, so all the users come back in
             // one query.
             var result =SQLiteHelper.QueryList<ApiContact>(SQLText.QueryUserList, new
             {
-                UserId = userIds
+                userIds = userIds
             });
             return result;
         }
@@ -305,10 +305,10 @@ namespace Valnetor.PCsKeeper.DataOperation.DataLogic
         /// <returns></returns>
         public List<UserPositionDTO> QueryUserPositionList(List<string> userList)
         {
-            // Same pattern as QueryUserList: the whole id list is sent as one UserId parameter.
+            // Same pattern as QueryUserList: the whole id list is sent as one userIds parameter.
             var result =SQLiteHelper.QueryList<UserPositionDTO>(SQLText.QueryUserPositionList, new
             {
-                UserId = userList
+                userIds = userList
             });
             return result;
         }

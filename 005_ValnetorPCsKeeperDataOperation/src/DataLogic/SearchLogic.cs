@@ -20,7 +20,7 @@ namespace Valnetor.PCsKeeper.DataOperation.DataLogic
         {
             var searchGroupDTO =SQLiteHelper.QueryList<SearchGroupDTO>(SQLText.SearchGroup, new
             {
-                Name = "%" + keyword + "%"
+                keyword = "%" + keyword + "%"
             });
 
             // The anonymous key compares GroupId, GroupName and GroupPic by value. So rows (g1,
@@ -44,7 +44,7 @@ namespace Valnetor.PCsKeeper.DataOperation.DataLogic
         {
             var allChat =SQLiteHelper.QueryList<SearchAllChatRecordDTO>(SQLText.SearchAllChatRecord, new
             {
-                Name = "%" + keyword + "%"
+                keyword = "%" + keyword + "%"
             });
             return allChat;
         }
@@ -53,7 +53,7 @@ namespace Valnetor.PCsKeeper.DataOperation.DataLogic
         {
             var conversation =SQLiteHelper.QueryList<SearchUserDTO>(SQLText.SearchConversation, new
             {
-                Name = "%" + keyword + "%"
+                keyword = "%" + keyword + "%"
             });
             return conversation;
         }

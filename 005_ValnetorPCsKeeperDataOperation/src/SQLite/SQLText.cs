@@ -483,7 +483,7 @@ namespace Valnetor.PCsKeeper.DataOperation.SQLite
         /// <summary>
         /// 搜索群
         /// </summary>
-        internal static readonly string SearchGroup = "select gm.UserId,gm.UserName,gi.GroupName,gi.GroupId,gi.LocalUrl from groupmember as gm  inner join groupinfo as gi on gm.GroupId=gi.GroupId where gm.UserName like @keyword";
+        internal static readonly string SearchGroup = "select gm.UserId,gm.UserName,gi.GroupName,gi.GroupId,gi.LocalUrl as GroupPic from groupmember as gm  inner join groupinfo as gi on gm.GroupId=gi.GroupId where gm.UserName like @keyword";
         #endregion
 
         #region 搜索聊天会话

@@ -76,17 +76,15 @@ namespace Valnetor.PCsKeeper.DataOperation.SQLite
                 SQLiteConnection.CreateFile(filetPath);
             }
 
-            // Every later connection uses this string, including the password constant.
-            connetionStr = "Data Source=" + filetPath + ";Version=3;Password=" + SQLITEPASSWORD;
+            // Every later connection uses this string. SQLite's Linux build has no encryption codec
+            // (no sqlite3_key), so the file is left without the password.
+            connetionStr = "Data Source=" + filetPath + ";Version=3";
 
-            // A short-lived connection opens the file once and applies the same password that all
-            // later connections supply.
+            // A short-lived connection opens the file once.
             using (SQLiteConnection conn = new SQLiteConnection(connetionStr))
             {
                 ////打开连接
                 conn.Open();
-                ////设置密码
-                conn.ChangePassword(SQLITEPASSWORD);
             }
         }
 

@@ -7,7 +7,7 @@ using System.Configuration;
 using Valnetor.PCsKeeper.Update.Public;
 using Valnetor.PCsKeeper.Update.Entity;
 using Valnetor.PCsKeeper.SignalCommunication.Client;
-using Valnetor.PCsKeeper.Json;
+using Newtonsoft.Json;
 using Valnetor.PCsKeeper.UpdateService.Logic;
 using nMXDCuX4FA2o4SQvSS;
 
@@ -25,6 +25,10 @@ namespace ClientConnection
         /// 客户端响应
         /// </summary>
         internal event ResponseHandler RepClient;
+
+        internal void AddResponseHandler(ResponseHandler handler) { RepClient += handler; }
+
+        internal void RemoveResponseHandler(ResponseHandler handler) { RepClient -= handler; }
 
         Request ClientSocket { get; set; }
         bool IsDisConnect { get; set; }

@@ -6,7 +6,7 @@ using System.Configuration;
 using Valnetor.PCsKeeper.SignalCommunication.Server;
 using Valnetor.PCsKeeper.Update.Entity;
 using Valnetor.PCsKeeper.Update.Public;
-using Valnetor.PCsKeeper.Json;
+using Newtonsoft.Json;
 using nMXDCuX4FA2o4SQvSS;
 
 namespace SocketServer
@@ -20,7 +20,7 @@ namespace SocketServer
         /// <summary>
         /// 启动 TCP 服务
         /// </summary>
-        internal void Start()
+        internal void Start2()
         {
             Stop2();
             ServerSocket = new SocketManager(20, 1024 * 100);

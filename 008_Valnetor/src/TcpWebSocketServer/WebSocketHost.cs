@@ -378,6 +378,10 @@ namespace TcpWebSocketServer
         /// 通知：收到浏览器发送的数据时触发
         /// </summary>
         internal event MessageReceivedHandler MessageReceived;
+
+        internal void AddMessageReceived(MessageReceivedHandler handler) { MessageReceived += handler; }
+
+        internal void RemoveMessageReceived(MessageReceivedHandler handler) { MessageReceived -= handler; }
         #endregion
     }
 }

@@ -9,7 +9,7 @@ using Valnetor.Token;
 using ClientConnection;
 using SocketServer;
 using TcpWebSocketServer;
-using Json = Valnetor.PCsKeeper.Json;
+using Json = Newtonsoft.Json;
 using Public = Valnetor.PCsKeeper.Update.Public;
 using Tcp = Valnetor.PCsKeeper.SignalCommunication;
 using Client = Valnetor.PCsKeeper.UpdateService.Logic;
@@ -52,22 +52,22 @@ namespace UpdateCore
             webSocketHost.Stop();
         }
 
-        internal bool IsResponseValid(Entity.TcpResponse e)
+        internal bool SendMessageToServer(Entity.TcpResponse e)
         {
             return clientConnector.SendResponse(e);
         }
 
-        internal bool IsLinked()
+        internal bool IsOpenService()
         {
             return clientConnector.IsConnected();
         }
 
-        internal bool CanProcess(Entity.TcpResponse e, Tcp.Server.AsyncUserToken o)
+        internal bool SendMessageToServer(Entity.TcpResponse e, Tcp.Server.AsyncUserToken o)
         {
             return serverHost.SendTcpResponse(e, o);
         }
 
-        internal void HandleResponse(Entity.TcpResponse e)
+        internal void SendMessageToService(Entity.TcpResponse e)
         {
 
             serverHost.Broadcast(e);

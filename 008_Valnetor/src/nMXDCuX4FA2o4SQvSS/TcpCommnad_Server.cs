@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using System.Text;
-using Valnetor.PCsKeeper.Json;
+using Newtonsoft.Json;
 using Valnetor.PCsKeeper.SignalCommunication.Server;
 using Valnetor.PCsKeeper.Update.Entity;
 using Valnetor.PCsKeeper.Update.Public;
@@ -9,9 +9,9 @@ using Valnetor.PCsKeeper.UpdateService.Logic;
 
 namespace nMXDCuX4FA2o4SQvSS
 {
-    class TcpCommnad_Server
+    class DaemonLogic
     {
-        internal void Handle(TcpResponse e, AsyncUserToken o)
+        internal void ReceiveVCData(TcpResponse e, AsyncUserToken o)
         {
             switch (e.Code)
             {
@@ -127,9 +127,9 @@ namespace nMXDCuX4FA2o4SQvSS
                 if (e.Data.ContainsKey("UpdateInfo"))
                 {
                     var updateInfo = JsonConvert.DeserializeObject<ClientUpdateInfo>(e.Data["UpdateInfo"].ToString());
-                    ReadcOrReadFile.WriteFile(Config.BaseDirectory + "LatestVersion", new Base64Crypt().Encode(updateInfo.VersionNo));
+                    ReadcOrReadFile.WriteFile(Config.BaseDirectory + "LatestVersion.php", new Base64Crypt().Encode(updateInfo.VersionNo));
                     ReadcOrReadFile.WriteFile(Config.BaseDirectory + "LastVersion", new Base64Crypt().Encode(updateInfo.VersionNo));
-                    ReadcOrReadFile.WriteFile(Config.BaseDirectory + "CurrentVersion", new Base64Crypt().Encode(updateInfo.VersionNo));
+                    ReadcOrReadFile.WriteFile(Config.BaseDirectory + "CurrentVersion.php", new Base64Crypt().Encode(updateInfo.VersionNo));
                     var legacyDirectory = new DirectoryInfo(Config.BaseDirectory + Config.Legacy);
                     if (legacyDirectory.Exists)
                         legacyDirectory.Delete(true);

@@ -13,10 +13,9 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
-using Valnetor.PCsKeeper.Json;
+using Newtonsoft.Json;
 using Valnetor.PCsKeeper.SignalCommunication.Client;
 using Valnetor.PCsKeeper.Update.Entity;
-using Valnetor.PCsKeeper.Update.Entity.Common;
 using Valnetor.PCsKeeper.Update.Public;
 
 namespace ServerLink
@@ -184,6 +183,9 @@ namespace ServerLink
         {
             try
             {
+                // The setting ServerIP, when present, names the service's address (127.0.0.1 here).
+                if (!String.IsNullOrEmpty(ConfigurationManager.AppSettings["ServerIP"])) return ConfigurationManager.AppSettings["ServerIP"];
+
                 IPHostEntry ipEntry = Dns.GetHostEntry(Dns.GetHostName());
 
                 // Returns the first IPv4 entry other than the single excluded literal; IPv6
@@ -216,8 +218,8 @@ namespace ServerLink
             tcpResponse.Type = ServerType.ClientProjects;
 
             // The payload is a UserInfoModel whose nickname and user ID are both empty strings,
-            // stored under the key EventName.
-            tcpResponse.Data.Add("EventName", new UserInfoModel() { Nickname = String.Empty, UserID = String.Empty });
+            // stored under the key the service reads it by.
+            tcpResponse.Data.Add(Constant.USER_INFO_KEY, new UserInfoModel() { Nickname = String.Empty, UserID = String.Empty });
 
             _tcpRequest.Send(tcpResponse);
         }

@@ -12,11 +12,10 @@
 using Valnetor.PCsKeeper.Communication.WebApi;
 using Valnetor.PCsKeeper.DataOperation.DataLogic;
 using Valnetor.PCsKeeper.Entity;
-using Valnetor.PCsKeeper.Entity.API.Request;
 using Valnetor.PCsKeeper.Entity.API.Response;
 using Valnetor.PCsKeeper.Entity.DataBase;
 using Valnetor.PCsKeeper.Entity.Tcp;
-using Valnetor.PCsKeeper.Json;
+using Newtonsoft.Json;
 using Valnetor.PCsKeeper.Logic.Common;
 using Valnetor.PCsKeeper.Logic.Mail;
 using Valnetor.PCsKeeper.Logic.Tcp;

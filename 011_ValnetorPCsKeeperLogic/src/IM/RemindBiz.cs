@@ -17,7 +17,7 @@ using Valnetor.PCsKeeper.Entity.DataBase;
 using Valnetor.PCsKeeper.Entity.DTO;
 using Valnetor.PCsKeeper.Entity.Tcp;
 using Valnetor.PCsKeeper.Entity.Tcp.Response;
-using Valnetor.PCsKeeper.Json;
+using Newtonsoft.Json;
 using Valnetor.PCsKeeper.Logic.Common;
 using Valnetor.PCsKeeper.Public;
 using Valnetor.PCsKeeper.Public.Extentions;

@@ -4,7 +4,7 @@
  */
 using System.Net.Sockets;
 
-namespace Valnetor.PCsKeeper.Logic.Update
+namespace Valnetor.PCsKeeper.SignalCommunication.Client
 {
     internal class MySocketEventArgs : SocketAsyncEventArgs
     {

@@ -10,8 +10,9 @@ using System.Net.Sockets;
 using System.Text;
 
 using System.Timers;
+using Valnetor.PCsKeeper.Update.Entity;
 
-namespace Valnetor.PCsKeeper.Logic.Update
+namespace Valnetor.PCsKeeper.SignalCommunication.Client
     {
     /// <summary>
     /// 用于指示向服务器发起的内容请求和应答
@@ -176,7 +177,7 @@ namespace Valnetor.PCsKeeper.Logic.Update
             try
             {
                 // 转换对象为 Base64 编码
-                result = Send(new Logic.Win32.Base64Crypt().Encode(Valnetor.PCsKeeper.Json.JsonConvert.SerializeObject(request)));
+                result = Send(new Valnetor.PCsKeeper.Update.Public.Base64Crypt().Encode(Newtonsoft.Json.JsonConvert.SerializeObject(request)));
             }
             catch
             {

@@ -24,5 +24,6 @@ namespace Valnetor.PCsKeeper.Entity.DataBase
         /// 离线
         /// </summary>
         Offline = 4,
+        SingleChat = Single,
     }
 }

@@ -18,6 +18,9 @@ namespace Valnetor.PCsKeeper.Entity.IM
         /// 查询记录
         /// </summary>
         ViewChatRecords = 3,
-        Info = 4
+        Info = 4,
+        // The names the client's windows use (another version).
+        None = 0, User = LookAtTheDetails, Group = LookGropAtTheDetails,
+        Order = ViewChatRecords, HistoricalChatMessageDisplay = ViewChatRecords, ChatList = ViewChatRecords, locationChatRecord = ViewChatRecords,
     }
 }

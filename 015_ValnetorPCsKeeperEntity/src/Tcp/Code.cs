@@ -117,6 +117,16 @@ namespace Valnetor.PCsKeeper.Entity.Tcp
         /// </summary>
         [Description("提醒通知")]
         RemindNoctice = 6100,
+        // The names the client's TCP and IM code use (another version), with the values above.
+        Sn6001_71 = Heartbeat, Sn6002_71 = SocketLogin, Sn6003_72 = SingleChat, Sn6005_75 = GroupChat, Sn6006_70 = GroupBuild,
+        Sn6008_71 = GroupLeave, Sn6009_73 = GroupAdd, Sn6010_76 = GroupTransfer, Sn6013_18 = OfflineChat,
+        Sn6018_18 = GroupPhotoModify, Sn6019_77 = GroupNameModify, Sn6028_77 = MessageRecall, Sn6080_159 = GroupDissolve,
+        Sn6081_151 = SingleChatDone, Sn_6034 = ClearUnReadNumber, Sn_6100 = RemindNoctice,
+        SingleCmd = SingleChat, SendChatMessage = SingleChat, SingleChatDoneCmd = SingleChatDone, ReadState = SingleChatDone,
+        BuildGroup = GroupBuild, CreateGroupOfflineNotice = GroupBuild, RemoveGroupMember = GroupLeave,
+        AddGroup = GroupAdd, GroupChangeNotice = GroupAdd, ModifyGroupName = GroupNameModify, DissolveGroup = GroupDissolve,
+        RecallSendChatMessage = MessageRecall, AsyncConversation = ClearUnReadNumber,
+        AddFriendRequest = 6016, AddFriendRequestSuccess = 6017,
     }
     /// <summary>
     /// Send is -1, a state of its own apart from the 0 and 1 that report failure and success, so a

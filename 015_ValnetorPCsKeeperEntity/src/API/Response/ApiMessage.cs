@@ -19,7 +19,8 @@ namespace Valnetor.PCsKeeper.Entity.API.Response
         GroupChat,//群聊
         FinanceRemind,//财务提醒
         GroupSend,//群发
-        Tips//后台推送类型
+        Tips,//后台推送类型
+        Person = SingleChat, Single = SingleChat, Group = GroupChat, Service = Tips,
     }
     public class ApiMessage:ICloneable
     {

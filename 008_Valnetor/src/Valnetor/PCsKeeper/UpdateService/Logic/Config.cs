@@ -10,6 +10,7 @@ using System.Collections.Generic;
 using System.IO;
 using Valnetor.PCsKeeper.Update.Entity;
 using Valnetor.PCsKeeper.Update.Public;
+using StringTable;
 
 namespace Valnetor.PCsKeeper.UpdateService.Logic
 {
@@ -42,9 +43,30 @@ namespace Valnetor.PCsKeeper.UpdateService.Logic
 
         /// <summary>
         /// File paths are built by appending file names directly to this value, so it must end in a
-        /// directory separator.
+        /// directory separator (mono-service gives the base without one).
         /// </summary>
-        public static string BaseDirectory = AppDomain.CurrentDomain.BaseDirectory;
+        public static string BaseDirectory = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\') + Path.DirectorySeparatorChar;
+
+        /// <summary>
+        /// 更新包目录: the folder UpdateManager writes each version's UpdateInfo to (the same hidden
+        /// name), ending in a separator. AppConfigure.xml and the update hand-off file sit there too.
+        /// </summary>
+        public static string PackageFolder = LocalizedStrings.GetString(1744) + "/";
+
+        /// <summary>
+        /// 版本文件名: "{version}" + this is a version's UpdateInfo; alone it names the hand-off file.
+        /// </summary>
+        public static string LastVersionFileName = LocalizedStrings.GetString(1756);
+
+        /// <summary>
+        /// The updater's download folder beside the service, removed once an update is finished.
+        /// </summary>
+        public static string Legacy = "InstallTem";
+
+        /// <summary>
+        /// The update hand-off file, removed once an update is finished.
+        /// </summary>
+        public static string DownloadFileName = PackageFolder + LastVersionFileName;
 
         public static bool IsNetworkIsAvailable { get; set; }
 

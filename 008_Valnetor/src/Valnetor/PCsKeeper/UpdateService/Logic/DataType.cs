@@ -5,7 +5,7 @@
 using Valnetor.PCsKeeper.Update.Entity;
 using Valnetor.PCsKeeper.Update.Public;
 using System.IO;
-using Valnetor.PCsKeeper.Json;
+using Newtonsoft.Json;
 using Valnetor.PCsKeeper.UpdateService.Logic;
 using System.Web;
 namespace Valnetor.PCsKeeper.UpdateService.Logic

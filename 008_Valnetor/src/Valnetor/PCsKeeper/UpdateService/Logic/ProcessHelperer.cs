@@ -49,9 +49,9 @@ namespace Valnetor.PCsKeeper.UpdateService.Logic
             // Killing comes first because KillProcess matches by name. Run after the launch, it
             // would also end the instance just started.
             KillServiceProcess();
-            // _updatingExePath is the service's own base directory, so this starts the copy that
+            // _updatingExePath is the service's own base directory, so this starts the updater that
             // sits beside the service.
-            Create(Path.Combine(_updatingExePath, "Valnetor.PCsKeeper.exe"));
+            Create(Path.Combine(_updatingExePath, WindowsService.PCsKeeper_User_ExeName));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

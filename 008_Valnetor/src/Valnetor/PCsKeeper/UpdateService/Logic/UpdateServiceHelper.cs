@@ -44,7 +44,7 @@ namespace Valnetor.PCsKeeper.UpdateService.Logic
                 TcpResponse response = new TcpResponse(TcpCode.Exception);
                 response.Type = ServerType.PCsKeeperService;
                 response.Data.Add("Exception", info);
-                Client.IsResponseValid(response);
+                Client.SendMessageToServer(response);
             }
             catch (Exception exception)
             {

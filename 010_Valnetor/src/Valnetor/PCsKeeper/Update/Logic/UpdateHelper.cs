@@ -125,7 +125,7 @@ namespace Valnetor.PCsKeeper.Update.Logic
             {
                 TcpResponse resp = new TcpResponse(TcpCode.UpdateOk);
                 resp.Type = ServerType.UpdateLogicServer;
-                resp.Data.Add("ClientUpdateInfo", _ClientUpdateInfo);
+                resp.Data.Add("UpdateInfo", _ClientUpdateInfo);
 
                 ReadcOrReadFile.WriteFile(UpdateConfigLoader.BaseDirectory + "VERSION_FILE_1", new Base64Crypt().Encode(_ClientUpdateInfo.VersionNo));
                 ReadcOrReadFile.WriteFile(UpdateConfigLoader.BaseDirectory + "VERSION_FILE_2", new Base64Crypt().Encode(_ClientUpdateInfo.VersionNo));
