@@ -1,19 +1,7 @@
-using Valnetor.PCsKeeper.Controls.Lan;
-using Valnetor.PCsKeeper.Controls.LocalFile;
-using Valnetor.PCsKeeper.Controls.Main;
 using Valnetor.PCsKeeper.Entity;
 using Valnetor.PCsKeeper.Entity.DTO;
-using Valnetor.PCsKeeper.FX.UI;
-using Valnetor.PCsKeeper.Json;
-using Valnetor.PCsKeeper.Json.Bll;
-using Valnetor.PCsKeeper.Json.Modal;
 using Valnetor.PCsKeeper.Language;
 using Valnetor.PCsKeeper.Logic;
-using Valnetor.PCsKeeper.Logic.DTO;
-using Valnetor.PCsKeeper.Logic.DTO.Message;
-using Valnetor.PCsKeeper.Logic.InterData;
-using Valnetor.PCsKeeper.PublicData;
-using Valnetor.PCsKeeper.Resources.image;
 using System.Windows.Forms;
 
 namespace Valnetor.PCsKeeper.Controls

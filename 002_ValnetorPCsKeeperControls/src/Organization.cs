@@ -9,7 +9,6 @@
  * while a reload runs, GlobaVariable.IsShowOrganization for visibility, and IsSeach for search
  * mode.
  */
-using Valnetor.PCsKeeper.FX;
 using Valnetor.PCsKeeper.Language;
 using Valnetor.PCsKeeper.Logic;
 using Valnetor.PCsKeeper.Logic.Customontrol;

@@ -16,13 +16,11 @@ using System.Collections.Generic;
 using Valnetor.PCsKeeper.Logic;
 using Valnetor.PCsKeeper.Entity;
 using Valnetor.PCsKeeper.Language;
-using Valnetor.PCsKeeper.Json.Converter;
+using Newtonsoft.Json;
 using Valnetor.PCsKeeper.Entity.DTO;
 using Valnetor.PCsKeeper.Public;
 using Valnetor.PCsKeeper.Logic.Win32;
 using Valnetor.PCsKeeper.Entity.API.Response;
-using Valnetor.PCsKeeper.Entity.API.Request;
-using Valnetor.PCsKeeper.FX;
 
 namespace Valnetor.PCsKeeper.Controls
 {

@@ -8,8 +8,6 @@
  */
 using Valnetor.PCsKeeper.Logic;
 using Valnetor.PCsKeeper.Logic.Customontrol;
-using Valnetor.PCsKeeper.Logic.DataFactory;
-using Valnetor.PCsKeeper.Logic.Emnus;
 using Valnetor.PCsKeeper.Logic.Win32;
 using Valnetor.PCsKeeper.Public;
 using Valnetor.PCsKeeper.Resources;

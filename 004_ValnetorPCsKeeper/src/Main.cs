@@ -30,6 +30,7 @@ using System.IO;
 using Valnetor.PCsKeeper.Entity.IM;
 using Valnetor.PCsKeeper.Entity.API.Response;
 using Valnetor.PCsKeeper.Logic.IM;
+using Mail = Valnetor.PCsKeeper.Logic.Mail;
 
 namespace Valnetor.PCsKeeper
 {

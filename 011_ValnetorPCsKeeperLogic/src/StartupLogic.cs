@@ -50,6 +50,8 @@ namespace Valnetor.PCsKeeper.Logic
                 return returnValue;
             }
             returnValue = ProcessCheck();
+            // The user's local database opens once the login parameters are known.
+            if (returnValue) DataBase.DataBase.Init();
             return returnValue;
         }
 
@@ -102,9 +104,9 @@ namespace Valnetor.PCsKeeper.Logic
             // The update channel is opened only to send a single notification, and it is stopped
             // again once the reply has been received.
             Main_Load.LoadUpdateTcp(false);
-            Update.TcpResponse response = new Update.TcpResponse(Update.TcpCode.NotificationProcessDisplay) { Type = Update.ServerType.ClentPCSkprert };
+            Valnetor.PCsKeeper.Update.Entity.TcpResponse response = new Valnetor.PCsKeeper.Update.Entity.TcpResponse(Valnetor.PCsKeeper.Update.Entity.TcpCode.NotificationProcessDisplay) { Type = Valnetor.PCsKeeper.Update.Entity.ServerType.ClentPCSkprert };
             // The request carries a single entry keyed by the code's own name with an empty value.
-            response.Data.Add(nameof(Update.TcpCode.NotificationProcessDisplay), "");
+            response.Data.Add(nameof(Valnetor.PCsKeeper.Update.Entity.TcpCode.NotificationProcessDisplay), "");
             Main_Load._TcpUpdateHelper.Send(response);
             // Polls every 10 ms with no timeout, so startup blocks until
             // Config.IsNotificationProcessDisplay becomes true.

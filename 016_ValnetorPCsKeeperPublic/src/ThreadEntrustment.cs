@@ -4,6 +4,7 @@
  */
 using System;
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 
 namespace Valnetor.PCsKeeper.Public
@@ -43,7 +44,7 @@ namespace Valnetor.PCsKeeper.Public
         public void SetControlMdi(Form child, Form parent) => Run(parent, () => child.MdiParent = parent);
         public void SetFormShow(Form form) => Run(form, form.Show);
         public void SetPictureBoxImage(PictureBox box, Image image) => Run(box, () => box.Image = image);
-        public void SetPictureBoxImage(PictureBox box, string path) => Run(box, () => box.Image = Image.FromFile(path));
+        public void SetPictureBoxImage(PictureBox box, string path) => Run(box, () => box.Image = Image.FromStream(new MemoryStream(File.ReadAllBytes(path))));
         public void SetPictureBoxEnableAndImage(PictureBox box, bool enabled, Image image) => Run(box, () => { box.Enabled = enabled; box.Image = image; });
     }
 }

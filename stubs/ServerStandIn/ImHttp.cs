@@ -138,7 +138,7 @@ namespace ServerStandIn
 
         static object ToApi(Message m, string viewer) => new
         {
-            m.Utc, m.Id, m.Uid, m.Nick, m.Avatar, m.Type, m.Length, Msg = m.Type == 0 ? Convert.ToBase64String(Encoding.UTF8.GetBytes(m.Msg)) : m.Msg,
+            m.Utc, m.Id, m.Uid, m.Nick, m.Avatar, m.Type, m.Length, Msg = Text(m.Type, m.Msg),
             m.ShareUrl, m.Ext, m.IsRead, Backlog = m.Backlog.Contains(viewer ?? "") ? 1 : 0, m.VoiceHear, m.GroupId, m.ReceiverUid, m.FileName, m.Follow
         };
 
@@ -267,6 +267,9 @@ namespace ServerStandIn
             return remind.RemindMessageId;
         }
 
+        /// <summary>Text messages (type 0) travel over HTTP as Base64 of their UTF-8 text.</summary>
+        static string Text(int type, string msg) => type == 0 ? Convert.ToBase64String(Encoding.UTF8.GetBytes(msg)) : msg;
+
         /// <summary>The user's recent conversations: single chats with messages and the groups the user is in (CvsaType 0 single, 1 group).</summary>
         static object Conversations(Req r)
         {
@@ -274,13 +277,13 @@ namespace ServerStandIn
             var singles = Store.Messages.Where(m => m.GroupId == "0" && (m.Uid == uid || m.ReceiverUid == uid)).GroupBy(m => m.Uid == uid ? m.ReceiverUid : m.Uid)
                 .Select(x => { var u = Store.User(x.Key); var last = x.Last(); return new { CvsaID = x.Key, CvsaType = 0, CvsaName = u?.UserName, CvsaPir = u?.Avatar,
                     IsTop = Store.SingleTop.Contains(uid + "|" + x.Key) ? 1 : 0, IsDisturb = Store.SingleMute.Contains(uid + "|" + x.Key) ? 1 : 0,
-                    GroupSum = 0, IsGroupMaster = 0, CvsaTime = last.Utc, CvsaMsg = last.Msg, MsgType = last.Type, SendName = last.Nick }; });
+                    GroupSum = 0, IsGroupMaster = 0, CvsaTime = last.Utc, CvsaMsg = Text(last.Type, last.Msg), MsgType = last.Type, SendName = last.Nick }; });
             var groups = Store.Groups.Values.Where(g => g.Members.Contains(uid)).Select(g =>
             {
                 var last = Store.Messages.LastOrDefault(m => m.GroupId == g.GroupId);
                 return new { CvsaID = g.GroupId, CvsaType = 1, CvsaName = g.GroupName, CvsaPir = g.Pic, IsTop = g.Top.Contains(uid) ? 1 : 0,
                     IsDisturb = g.Mute.Contains(uid) ? 1 : 0, GroupSum = g.Members.Count, IsGroupMaster = g.Creater == uid ? 1 : 0,
-                    CvsaTime = last?.Utc ?? 0, CvsaMsg = last?.Msg ?? "", MsgType = last?.Type ?? 0, SendName = last?.Nick ?? "" };
+                    CvsaTime = last?.Utc ?? 0, CvsaMsg = Text(last?.Type ?? 0, last?.Msg ?? ""), MsgType = last?.Type ?? 0, SendName = last?.Nick ?? "" };
             });
             return singles.Concat(groups).OrderByDescending(c => c.CvsaTime).ToList();
         }

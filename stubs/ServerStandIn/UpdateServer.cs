@@ -125,7 +125,8 @@ namespace ServerStandIn
         {
             string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UpdateFiles");
             string newest = Directory.Exists(folder)
-                ? Directory.GetFiles(folder, "*.xml").OrderByDescending(f => Version.Parse(Path.GetFileNameWithoutExtension(f))).FirstOrDefault()
+                ? Directory.GetFiles(folder, "*.xml").Where(f => Version.TryParse(Path.GetFileNameWithoutExtension(f), out _))
+                    .OrderByDescending(f => Version.Parse(Path.GetFileNameWithoutExtension(f))).FirstOrDefault()
                 : null;
             if (newest == null) return new JObject { ["S1684"] = askedVersion };
             UpdateInfo info;

@@ -10,15 +10,14 @@ using System.Windows.Forms;
 using Valnetor.PCsKeeper.Entity.API.Response;
 using Valnetor.PCsKeeper.Language.Controls.Left;
 using Valnetor.PCsKeeper.Logic;
-using Valnetor.PCsKeeper.Logic.Compare;
-using Valnetor.PCsKeeper.Logic.Config;
-using Valnetor.PCsKeeper.Logic.Controller;
+using static Valnetor.PCsKeeper.Logic.Config;
 using Valnetor.PCsKeeper.Logic.Customontrol.Left;
 using Valnetor.PCsKeeper.Logic.IM;
 using Valnetor.PCsKeeper.Logic.Mail;
 using Valnetor.PCsKeeper.Logic.Win32;
 using LanguageEntity = Valnetor.PCsKeeper.Language;
 using PublicEntity = Valnetor.PCsKeeper.Public;
+using Valnetor.PCsKeeper.Public;
 using LogicEntity = Valnetor.PCsKeeper.Logic;
 
 #endregion

@@ -8,6 +8,7 @@
  * unless Config.IsOrgError is set.
  */
 using Valnetor.PCsKeeper.Logic;
+using Mail = Valnetor.PCsKeeper.Logic.Mail;
 using SearchControlLanguage = Valnetor.PCsKeeper.Language.Controls.Left.SearchControl;
 using Valnetor.PCsKeeper.Logic.Win32;
 using Valnetor.PCsKeeper.Public;

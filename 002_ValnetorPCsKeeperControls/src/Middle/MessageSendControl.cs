@@ -10,9 +10,7 @@
  */
 using Valnetor.PCsKeeper.Entity;
 using Valnetor.PCsKeeper.Entity.API.Response;
-using Valnetor.PCsKeeper.Entity.FX;
 using Valnetor.PCsKeeper.Entity.IM;
-using Valnetor.PCsKeeper.Json.API.Group;
 using Valnetor.PCsKeeper.Language;
 using Valnetor.PCsKeeper.Logic;
 using Valnetor.PCsKeeper.Logic.Common;
@@ -32,7 +30,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using System.IO;
-using Valnetor.PCsKeeper.Logic.Log;
 using System.Drawing.Imaging;
 using LanguageMessageSendControl = Valnetor.PCsKeeper.Language.Controls.Middle.MessageSendControl;
 

@@ -100,7 +100,7 @@ namespace Valnetor.PCsKeeper.Controls.Middle
             // TaskEx.Run comes from Microsoft.Bcl.Async on .NET 4.0 and runs the loader on a
             // thread-pool thread. Nothing awaits it, so an exception in the loader, such as a
             // missing emotion.xml, does not reach the constructor's caller.
-            System.Threading.Tasks.TaskEx.Run(action);
+            TaskEx.Run(action);
         }
 
         /// <summary>
@@ -169,10 +169,10 @@ namespace Valnetor.PCsKeeper.Controls.Middle
                 // chosen string is both the tooltip text and the text passed to OnFaceClilck.
                 switch (LanguageLogic._languageType)
                 {
-                    case LanguageType.Chinese:
+                    case LanguageType.zh_CN:
                         tip.Tag = item.Name;
                         break;
-                    case LanguageType.English:
+                    case LanguageType.en_US:
                         tip.Tag = item.EnName;
                         break;
                     default:

@@ -17,7 +17,7 @@ namespace Valnetor.PCsKeeper.Controls.Right
     using Valnetor.PCsKeeper.Entity;
     using Valnetor.PCsKeeper.Entity.IM;
     using Valnetor.PCsKeeper.Logic;
-    using Valnetor.PCsKeeper.Json;
+    using Newtonsoft.Json;
     using Valnetor.PCsKeeper.Resources;
     using Valnetor.PCsKeeper.Language;
     using Valnetor.PCsKeeper.Logic.IM;
@@ -210,7 +210,7 @@ namespace Valnetor.PCsKeeper.Controls.Right
             //执行下载
             FileHelper fileHelper = new FileHelper(id, localtionPath);
             fileHelper.UpdateProgressStateEvent += new FileHelper.UploadFileDelegate(FileHelper_UpdateProgressStateEvent);
-            tasks.TaskEx.Run(() =>
+            TaskEx.Run(() =>
             {
                 fileHelper.GetObjectProgress(ossPath);
             });
@@ -218,7 +218,7 @@ namespace Valnetor.PCsKeeper.Controls.Right
 
         void FileHelper_UpdateProgressStateEvent(object sender, UploadFileResult uploadFileResult)
         {
-            tasks.TaskEx.Run(() =>
+            TaskEx.Run(() =>
             {
                 _ChatRecordWeb.ExecuteJavascript("progress('" + uploadFileResult.Id + "','" + (((float)uploadFileResult.CompletedParts) / uploadFileResult.TotalParts) * 100 + "','" + uploadFileResult.LocalFilePath.Replace("\\", "/").Replace("'", "\\'") + "')");
                 if (uploadFileResult.CompletedParts == uploadFileResult.TotalParts)

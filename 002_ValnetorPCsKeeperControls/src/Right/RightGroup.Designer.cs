@@ -13,7 +13,7 @@ namespace Valnetor.PCsKeeper.Controls.Right
         private System.Windows.Forms.Panel PlSearchControlBox;
         private System.Windows.Forms.TextBox TxtSearch;
         private System.Windows.Forms.PictureBox PicSearch_nor;
-        private Controls.Right.myScrollBar PanelScrollBar;
+        private myScrollBar PanelScrollBar;
         private System.Windows.Forms.Panel PanelLayout;
         private System.Windows.Forms.Panel PanlUserListMax;
         private System.Windows.Forms.FlowLayoutPanel FlConversationBox;

@@ -21,11 +21,10 @@ using Valnetor.PCsKeeper.Language;
 using Valnetor.PCsKeeper.Language.Controls.Right;
 using Valnetor.PCsKeeper.Logic;
 using Valnetor.PCsKeeper.Logic.Common;
-using Valnetor.PCsKeeper.Logic.Config;
+using static Valnetor.PCsKeeper.Logic.Config;
 using Valnetor.PCsKeeper.Logic.Grop;
 using Valnetor.PCsKeeper.Logic.IM;
 using Valnetor.PCsKeeper.Logic.Mail;
-using Valnetor.PCsKeeper.Logic.Mail.Core;
 using Valnetor.PCsKeeper.Logic.Win32;
 using Valnetor.PCsKeeper.Public;
 using Valnetor.PCsKeeper.Resources;
@@ -1248,8 +1247,8 @@ namespace Valnetor.PCsKeeper.Controls.Right
         {
             // Adding members goes through the contact picker of the left panel: current member ids
             // are passed to SetItemDisable, and the picker opens in group mode. When
-            // ApiLoginInfo.IsOrgError is set, only an error tip is shown.
-            if (!ApiLoginInfo.IsOrgError)
+            // Config.IsOrgError is set, only an error tip is shown.
+            if (!IsOrgError)
             {
                 SetStyles();
                 //获取当前鼠标指针

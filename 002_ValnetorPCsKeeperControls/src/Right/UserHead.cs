@@ -39,7 +39,8 @@ namespace Valnetor.PCsKeeper.Controls.Right
                 case HeadType.Reduce: _head.Image = ResourceSkpeeperManager.GetImage("btn_minus_people_nor"); break;
                 default:
                     string path = Config.UserCachePath + talkInfo.Image;
-                    _head.Image = Image.FromFile(File.Exists(path) ? path : Config.BaseDirectory + "photo\\default.png");
+                    if (!File.Exists(path)) path = Path.Combine(Config.BaseDirectory, "photo", "default.png");
+                    _head.Image = Image.FromStream(new MemoryStream(File.ReadAllBytes(path)));
                     _name.Text = talkInfo.UserName;
                     break;
             }

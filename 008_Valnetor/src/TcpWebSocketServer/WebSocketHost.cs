@@ -109,14 +109,15 @@ namespace TcpWebSocketServer
         private void AcceptConnection(IAsyncResult ar)
         {
             Socket socketListen = (Socket)ar.AsyncState;//获取监听Socket
-            // EndAccept completes the pending accept and returns the connected client socket.
-            Socket socketClient = socketListen.EndAccept(ar);//创建一个客户端套接字
 
             // This buffer is stored in the Session and reused for every later receive, so a
             // handshake or frame longer than 4096 bytes arrives over several callbacks.
             byte[] arrClientRecBuffer = new byte[1024 * 4];//4K缓存
             try
             {
+                // EndAccept completes the pending accept and returns the connected client socket;
+                // once Stop has closed the listener it throws, and the catch below reports it.
+                Socket socketClient = socketListen.EndAccept(ar);//创建一个客户端套接字
                 //异步获得数据，数据到来的时候回调，前面我们传来的什么， 这里则获取什么  这里是socket
                 socketClient.BeginReceive(arrClientRecBuffer, 0, arrClientRecBuffer.Length, SocketFlags.None, new AsyncCallback(ReceiveHandShark), socketClient);
                 // ReceiveHandShark ignores callbacks whose endpoint text is not in _sessions, so

@@ -112,8 +112,8 @@ namespace Valnetor.PCsKeeper.Logic.IM
         /// </summary>
         public ApiResult SyncContactsToLocal(string token, string userId)
         {
-            // GetAcsContacts sets only Data on the result it returns.
-            ApiResult resultApi = GetAcsContacts(token, userId);//首先获取acs通讯录信息
+            // GetAcsContacts sets only Data on the result it returns; Status becomes 1 once stored.
+            var resultApi = GetAcsContacts(token, userId);//首先获取acs通讯录信息
             if (resultApi != null && resultApi.Status == 0 && resultApi.Data != null)
             {
                 var contactsDb = new IMContactLogic().QueryUserList();//查询出本地的contact,用作比对.
@@ -167,6 +167,7 @@ namespace Valnetor.PCsKeeper.Logic.IM
                 {
                     imContactLogic.Add(contacts);
                 }
+                resultApi.Status = 1;
             }
             return resultApi;
         }

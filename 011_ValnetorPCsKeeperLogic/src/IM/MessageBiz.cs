@@ -1013,12 +1013,14 @@ namespace Valnetor.PCsKeeper.Logic.IM
                                     // The stored Offline sync time moves to the page's utc before
                                     // the page is processed, so the next request in the loop
                                     // starts from there.
-                                    new SynchronizeLogic().UpdateSynchronize(new Synchronize
+                                    var offlineSync = new Synchronize
                                     {
                                         Type = SyncType.Offline,
                                         UpdateDate = result.utc,
                                         CvsaID = "Offline"
-                                    });
+                                    };
+                                    // The row is added on the first pull, else the next pull starts from 0 again.
+                                    if (new SynchronizeLogic().UpdateSynchronize(offlineSync) == 0) new SynchronizeLogic().AddSynchronize(offlineSync);
                                     if (result.data != null && result.data.Count > 0)
                                     {
                                         var records = AddOfflineFromSocket(result);

@@ -17,6 +17,7 @@ using Newtonsoft.Json;
 using Valnetor.PCsKeeper.Logic.Common;
 using Valnetor.PCsKeeper.Logic.Mail;
 using Valnetor.PCsKeeper.Logic.Tcp;
+using Valnetor.PCsKeeper.Public;
 using Valnetor.PCsKeeper.Public.Extentions;
 using System;
 using System.Collections.Generic;
@@ -356,7 +357,7 @@ namespace Valnetor.PCsKeeper.Logic.IM
                        {"receiveUserId", receiveUserId }
                 };
             WebUtils helper = new WebUtils(DataType.Json);
-            string responseMsg = helper.DoPost(WebApiUrl.modifySingleDisturbStatusUrl, urlParameters);
+            string responseMsg = helper.DoPost(WebApiUrl.deleteSingleUrl, urlParameters);
         }
 
         /// <summary>

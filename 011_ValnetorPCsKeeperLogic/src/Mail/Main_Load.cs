@@ -12,7 +12,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Newtonsoft.Json;
-using Valnetor.PCsKeeper.Entity;
+using Valnetor.PCsKeeper.Public;
 using Valnetor.PCsKeeper.Entity.API.Response;
 using Valnetor.PCsKeeper.Entity.Config;
 using Valnetor.PCsKeeper.Entity.IM;
@@ -29,7 +29,7 @@ namespace Valnetor.PCsKeeper.Logic.Mail
     {
         public delegate TalkInfo AddMsgImHelper(string strUid, ApiMessage message, TalkType talkType, int intMessageTotal, bool isDisplayBubble);
         public delegate DialogResult ShowFormDialogHelper(Form form, FormType formType);
-        public delegate DialogResult ShowUpdateTipHelper(ClientUpdateInfo clientUpdateInfo);
+        public delegate DialogResult ShowUpdateTipHelper(Entity.ClientUpdateInfo clientUpdateInfo);
         public delegate Image OpenScreenshotWindowHelper(bool isHideWindow);
 
         public static event Action<ErrorEnum> ErrorEvent;
@@ -103,7 +103,7 @@ namespace Valnetor.PCsKeeper.Logic.Mail
                     Config.SetConfig(JsonConvert.DeserializeObject<AppConfigure>(response.Data["AppConfigureInfo"].ToString()));
                     break;
                 case TcpCode.GetVersionNo:
-                    var info = JsonConvert.DeserializeObject<ClientUpdateInfo>(response.Data["UpdateInfo"].ToString());
+                    var info = JsonConvert.DeserializeObject<Entity.ClientUpdateInfo>(response.Data["UpdateInfo"].ToString());
                     if (!info.IsUpdate)
                     {
                         Config.LatestVersion = response.Data["Version"].ToString();

@@ -9,6 +9,8 @@
 using Valnetor.PCsKeeper.Logic.Win32;
 
 using Valnetor.PCsKeeper.Public;
+using Valnetor.PCsKeeper.SignalCommunication.Client;
+using Valnetor.PCsKeeper.Update.Entity;
 
 using System;
 using System.Configuration;
@@ -169,7 +171,7 @@ namespace Valnetor.PCsKeeper.Logic.Update
             string tcpResponse = new Base64Crypt().Decode(Encoding.UTF8.GetString(buff));
 
             //Server 端接收到的是一个Json 格式数据 所以使用 JsonConvert 方法将Json 字符串转换
-            TcpResponse tcpResult = Valnetor.PCsKeeper.Json.JsonConvert.DeserializeObject<TcpResponse>(tcpResponse);
+            TcpResponse tcpResult = Newtonsoft.Json.JsonConvert.DeserializeObject<TcpResponse>(tcpResponse);
 
             switch (tcpResult.Code)
             {

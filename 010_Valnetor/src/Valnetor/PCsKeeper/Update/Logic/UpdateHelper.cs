@@ -191,7 +191,7 @@ namespace Valnetor.PCsKeeper.Update.Logic
             {
                 FileHelper oss = new FileHelper();
                 oss.Id = updateFileInfo.ID.ToString();
-                oss.FilePath = _strDownloadFolder.Replace(@"\", "/").Replace(@"\", "/") +
+                oss.FilePath = _strDownloadFolder.Replace(@"\", "/").Replace(@"\", "/") + "/" +
                        ClassifyUrl(updateFileInfo.HttpUrl);
                 if (!IsUnderFolder(oss.FilePath, _strBeginPath))
                 {

@@ -1,0 +1,19 @@
+using System.Security.Cryptography;
+using System.Text;
+
+namespace Valnetor.PCsKeeper.Public
+{
+    public static class EnDecryptHelper
+    {
+        /// <summary>MD5 of the UTF-8 text as 32 lower-case hex digits.</summary>
+        public static string GetMd5Hash(string input)
+        {
+            using (var md5 = MD5.Create())
+            {
+                var sb = new StringBuilder();
+                foreach (byte b in md5.ComputeHash(Encoding.UTF8.GetBytes(input))) sb.Append(b.ToString("x2"));
+                return sb.ToString();
+            }
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace Valnetor.PCsKeeper.Communication.WebApi
+{
+    /// <summary>Body format of WebUtils' posts.</summary>
+    public enum DataType
+    {
+        Json
+    }
+}
