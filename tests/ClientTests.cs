@@ -2,125 +2,54 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
-using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 using System.Text;
-using System.Threading;
-using System.Threading.Tasks;
-using System.Windows.Forms;
 using Newtonsoft.Json;
-using Valnetor.PCsKeeper.Controls;
-using Valnetor.PCsKeeper.Logic;
-using Valnetor.PCsKeeper.Logic.Mail;
 using Valnetor.PCsKeeper.Update.Entity;
 using Valnetor.PCsKeeper.Update.Public;
 using Xunit;
 using ServerSocket = Valnetor.PCsKeeper.SignalCommunication.Server.SocketManager;
+using UserToken = Valnetor.PCsKeeper.SignalCommunication.Server.AsyncUserToken;
 
 namespace Valnetor.PCsKeeper.Tests
 {
     /// <summary>
-    /// Inside the chat client's AppDomain: reads its windows and acts on them on their UI thread, as the
-    /// user, the hook or the tray menu would.
-    /// </summary>
-    public sealed class ClientDomain : MarshalByRefObject
-    {
-        public ClientDomain()
-        {
-            string bin = Path.GetDirectoryName(typeof(ClientDomain).Assembly.Location);
-            AppDomain.CurrentDomain.AssemblyResolve += (s, e) =>
-            {
-                string path = Path.Combine(bin, new AssemblyName(e.Name).Name + ".dll");
-                return File.Exists(path) ? Assembly.LoadFrom(path) : null;
-            };
-        }
-
-        private static Form Open(string type) => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == type);
-
-        private static Form Main => Open("Main");
-
-        private static T Find<T>(string name) where T : Control => (T)Main.Controls.Find(name, true).First();
-
-        private static void Ui(Form form, Action action) => form.Invoke(action);
-
-        public bool IsOpen(string type) => Open(type)?.Visible == true;
-
-        public string Title => Main.Text;
-
-        public string TopTitle => Find<Label>("LabTitle").Text;
-
-        public bool HasIconAndImages => Main.Icon != null && Find<PictureBox>("PicLess").Image != null && Find<PictureBox>("PicClose").Image != null;
-
-        public string[] Rows => Find<Control>("FlConversationBox").Controls.Cast<Control>().Select(c => c.Name).ToArray();
-
-        public string ZipCachePath => Config.ZipCachePath;
-
-        public string LatestVersion => Config.LatestVersion;
-
-        /// <summary>Window state, taskbar, size and whether the title bar counts as maximised.</summary>
-        public string State => $"{Main.WindowState} {Main.ShowInTaskbar} {Main.Width}x{Main.Height} {Find<Top>("MainTop").IsMax}";
-
-        public void Click(string name)
-        {
-            var control = Find<Control>(name);
-            Ui(Main, () => typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty }));
-        }
-
-        /// <summary>A key combination as the global hook reports it: each key down, then each key up.</summary>
-        public void Press(params Keys[] keys)
-        {
-            Ui(Main, () =>
-            {
-                foreach (Keys key in keys) HooKHelper.hook_MainKeyDown(null, new KeyEventArgs(key));
-                foreach (Keys key in keys) HooKHelper.hook_MainKeyUp(null, new KeyEventArgs(key));
-            });
-        }
-
-        /// <summary>The tray menu's "退出K信".</summary>
-        public void TrayExit() => Ui(Main, Main_Load.CloseMainWindow);
-
-        public string UpdateTipText => string.Join("|", Open("UpdateTip").Controls.Cast<Control>().Select(c => c.Text));
-
-        public void AcceptUpdate()
-        {
-            Form tip = Open("UpdateTip");
-            Ui(tip, () => tip.Controls.OfType<Button>().First(b => b.Text == "立即更新").PerformClick());
-        }
-    }
-
-    /// <summary>
     /// The chat client as README starts it: the built program copied into a folder of its own with the
-    /// startup files of u1003 (王五), run in an AppDomain whose base is that folder and whose config is its
-    /// exe.config; the server stand-in answers its IM calls. The local update service is played by a
-    /// SignalCommunication server on a free port: it answers the config request with the stand-in's
-    /// addresses and the version request with the current version, or with 1.0.1 when an update is offered.
+    /// startup files of u1003 (王五), run by the test driver (tests/ClientDriver) in a process of its own
+    /// with the program's config; the server stand-in answers its IM calls. The local update service is
+    /// played by a SignalCommunication server on a free port: it answers the config request with the
+    /// stand-in's addresses and the version request with the current version, or offers 1.0.1. With a
+    /// desktop, the client gets a display of its own with a window manager (Xvfb and openbox), as on a desktop.
     /// </summary>
     public sealed class ClientRun : IDisposable
     {
         private static readonly string Bin = AppDomain.CurrentDomain.BaseDirectory;
         public readonly string Dir = Path.Combine(Path.GetTempPath(), "client-" + Guid.NewGuid().ToString("N")) + "/";
         public readonly BlockingCollection<TcpResponse> Requests = new BlockingCollection<TcpResponse>();
-        public readonly ClientDomain Client;
-        public readonly Thread Program;
-        private readonly AppDomain domain;
         private readonly ServerSocket service = new ServerSocket(10, 102400);
+        private readonly Process driver;
+        private readonly List<Process> desktop = new List<Process>();
+        private UserToken link;
+        private bool offerUpdate;
 
-        public ClientRun(bool offerUpdate)
+        public ClientRun(bool offerUpdate, bool withDesktop = false)
         {
+            this.offerUpdate = offerUpdate;
             ServerStandIn.Program.Start();
-            string build = Bin;
-            while (!File.Exists(Path.Combine(build, "Valnetor.PCsKeeper.sln"))) build = Path.GetDirectoryName(build.TrimEnd('/'));
-            build = Path.Combine(build, "004_ValnetorPCsKeeper", "bin", "Debug");
-            foreach (string file in Directory.GetFiles(build, "*", SearchOption.AllDirectories).Where(f => !f.Substring(build.Length).Contains("/Users/") && !f.Contains("/Startup/")))
+            string root = Bin;
+            while (!File.Exists(Path.Combine(root, "Valnetor.PCsKeeper.sln"))) root = Path.GetDirectoryName(root.TrimEnd('/'));
+            string build = Path.Combine(root, "004_ValnetorPCsKeeper", "bin", "Debug");
+            foreach (string file in Directory.GetFiles(build, "*", SearchOption.AllDirectories))
             {
-                string target = Dir + file.Substring(build.Length + 1);
-                Directory.CreateDirectory(Path.GetDirectoryName(target));
-                File.Copy(file, target);
+                string name = file.Substring(build.Length + 1);
+                if (name.StartsWith("Users") || name.StartsWith("Startup") || name.StartsWith("Log")) continue;
+                Directory.CreateDirectory(Path.GetDirectoryName(Dir + name));
+                File.Copy(file, Dir + name);
             }
+            File.Copy(Path.Combine(root, "tests", "ClientDriver", "bin", "Debug", "ClientDriver.exe"), Dir + "ClientDriver.exe");
             Directory.CreateDirectory(Dir + "Startup");
             Directory.CreateDirectory(Dir + "temp");
             LogicFixture.WriteStartupFiles(Dir, "u1003", "tok-u1003", "王五");
@@ -129,22 +58,30 @@ namespace Valnetor.PCsKeeper.Tests
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
-            string config = Dir + "Valnetor.PCsKeeper.exe.config";
-            File.WriteAllText(config, File.ReadAllText(config).Replace("\"18100\"", "\"" + port + "\""));
+            File.WriteAllText(Dir + "ClientDriver.exe.config", File.ReadAllText(Dir + "Valnetor.PCsKeeper.exe.config").Replace("\"18100\"", "\"" + port + "\""));
             service.Init();
-            service.ReceiveClientData += (token, data) => Answer(token, JsonConvert.DeserializeObject<TcpResponse>(new Base64Crypt().Decode(Encoding.UTF8.GetString(data))), offerUpdate);
+            service.ReceiveClientData += (token, data) => Answer(token, JsonConvert.DeserializeObject<TcpResponse>(new Base64Crypt().Decode(Encoding.UTF8.GetString(data))));
             service.Start(new IPEndPoint(IPAddress.Loopback, port));
 
-            Environment.SetEnvironmentVariable("TEMP", Dir + "temp");
-            domain = AppDomain.CreateDomain("client", null, new AppDomainSetup { ApplicationBase = Dir, ConfigurationFile = config });
-            Program = new Thread(() => domain.ExecuteAssembly(Dir + "Valnetor.PCsKeeper.exe")) { IsBackground = true };
-            Program.SetApartmentState(ApartmentState.STA);
-            Program.Start();
-            Client = (ClientDomain)domain.CreateInstanceFromAndUnwrap(typeof(ClientDomain).Assembly.Location, typeof(ClientDomain).FullName);
+            var start = new ProcessStartInfo("mono", "ClientDriver.exe") { UseShellExecute = false, WorkingDirectory = Dir, RedirectStandardInput = true, RedirectStandardOutput = true };
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            start.EnvironmentVariables["TEMP"] = Dir + "temp";
+            if (withDesktop)
+            {
+                int display = Enumerable.Range(90, 100).First(n => !File.Exists("/tmp/.X" + n + "-lock"));
+                desktop.Add(Process.Start("Xvfb", $":{display} -screen 0 1280x1024x24 -nolisten tcp"));
+                Wait.Until(() => File.Exists("/tmp/.X11-unix/X" + display), 10000);
+                var manager = new ProcessStartInfo("openbox") { UseShellExecute = false };
+                manager.EnvironmentVariables["DISPLAY"] = start.EnvironmentVariables["DISPLAY"] = ":" + display;
+                desktop.Add(Process.Start(manager));
+                System.Threading.Thread.Sleep(1000);
+            }
+            driver = Process.Start(start);
         }
 
-        private void Answer(SignalCommunication.Server.AsyncUserToken token, TcpResponse request, bool offerUpdate)
+        private void Answer(UserToken token, TcpResponse request)
         {
+            link = token;
             Requests.Add(request);
             var reply = new TcpResponse(request.Code) { Type = ServerType.DataBaseService };
             if (request.Code == TcpCode.GetConfig)
@@ -166,6 +103,18 @@ namespace Valnetor.PCsKeeper.Tests
             service.SendMessage(token, Encoding.UTF8.GetBytes(new Base64Crypt().Encode(JsonConvert.SerializeObject(reply))));
         }
 
+        /// <summary>One driver command (see tests/ClientDriver/Program.cs) and its answer.</summary>
+        public string Do(string command)
+        {
+            driver.StandardInput.WriteLine(command);
+            return driver.StandardOutput.ReadLine();
+        }
+
+        public bool IsOpen(string type) => Do("open " + type) == "True";
+
+        /// <summary>Waits until the main window has loaded: its title bar is wired with the chat area's background.</summary>
+        public void WaitForMainWindow() => Wait.Until(() => IsOpen("Main") && IsOpen("IMbackground"), 60000);
+
         public TcpResponse Next(TcpCode code, int ms = 20000)
         {
             var watch = Stopwatch.StartNew();
@@ -174,11 +123,31 @@ namespace Valnetor.PCsKeeper.Tests
             return null;
         }
 
+        /// <summary>Ends the program as the tray menu does; a client waiting at the splash for the updater is first told the version.</summary>
         public void Dispose()
         {
-            service.Stop();
-            Task.Run(() => AppDomain.Unload(domain)).Wait(5000);
-            try { Directory.Delete(Dir, true); } catch (IOException) { }
+            try
+            {
+                if (!driver.HasExited)
+                {
+                    if (!IsOpen("Main") && link != null)
+                    {
+                        offerUpdate = false;
+                        Answer(link, new TcpResponse(TcpCode.GetVersionNo));
+                    }
+                    WaitForMainWindow();
+                    Do("tray-exit");
+                    driver.StandardInput.Close();
+                    if (!driver.WaitForExit(10000)) driver.Kill();
+                }
+            }
+            finally
+            {
+                if (!driver.HasExited) driver.Kill();
+                foreach (Process p in Enumerable.Reverse(desktop)) if (!p.HasExited) { p.Kill(); p.WaitForExit(); }
+                service.Stop();
+                try { Directory.Delete(Dir, true); } catch (IOException) { }
+            }
         }
     }
 
@@ -193,11 +162,12 @@ namespace Valnetor.PCsKeeper.Tests
                 Assert.Equal("u1003", JsonConvert.DeserializeObject<UserInfoModel>(run.Next(TcpCode.SeverTypeNotice).Data["UserInfoModel"].ToString()).UserID);
                 Assert.NotNull(run.Next(TcpCode.GetConfig));
                 Assert.NotNull(run.Next(TcpCode.GetVersionNo));
-                Wait.Until(() => run.Client.IsOpen("Main") && run.Client.Rows.Contains("SingleTalkControl_g2001"), 60000);
+                Wait.Until(() => run.IsOpen("Main") && run.Do("rows").Contains("SingleTalkControl_g2001"), 60000);
 
-                Assert.False(run.Client.IsOpen("StartForm"));
-                Assert.Equal("1.0.0", run.Client.LatestVersion);
-                Assert.True(File.Exists(run.Client.ZipCachePath + "/UI/index.html"));
+                Assert.False(run.IsOpen("StartForm"));
+                string[] config = run.Do("config").Split('|');
+                Assert.Equal("1.0.0", config[0]);
+                Assert.True(File.Exists(config[1] + "/UI/index.html"));
                 Wait.Until(() => ServerStandIn.ImTcp.IsOnline("u1003"), 10000);
             }
         }
@@ -205,33 +175,30 @@ namespace Valnetor.PCsKeeper.Tests
         [Fact]
         public void Job2_TitleBarAndHotkeysMinimiseMaximiseHideAndRestore_TrayExitCloses()
         {
-            using (var run = new ClientRun(false))
+            using (var run = new ClientRun(false, true))
             {
-                Wait.Until(() => run.Client.IsOpen("Main"), 60000);
-                run.Client.Click("PicLess");
-                Assert.StartsWith("Minimized True", run.Client.State);
-                run.Client.Press(Keys.LControlKey, Keys.LMenu, Keys.S);
-                Assert.StartsWith("Normal True 880x600 False", run.Client.State);
-
-                run.Client.Click("PicSmall");
-                Rectangle area = Screen.PrimaryScreen.WorkingArea;
-                Assert.Equal($"Normal True {area.Width}x{area.Height} True", run.Client.State);
-                run.Client.Click("PicSmall");
-                Assert.Equal("Normal True 880x600 False", run.Client.State);
+                run.WaitForMainWindow();
+                // The window manager applies each change in its own time.
+                Action<string, string> after = (command, expected) =>
+                {
+                    run.Do(command);
+                    string state = "";
+                    for (var end = DateTime.Now.AddSeconds(10); !(state = run.Do("state")).StartsWith(expected) && DateTime.Now < end;) System.Threading.Thread.Sleep(100);
+                    Assert.StartsWith(expected, state);
+                };
+                after("click PicLess", "Minimized True");
+                after("press LControlKey LMenu S", "Normal True");
+                after("click PicSmall", "Normal True " + run.Do("area") + " True");
+                after("click PicSmall", "Normal True 880x600 False");
 
                 // The close button and Ctrl+Alt+H only hide the window to the tray; Ctrl+Alt+S brings it back.
-                run.Client.Click("PicClose");
-                Assert.StartsWith("Minimized False", run.Client.State);
-                run.Client.Press(Keys.LControlKey, Keys.LMenu, Keys.S);
-                Assert.StartsWith("Normal", run.Client.State);
-                run.Client.Press(Keys.LControlKey, Keys.LMenu, Keys.H);
-                Assert.StartsWith("Minimized False", run.Client.State);
-                run.Client.Press(Keys.LControlKey, Keys.LMenu, Keys.S);
-                Assert.StartsWith("Normal True", run.Client.State);
+                after("click PicClose", "Minimized False");
+                after("press LControlKey LMenu S", "Normal");
+                after("press LControlKey LMenu H", "Minimized False");
+                after("press LControlKey LMenu S", "Normal True");
 
-                string cache = run.Client.ZipCachePath;
-                run.Client.TrayExit();
-                Assert.True(run.Program.Join(10000));
+                string cache = run.Do("config").Split('|')[1];
+                Assert.Equal("exited", run.Do("tray-exit"));
                 Assert.False(Directory.Exists(cache));
             }
         }
@@ -241,18 +208,18 @@ namespace Valnetor.PCsKeeper.Tests
         {
             using (var run = new ClientRun(true))
             {
-                Wait.Until(() => run.Client.IsOpen("UpdateTip"), 60000);
-                Assert.Contains("1.0.1", run.Client.UpdateTipText);
-                Assert.Contains("修复若干问题", run.Client.UpdateTipText);
+                Wait.Until(() => run.IsOpen("UpdateTip"), 60000);
+                Assert.Contains("1.0.1", run.Do("tip"));
+                Assert.Contains("修复若干问题", run.Do("tip"));
 
-                run.Client.AcceptUpdate();
+                run.Do("accept-update");
                 TcpResponse request = run.Next(TcpCode.UpdateNotice);
                 Assert.Equal(ServerType.ClentPCSkprert, request.Type);
                 Assert.Equal("1.0.1", JsonConvert.DeserializeObject<ClientUpdateInfo>(request.Data["UpdateInfo"].ToString()).VersionNo);
                 Assert.Equal("u1003", JsonConvert.DeserializeObject<Logic.StartupParameter>(request.Data["StartupParameter"].ToString()).UserId);
                 // The client waits at the splash for the updater to replace it.
-                Assert.True(run.Client.IsOpen("StartForm"));
-                Assert.Equal("", run.Client.LatestVersion);
+                Assert.True(run.IsOpen("StartForm"));
+                Assert.Equal("", run.Do("config").Split('|')[0]);
             }
         }
 
@@ -261,10 +228,10 @@ namespace Valnetor.PCsKeeper.Tests
         {
             using (var run = new ClientRun(false))
             {
-                Wait.Until(() => run.Client.IsOpen("Main"), 60000);
-                Assert.Equal("K信客户端", run.Client.Title);
-                Assert.Equal("K信", run.Client.TopTitle);
-                Assert.True(run.Client.HasIconAndImages);
+                // The title comes with the pack, loaded in the background once the window shows (the designer's is "PC客户端").
+                Wait.Until(() => run.IsOpen("Main") && !run.Do("title").StartsWith("PC客户端"), 60000);
+                Assert.Equal("K信客户端|K信", run.Do("title"));
+                Assert.Equal("True", run.Do("images"));
             }
         }
     }

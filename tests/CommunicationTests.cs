@@ -50,27 +50,27 @@ namespace Valnetor.PCsKeeper.Tests
         [Fact]
         public void Frames_CarryUtf8Json_BothWays()
         {
-            using (var zhao = new Link("u1004", "tok-u1004"))
-            using (var qian = new Link("u1005", "tok-u1005"))
+            // Two links of one user: the conversation-read notice (6034) goes to the user's other links only.
+            using (var a = new Link("u1004", "tok-u1004"))
+            using (var b = new Link("u1004", "tok-u1004"))
             {
-                for (var end = DateTime.Now.AddSeconds(5); !ServerStandIn.ImTcp.IsOnline("u1005") && DateTime.Now < end;) System.Threading.Thread.Sleep(20);
-                Assert.True(zhao.Send(6003, new { id = "frame-1", proxyid = "valnetor", uid = "u1004", nick = "赵六", to = "u1005", type = "0", length = "6", msg = "你好，钱七" }));
-                Assert.Equal("frame-1", (string)zhao.Expect(6003)["data"]);
-                var relayed = qian.Expect(6003);
-                var data = relayed["data"].Type == JTokenType.String ? JObject.Parse((string)relayed["data"]) : (JObject)relayed["data"];
-                Assert.Equal("你好，钱七", (string)data["msg"]);
+                Assert.Equal("1", (string)a.Expect(6002)["state"]);
+                Assert.Equal("1", (string)b.Expect(6002)["state"]);
+                Assert.True(a.Send(6034, new { id = "frame-1", uid = "u1004", sid = "会话：赵六", code = "6003" }));
+                var data = b.Expect(6034)["data"];
+                Assert.Equal("会话：赵六", (string)(data.Type == JTokenType.String ? JObject.Parse((string)data) : data)["sid"]);
             }
         }
 
         [Fact]
         public void ServerClose_IsReported_AndSendsFail()
         {
-            var link = new Link("u1005", "wrong-token");
+            var link = new Link("u1004", "wrong-token");
             Assert.Equal("4001", (string)link.Expect(6002)["err"]);
             for (var end = DateTime.Now.AddSeconds(5); !link.Closed && DateTime.Now < end;) System.Threading.Thread.Sleep(20);
             Assert.True(link.Closed);
             Assert.False(link.Tcp.GetConnect());
-            Assert.False(link.Send(6001, new { id = "beat", uid = "u1005" }));
+            Assert.False(link.Send(6001, new { id = "beat", uid = "u1004" }));
         }
 
         [Fact]

@@ -220,10 +220,10 @@ namespace Valnetor.PCsKeeper.Tests
         [Fact]
         public void A_group_message_is_stored_and_relayed_to_the_members()
         {
-            Assert.NotNull(new GroupBiz().GetGroup("g2001"));
-            var record = SendText(new TalkInfo { UserID = "g2001", UserName = "项目组", IMType = TalkType.Group }, "大家好");
+            var gid = new GroupBiz().BuildGroup("u1001", "u1002,u1005").Data.GroupId;
+            var record = SendText(new TalkInfo { UserID = gid, UserName = "群", IMType = TalkType.Group }, "大家好");
 
-            Assert.Equal("g2001", (string)f.Li.Expect(6005, e => (string)e["data"]["id"] == record.Id)["data"]["gid"]);
+            Assert.Equal(gid, (string)f.Li.Expect(6005, e => (string)e["data"]["id"] == record.Id)["data"]["gid"]);
             Assert.Equal("大家好", new MessageBiz().GetMessage(record.Id).Msg);
         }
 
@@ -277,7 +277,7 @@ namespace Valnetor.PCsKeeper.Tests
         {
             var biz = new GroupBiz();
             string gid = null;
-            var notice = Wait.For<ApiMessage>(h => GroupBiz.SendSystemNoticeEvent += (s, m) => h(m), h => { }, () => gid = biz.BuildGroup("u1001", "u1002,u1003").Data.GroupId);
+            var notice = Wait.For<ApiMessage>(h => GroupBiz.SendSystemNoticeEvent += (s, m) => h(m), h => { }, () => gid = biz.BuildGroup("u1001", "u1002,u1005").Data.GroupId);
             Assert.Equal(gid, notice.GroupId);
             Assert.Equal(gid, (string)f.Li.Expect(6006)["data"]["gid"]);
             Assert.Equal(3, biz.GetGroupMembersCount(gid));
@@ -291,7 +291,7 @@ namespace Valnetor.PCsKeeper.Tests
             Assert.Equal(1, biz.ExitGroup(gid, "u1001", CommonBiz.GetMessageId()).Status);
             Assert.DoesNotContain("u1001", ServerStandIn.Store.Groups[gid].Members);
 
-            var other = biz.BuildGroup("u1001", "u1002,u1003").Data.GroupId;
+            var other = biz.BuildGroup("u1001", "u1002,u1005").Data.GroupId;
             Assert.Equal(1, biz.DissolveGroup("u1001", other).Status);
             Assert.Equal(other, (string)f.Li.Expect(6080)["data"]["gid"]);
             Assert.Null(new GroupLogic().QueryGroup(other));

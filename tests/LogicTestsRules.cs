@@ -55,7 +55,7 @@ namespace Valnetor.PCsKeeper.Tests
         public void A_message_to_a_group_the_user_has_left_is_marked_failed_with_a_notice()
         {
             var biz = new GroupBiz();
-            var gid = biz.BuildGroup("u1001", "u1002,u1003").Data.GroupId;
+            var gid = biz.BuildGroup("u1001", "u1002,u1005").Data.GroupId;
             Assert.Equal(1, biz.ExitGroup(gid, "u1001", CommonBiz.GetMessageId()).Status);
             var talk = new TalkInfo { UserID = gid, UserName = "群", IMType = TalkType.Group };
             var record = new MessageBiz().AddMessageOnLocal(Text(gid, "还在吗"), talk);

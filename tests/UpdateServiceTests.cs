@@ -47,7 +47,7 @@ namespace Valnetor.PCsKeeper.Tests
 
     // Fixed ports of the shipped settings: the service's 18100 (the remote stand-in on [::1]:18100),
     // the WebSocket 9997, and 18111 for a service whose remote is unreachable (offline).
-    public class UpdateServiceTests : IDisposable
+    public partial class UpdateServiceTests : IDisposable
     {
         private const int Port = 18100, OfflinePort = 18111;
         private static readonly string Bin = AppDomain.CurrentDomain.BaseDirectory;
@@ -75,6 +75,7 @@ namespace Valnetor.PCsKeeper.Tests
             WaitFor(() => !Accepts(servicePort) && !Accepts(9997));
             Task.Run(() => AppDomain.Unload(domain)).Wait(5000);
             try { Directory.Delete(root, true); } catch (IOException) { }
+            File.Delete(root + "S2332");
         }
 
         /// <summary>Lays out an install (client folder with the service in Update/) and starts the service.</summary>
@@ -98,13 +99,14 @@ namespace Valnetor.PCsKeeper.Tests
             service = (ServiceDomain)domain.CreateInstanceFromAndUnwrap(typeof(ServiceDomain).Assembly.Location, typeof(ServiceDomain).FullName);
             service.Start();
             // Linked: the remote stand-in pushes its app config, which the service writes here.
-            if (port == Port) WaitFor(() => File.Exists(baseDir + "Config/App.Config"));
+            if (port == Port) WaitFor(() => Read(baseDir + "Config/App.Config").Contains("</configuration>"));
             WaitFor(() => Accepts(port));
         }
 
         private void StopService()
         {
-            service?.Stop();
+            // Not "service?.Stop()": that compiles to a plain call, which Mono runs in this domain, not through the proxy.
+            if (service != null) service.Stop();
             service = null;
         }
 
@@ -125,7 +127,9 @@ namespace Valnetor.PCsKeeper.Tests
             catch (SocketException) { return false; }
         }
 
-        private string Launched() => File.Exists(root + "/launched.txt") ? File.ReadAllText(root + "/launched.txt") : "";
+        private static string Read(string path) => File.Exists(path) ? File.ReadAllText(path) : "";
+
+        private string Launched() => Read(root + "/launched.txt");
 
         /// <summary>Connects a local client; identifies it as the given type unless null.</summary>
         private void Connect(ServerType? type, int port = Port)
@@ -191,7 +195,7 @@ namespace Valnetor.PCsKeeper.Tests
         public void Job13_StartListensLinksAndAnswersWebSocket_StopClosesAll()
         {
             StartService();
-            Assert.Contains("S1828", File.ReadAllText(baseDir + "Config/App.Config"));
+            Assert.Contains("S1828", Read(baseDir + "Config/App.Config"));
             using (WebSocket(out string reply)) Assert.Contains("ReceiveHandShark8", reply);
 
             StopService();
@@ -281,7 +285,6 @@ namespace Valnetor.PCsKeeper.Tests
             Assert.Equal("tok-u1001", parameter.Token);
             Assert.Equal("zhangsan", parameter.LoginName);
             Assert.Contains("Valnetor.PCsKeeper.exe", Launched());
-            File.Delete(root + "S2332");
         }
 
         [Fact]

@@ -11,7 +11,8 @@ namespace Valnetor.PCsKeeper.Logic
     [Serializable]
     public class MessageInfo
     {
-        public string MsgID { get; set; }
+        /// <summary>A new message gets its id here (the composer sets none).</summary>
+        public string MsgID { get; set; } = Common.CommonBiz.GetMessageId();
         public MsgType MsgType { get; set; }
         /// <summary>内容(文本或文件地址)</summary>
         public object Content { get; set; }

@@ -131,11 +131,10 @@ namespace Valnetor.PCsKeeper.Logic
             int intCont = 0;
             for (int i = 0; i < process.Length; i++)
             {
-                if (process[i].ProcessName.ToString().ToLower() == strProcessName)
-                {
-                    intCont++;
-                    bln = true;
-                }
+                // A process that exits after the listing has no name any more: it is skipped.
+                try { if (process[i].ProcessName.ToString().ToLower() != strProcessName) continue; } catch (InvalidOperationException) { continue; }
+                intCont++;
+                bln = true;
             }
             // A name counts as running only with three or more matches: two matching processes
             // give false, three give true.
@@ -155,10 +154,8 @@ namespace Valnetor.PCsKeeper.Logic
             strProcessName = GetProcessName(strProcessName);
             for (int i = 0; i < process.Length; i++)
             {
-                if (process[i].ProcessName.ToString().ToLower() == strProcessName)
-                {
-                    process[i].Kill();
-                }
+                try { if (process[i].ProcessName.ToString().ToLower() != strProcessName) continue; } catch (InvalidOperationException) { continue; }
+                process[i].Kill();
             }
         }
 

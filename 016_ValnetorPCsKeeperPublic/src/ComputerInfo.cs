@@ -18,7 +18,8 @@ namespace Valnetor.PCsKeeper.Public
         {
             try
             {
-                using (var player = new SoundPlayer(path)) player.PlaySync();
+                // Played in the background: Mono's player never returns on a machine without a sound card.
+                new SoundPlayer(path).Play();
             }
             catch (Exception ex)
             {

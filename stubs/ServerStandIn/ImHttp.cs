@@ -285,7 +285,10 @@ namespace ServerStandIn
                     IsDisturb = g.Mute.Contains(uid) ? 1 : 0, GroupSum = g.Members.Count, IsGroupMaster = g.Creater == uid ? 1 : 0,
                     CvsaTime = last?.Utc ?? 0, CvsaMsg = Text(last?.Type ?? 0, last?.Msg ?? ""), MsgType = last?.Type ?? 0, SendName = last?.Nick ?? "" };
             });
-            return singles.Concat(groups).OrderByDescending(c => c.CvsaTime).ToList();
+            // A user with reminders also has the reminder conversation (CvsaType 4, pushed by the server; its last reminder shown).
+            var reminds = Store.Reminds.Where(x => x.ReceiveUserId == uid).OrderBy(x => x.Unix).Reverse().Take(1).Select(x => new { CvsaID = "remind", CvsaType = 4,
+                CvsaName = "提醒", CvsaPir = (string)null, IsTop = 0, IsDisturb = 0, GroupSum = 0, IsGroupMaster = 0, CvsaTime = x.Unix, CvsaMsg = Text(0, x.MsgContent), MsgType = 0, SendName = "" });
+            return singles.Concat(groups).Concat(reminds).OrderByDescending(c => c.CvsaTime).ToList();
         }
     }
 }

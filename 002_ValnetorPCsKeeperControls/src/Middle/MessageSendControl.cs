@@ -51,10 +51,9 @@ namespace Valnetor.PCsKeeper.Controls.Middle
         /// <returns></returns>
         static string GetAllUsersDesktopFolderPath()
         {
-            // Capacity is MAX_PATH because SHGetFolderPath writes into the builder's buffer and
-            // may use that much.
+            // shfolder.dll (SHGetFolderPath) is Windows only; the framework gives the same folder.
             StringBuilder str = new StringBuilder(MAX_PATH);
-            SHGetFolderPath(IntPtr.Zero, CSIDL_COMMON_DESKTOPDIRECTORY, IntPtr.Zero, 0, str);
+            str.Append(Environment.GetFolderPath(Environment.SpecialFolder.CommonDesktopDirectory));
             return str.ToString();
         }
         public delegate void SendMessageDelegate(object sender, TalkInfo talkInfo, ApiMessage message);
@@ -562,7 +561,7 @@ namespace Valnetor.PCsKeeper.Controls.Middle
             // is put back.
             IDataObject _back = Clipboard.GetDataObject();            //备份当前的剪贴板内容
             Clipboard.Clear();                                      //清空剪贴板内容
-            Clipboard.SetDataObject(PhotoHelper.ZoomImage((Bitmap)image, 20, 20));                 //粘贴列表中的图片
+            Clipboard.SetImage(PhotoHelper.ZoomImage((Bitmap)image, 20, 20));                 //粘贴列表中的图片
             DataFormats.Format format = DataFormats.GetFormat(DataFormats.Bitmap);//设置粘贴剪贴板的图片
             if (txtMsgBox.CanPaste(format))                           //判断是否可以粘贴或插入Clipboard剪贴板内容
             {
@@ -572,7 +571,7 @@ namespace Valnetor.PCsKeeper.Controls.Middle
                 faceTextList.Add(strText);
             }
             Clipboard.Clear();
-            Clipboard.SetDataObject(_back);//恢复复制的剪贴板内容
+            if (_back != null) Clipboard.SetDataObject(_back);//恢复复制的剪贴板内容 (Mono gives null for an empty clipboard)
         }
         /// <summary>
         /// 向RichTextBox嵌入文件

@@ -21,7 +21,12 @@ namespace Valnetor.PCsKeeper.IM
             _message.ShowRightWindow += (type, info) => ShowRightWindow?.Invoke(type, info);
         }
 
-        public void SetTalk(TalkInfo info) => _message.SetInfo(info);
+        /// <summary>The pane makes its browser when it first shows (Load), so the first talk waits for that.</summary>
+        public void SetTalk(TalkInfo info)
+        {
+            if (_message.Created) _message.SetInfo(info);
+            else _message.Load += (s, e) => _message.SetInfo(info);
+        }
 
         public void OpenScreenshotWindow() => _message.OpenScreenshotWindow();
     }

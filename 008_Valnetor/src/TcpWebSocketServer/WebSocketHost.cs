@@ -118,10 +118,8 @@ namespace TcpWebSocketServer
                 // EndAccept completes the pending accept and returns the connected client socket;
                 // once Stop has closed the listener it throws, and the catch below reports it.
                 Socket socketClient = socketListen.EndAccept(ar);//创建一个客户端套接字
-                //异步获得数据，数据到来的时候回调，前面我们传来的什么， 这里则获取什么  这里是socket
-                socketClient.BeginReceive(arrClientRecBuffer, 0, arrClientRecBuffer.Length, SocketFlags.None, new AsyncCallback(ReceiveHandShark), socketClient);
                 // ReceiveHandShark ignores callbacks whose endpoint text is not in _sessions, so
-                // the session must be stored under exactly that text.
+                // the session must be stored under exactly that text before the receive starts.
                 Session session = new Session();
                 session.SockeClient = socketClient;
                 session.IP = socketClient.RemoteEndPoint.ToString();
@@ -136,6 +134,8 @@ namespace TcpWebSocketServer
                     }
                     _sessions.Add(session.IP, session);//将IP地址加入链接列表
                 }
+                //异步获得数据，数据到来的时候回调，前面我们传来的什么， 这里则获取什么  这里是socket
+                socketClient.BeginReceive(arrClientRecBuffer, 0, arrClientRecBuffer.Length, SocketFlags.None, new AsyncCallback(ReceiveHandShark), socketClient);
                 // The next accept is started inside the try, so an exception earlier in this block
                 // goes to the catch before this line runs.
                 socketListen.BeginAccept(new AsyncCallback(AcceptConnection), socketListen);//等待其他客户端的链接
@@ -173,11 +173,12 @@ namespace TcpWebSocketServer
                 //处理读取到的数据
                 if (msg.Contains(GS.Q("Valnetor.PCsKeeper.UpdateService.Logic.Tcp.ServerWebSockets.ReceiveHandShark1")))
                 {
+                    // From here on, this client's chunks are decoded as frames; before the flag is
+                    // set, any chunk that is not a handshake is ignored, so it is set before the
+                    // reply lets the client send its first frame.
+                    _sessions[clientIP].isWeb = true;
                     //Sec-WebSocket-Accept
                     recSocket.Send(GetReplayHandShark(buffer, length));
-                    // From here on, this client's chunks are decoded as frames; before the flag is
-                    // set, any chunk that is not a handshake is ignored.
-                    _sessions[clientIP].isWeb = true;
                 }
                 else if (_sessions[clientIP].isWeb)
                 {

@@ -192,6 +192,8 @@ namespace Valnetor.PCsKeeper.Logic.Update
         {
             try
             {
+                // The setting ServerIP, when present, names the service's address (127.0.0.1 here).
+                if (!string.IsNullOrEmpty(ConfigurationManager.AppSettings["ServerIP"])) return ConfigurationManager.AppSettings["ServerIP"];
                 //获取本地的IP地址
                 string strHostName = Dns.GetHostName();
                 IPHostEntry iphostentry = Dns.GetHostEntry(strHostName);

@@ -96,9 +96,17 @@ namespace Valnetor.PCsKeeper.UpdateService.Logic
             procName = KillProcessHelper(procName);
             for (int i = 0; i < processes.Length; i++)
             {
-                if (processes[i].ProcessName.ToString().ToLower() == procName)
+                // Mono reads a name only when asked and throws for a process that has ended since
+                // GetProcesses (Windows keeps the names of that moment): such a process is skipped.
+                try
                 {
-                    processes[i].Kill();
+                    if (processes[i].ProcessName.ToString().ToLower() == procName)
+                    {
+                        processes[i].Kill();
+                    }
+                }
+                catch (InvalidOperationException)
+                {
                 }
             }
         }
