@@ -68,9 +68,10 @@ namespace Valnetor.PCsKeeper.Tests
             start.EnvironmentVariables["TEMP"] = Dir + "temp";
             if (withDesktop)
             {
-                int display = Enumerable.Range(90, 100).First(n => !File.Exists("/tmp/.X" + n + "-lock"));
-                desktop.Add(Process.Start("Xvfb", $":{display} -screen 0 1280x1024x24 -nolisten tcp"));
-                Wait.Until(() => File.Exists("/tmp/.X11-unix/X" + display), 10000);
+                // Xvfb picks a free display and names it on its output.
+                var x = new ProcessStartInfo("Xvfb", "-displayfd 1 -screen 0 1280x1024x24 -nolisten tcp") { UseShellExecute = false, RedirectStandardOutput = true };
+                desktop.Add(Process.Start(x));
+                string display = desktop[0].StandardOutput.ReadLine();
                 var manager = new ProcessStartInfo("openbox") { UseShellExecute = false };
                 manager.EnvironmentVariables["DISPLAY"] = start.EnvironmentVariables["DISPLAY"] = ":" + display;
                 desktop.Add(Process.Start(manager));
@@ -130,21 +131,21 @@ namespace Valnetor.PCsKeeper.Tests
             {
                 if (!driver.HasExited)
                 {
-                    if (!IsOpen("Main") && link != null)
+                    if (IsOpen("StartForm"))
                     {
                         offerUpdate = false;
                         Answer(link, new TcpResponse(TcpCode.GetVersionNo));
+                        for (var end = DateTime.Now.AddSeconds(30); !IsOpen("IMbackground") && DateTime.Now < end;) System.Threading.Thread.Sleep(100);
                     }
-                    WaitForMainWindow();
-                    Do("tray-exit");
+                    driver.StandardInput.WriteLine("tray-exit");
                     driver.StandardInput.Close();
-                    if (!driver.WaitForExit(10000)) driver.Kill();
+                    driver.WaitForExit(15000);
                 }
             }
             finally
             {
                 if (!driver.HasExited) driver.Kill();
-                foreach (Process p in Enumerable.Reverse(desktop)) if (!p.HasExited) { p.Kill(); p.WaitForExit(); }
+                foreach (Process p in Enumerable.Reverse(desktop)) if (!p.HasExited) { Process.Start("kill", p.Id.ToString()).WaitForExit(); p.WaitForExit(5000); }
                 service.Stop();
                 try { Directory.Delete(Dir, true); } catch (IOException) { }
             }

@@ -421,6 +421,8 @@ namespace Valnetor.PCsKeeper.Controls
                         });
                     }
                 }
+                // With the reminders open, every message belongs to another conversation (its row in the list).
+                else ConversactionsReceiveMessages(message, TalkType.User, false);
             }
         }
         #endregion
@@ -471,6 +473,7 @@ namespace Valnetor.PCsKeeper.Controls
                         }
                     });
                 }
+                else ConversactionsReceiveMessages(message, TalkType.Group, false, message.Type != (MsgType)(-1));
             }
         }
         #endregion

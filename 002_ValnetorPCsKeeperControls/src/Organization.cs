@@ -967,7 +967,7 @@ namespace Valnetor.PCsKeeper.Controls
             ISClickSelectALL = !ISClickSelectALL;
             foreach (OrganizationUser us in FlUserList.Controls)
             {
-                us.IsSelect = ISClickSelectALL;
+                us.IsSelect = ISClickSelectALL && us.Enabled;
             }
             if (ISClickSelectALL)
             {

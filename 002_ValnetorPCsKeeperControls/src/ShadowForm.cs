@@ -3,12 +3,16 @@
  * visibility, window state, taskbar and top-most that may be called from any thread.
  */
 using System;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace Valnetor.PCsKeeper.Controls
 {
     public class ShadowForm : Form
     {
+        /// <summary>The window state last asked for.</summary>
+        private FormWindowState _state;
+
         public ShadowForm()
         {
             FormBorderStyle = FormBorderStyle.None;
@@ -23,14 +27,28 @@ namespace Valnetor.PCsKeeper.Controls
 
         private void Run(Action action)
         {
-            if (InvokeRequired) Invoke(action); else action();
+            // A window without a handle yet (e.g. built and first shown by a worker thread) gets it on the UI
+            // thread, the first open window's: a handle made on a thread that ends is never painted nor invoked.
+            Control ui = IsHandleCreated ? this : Application.OpenForms.Cast<Form>().FirstOrDefault() ?? (Control)this;
+            if (ui.InvokeRequired) ui.Invoke(action); else action();
         }
 
         public void Visibility(bool visible) => Run(() => Visible = visible);
 
-        public void SetFormFormWindowState(FormWindowState state) => Run(() => WindowState = state);
+        public void SetFormFormWindowState(FormWindowState state) => Run(() => WindowState = _state = state);
 
-        public void WindowShowInTaskbar(bool show) => Run(() => ShowInTaskbar = show);
+        /// <summary>
+        /// A changed taskbar setting gives the window a new handle (Mono), which takes a state only when set
+        /// from normal: the window is made normal first, and one leaving the taskbar then gets the state
+        /// asked for (minimised into the tray).
+        /// </summary>
+        public void WindowShowInTaskbar(bool show) => Run(() =>
+        {
+            if (ShowInTaskbar == show) return;
+            WindowState = FormWindowState.Normal;
+            ShowInTaskbar = show;
+            if (!show) WindowState = _state;
+        });
 
         public void SetTopMost(bool topMost) => Run(() => TopMost = topMost);
 

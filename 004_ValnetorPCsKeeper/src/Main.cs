@@ -255,7 +255,8 @@ namespace Valnetor.PCsKeeper
             // only rebuilt when already open, so a closed panel stays closed.
             if ((info.IMType & Logic.TalkType.User_Conversation) == Logic.TalkType.User_Conversation)
             {
-                if (PlRight.Visible)
+                // ...except the history a search hit asked for this conversation (its LoadWindow may finish first).
+                if (PlRight.Visible && !(GlobaVariable.IsLoadChatRecordShow && _TalkInfo?.UserID == info.UserID))
                 {
                     while (RemoveControl() > 1) ;
                     _TH.SetControlSize(this, new Size(this.Width - PlRight.Width, this.Height));
@@ -385,6 +386,8 @@ namespace Valnetor.PCsKeeper
                     finally { _TH.SetControlDispose(control); }
                 }
             }
+            // The old content is gone: the new panel's member tiles may load (RightGroup skips them while the flag is set).
+            GlobaVariable.IsCloseRight = false;
             // Asking again for the type already on show closes the panel: a maximised form is set
             // back to the working area size, otherwise it shrinks by the panel's width.
             if (PlRight.Visible && _ShowWindoEventType == _IMEventtype)

@@ -46,7 +46,8 @@ namespace Valnetor.PCsKeeper.Logic {
         public static AppStart AppStartInfo { get; set; }
 
         /// <summary>用户缓存目录</summary>
-        public static string UserCachePath = BaseDirectory + @"Users\";
+        // The system's separator: native calls (GDI+ Image.Save) take no backslash under Mono.
+        public static string UserCachePath = BaseDirectory + @"Users" + System.IO.Path.DirectorySeparatorChar;
         /// <summary>文件解压缩临时路径</summary>
         public static string ZipCachePath { get; set; } = Environment.GetEnvironmentVariable("TEMP") + @"\" + Guid.NewGuid().ToString("B").Replace("{", "").Replace("}", "").Replace("-", "");
         /// <summary>消息提醒声音</summary>

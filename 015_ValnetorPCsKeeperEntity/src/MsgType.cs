@@ -18,6 +18,6 @@ namespace Valnetor.PCsKeeper.Entity
         Goods = 9,
         // The names the client's chat code uses (another version).
         Image = Picture, Pic = Picture, OtherAttachment = File, Document = File,
-        Custom = 10, ReadNotice = 11, Report = 12, MeetingForm = 13, Arrange = 14, Business = 15,
+        Custom = 10, ReadNotice = SystemMessage, Report = 12, MeetingForm = 13, Arrange = 14, Business = 15,
     }
 }

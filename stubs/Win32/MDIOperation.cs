@@ -3,6 +3,7 @@
  * WS_EX_CLIENTEDGE), which Mono lacks: Mono's own window-style setter (XplatUI.SetWindowStyle) is
  * handed the MdiClient's styles with or without the 3-D client edge.
  */
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -12,20 +13,16 @@ namespace Valnetor.PCsKeeper
     {
         private const int WS_EX_CLIENTEDGE = 0x200;
 
-        public static void SetBevel(Form form, bool show)
+        public static void SetBevel(Form form, bool show) => form.Invoke(new MethodInvoker(() =>
         {
-            foreach (Control control in form.Controls)
+            foreach (MdiClient client in form.Controls.OfType<MdiClient>())
             {
-                if (!(control is MdiClient client)) continue;
-                form.Invoke(new MethodInvoker(() =>
-                {
-                    var cp = (CreateParams)typeof(Control).GetProperty("CreateParams", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(client);
-                    cp.ExStyle = show ? cp.ExStyle | WS_EX_CLIENTEDGE : cp.ExStyle & ~WS_EX_CLIENTEDGE;
-                    typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI")
-                        .GetMethod("SetWindowStyle", BindingFlags.NonPublic | BindingFlags.Static)
-                        .Invoke(null, new object[] { client.Handle, cp });
-                }));
+                var cp = (CreateParams)typeof(Control).GetProperty("CreateParams", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(client);
+                cp.ExStyle = show ? cp.ExStyle | WS_EX_CLIENTEDGE : cp.ExStyle & ~WS_EX_CLIENTEDGE;
+                typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI")
+                    .GetMethod("SetWindowStyle", BindingFlags.NonPublic | BindingFlags.Static)
+                    .Invoke(null, new object[] { client.Handle, cp });
             }
-        }
+        }));
     }
 }

@@ -34,7 +34,10 @@ static class Driver
 
     static Form Open(string type) => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == type);
 
-    static Form MainForm => Open("Main");
+    // Kept once found: while a hidden window gets a new handle, it is missing from OpenForms.
+    static Form main;
+
+    static Form MainForm => main ?? (main = Open("Main"));
 
     static Control Find(string name) => MainForm.Controls.Find(name, true).First();
 
@@ -45,7 +48,7 @@ static class Driver
         Form main = MainForm;
         switch (c[0])
         {
-            case "open": return (Open(c[1])?.Visible == true).ToString();
+            case "open": return ((c[1] == "Main" ? MainForm : Open(c[1]))?.Visible == true).ToString();
             case "title": return Ui(main, () => main.Text + "|" + Find("LabTitle").Text);
             case "images": return Ui(main, () => (main.Icon != null && ((PictureBox)Find("PicLess")).Image != null && ((PictureBox)Find("PicClose")).Image != null).ToString());
             case "rows": return Ui(main, () => string.Join(",", Find("FlConversationBox").Controls.Cast<Control>().Select(x => x.Name)));

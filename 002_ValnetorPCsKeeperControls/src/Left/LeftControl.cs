@@ -597,7 +597,8 @@ namespace Valnetor.PCsKeeper.Controls.Left
 
             if (intMessageTotal >= 1)
             {
-                talkInfo.FillMessage(_MassageInfo, intMessageTotal, true);
+                // An existing row has already counted this message in IsSelectUser.
+                talkInfo.FillMessage(_MassageInfo, bolReturn && isDisplayBubble ? intMessageTotal - 1 : intMessageTotal, true);
             }
             return talkInfo;
         }

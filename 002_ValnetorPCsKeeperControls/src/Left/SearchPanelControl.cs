@@ -1,5 +1,5 @@
 /*
- * Shows four result sections stacked top to bottom (contacts, cloud drive, chat history, files)
+ * Shows four result sections stacked top to bottom (contacts, groups, chat history, files)
  * and keeps that stack closed up as sections grow or shrink. Init gives every section the same
  * keyword and search object plus its own data type, and hooks a size handler and the shared click
  * handler on each. When a section's flow changes size, its handler moves every section below it to
@@ -61,7 +61,7 @@ namespace Valnetor.PCsKeeper.Controls.Left
             searchContainerControl2.FlowSizeChanged += this.SearchContainerControl2_FlowSizeChanged;
             searchContainerControl2.OnClickFlowContentEvent -= searchContainer_OnClickFlowContentEvent;
             searchContainerControl2.OnClickFlowContentEvent += searchContainer_OnClickFlowContentEvent;
-            searchContainerControl2.SetData(keyword, SearchDataType.云盘,search);
+            searchContainerControl2.SetData(keyword, SearchDataType.Group,search);
         }
 
         /// <summary>
@@ -104,13 +104,13 @@ namespace Valnetor.PCsKeeper.Controls.Left
         }
 
         /// <summary>
-        /// 云盘大小变化
+        /// 群组大小变化
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
         private void SearchContainerControl2_FlowSizeChanged(object sender, Size e)
         {
-            // The cloud drive section is second, so both sections below it are moved, chat history
+            // The groups section is second, so both sections below it are moved, chat history
             // first, because the files position reads its height.
             searchContainerControl3.Location = new Point(0, searchContainerControl1.Height + searchContainerControl2.Height);
             searchContainerControl4.Location = new Point(0, searchContainerControl1.Height + searchContainerControl2.Height + searchContainerControl3.Height);
@@ -125,7 +125,7 @@ namespace Valnetor.PCsKeeper.Controls.Left
         private void SearchContainerControl1_FlowSizeChanged(object sender, Size e)
         {
             // Uses the reported height rather than reading the control. For example, if contacts
-            // reports 320 and each other section is 200, cloud drive moves to y=320, chat history
+            // reports 320 and each other section is 200, groups move to y=320, chat history
             // to 520, files to 720, and the panel height becomes 920.
             searchContainerControl2.Location = new Point(0, e.Height);
             searchContainerControl3.Location = new Point(0, e.Height + searchContainerControl2.Height);

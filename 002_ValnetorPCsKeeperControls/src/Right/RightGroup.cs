@@ -165,9 +165,10 @@ namespace Valnetor.PCsKeeper.Controls.Right
         /// </summary>
         public RightGroup()
         {
+            // _TH first: the layout of InitializeComponent may already resize the panel (SizeChanged uses _TH).
+            _TH = new ThreadEntrustment(this);
             InitializeComponent();
             _IsLoadUserALL = false;
-            _TH = new ThreadEntrustment(this);
 
             _Language = LanguageLogic.GetLanguage<RightGroupLanguage>();
 

@@ -54,9 +54,10 @@ namespace Valnetor.PCsKeeper.Logic.IM
             new ConversationLogic().DeleteConversation(cvsaId);
         }
 
-        /// <summary>通知服务器会话已读(其他设备清零未读数)</summary>
+        /// <summary>会话已读: 本机清零未读数(LeftControl 的行), 并通知服务器(其他设备清零未读数)</summary>
         public bool SendReadedToSocket(TalkInfo talkInfo)
         {
+            ClearUnReadNumberEvent?.Invoke(talkInfo.UserID);
             var request = new TcpConversationRequest
             {
                 uid = Config.ApiLoginInfo.uid,

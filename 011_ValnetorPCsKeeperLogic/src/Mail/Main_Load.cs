@@ -132,8 +132,8 @@ namespace Valnetor.PCsKeeper.Logic.Mail
             Public.ErrorHelper.CurrentDomain_UnhandledException(sender, e);
         }
 
-        /// <summary>加载服务器上的最近会话的聊天记录到本地</summary>
-        public static void LoadChcheDataOnLocal() { new IM.MessageBiz().SysnMessageFromApi(); }
+        /// <summary>加载服务器上的最近会话的聊天记录到本地; then, as TalkInfo.FillMessage says, messages count as unread again.</summary>
+        public static void LoadChcheDataOnLocal() { new IM.MessageBiz().SysnMessageFromApi(); GlobaVariable.IsOneLoad = false; }
 
         public static void NotifyStar() { _NotifyIcon?.Play(); }
         public static void NotifyStop() { _NotifyIcon?.Stop(); }

@@ -23,6 +23,6 @@ namespace Valnetor.PCsKeeper.Entity.IM
         /// </summary>
         Conversation,
         // The names the client's search panels use (another version).
-        User = Contact, 联系人 = Contact, 聊天记录 = ChatRecord, 文件 = 4, 云盘 = 5,
+        User = Contact, 联系人 = Contact, 聊天记录 = ChatRecord, 文件 = 4,
     }
 }

@@ -10,6 +10,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text;
+using System.Threading;
 using Newtonsoft.Json;
 using Valnetor.PCsKeeper.Public;
 
@@ -66,6 +67,10 @@ namespace Valnetor.PCsKeeper.Communication.WebApi
         /// <summary>The reply's text, or null (logged) if the request failed.</summary>
         internal static string Request(string method, string url, IDictionary<string, string> headers, string body, string contentType)
         {
+            // Mono's HttpWebRequest waits for work that resumes on the caller's SynchronizationContext: called on a
+            // window's thread (Config.GetConfig in Main's Load) it could wait for that thread until its timeout.
+            SynchronizationContext context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
             try
             {
                 var request = (HttpWebRequest)WebRequest.Create(url);
@@ -89,6 +94,10 @@ namespace Valnetor.PCsKeeper.Communication.WebApi
             {
                 ErrorHelper.WriteLog(ErrorHelper.GetExceptionMsg(ex, method + " " + url));
                 return null;
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(context);
             }
         }
     }
