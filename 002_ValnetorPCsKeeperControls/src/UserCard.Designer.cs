@@ -66,7 +66,7 @@ namespace Valnetor.PCsKeeper.Controls
         #region 窗口方法
         private void GetUserInfo()
         {
-            TaskEx.Run(() =>
+            System.Threading.Tasks.TaskEx.Run(() =>
             {
                 ContactsBiz _contactsBiz = new ContactsBiz();
                 ApiUser mApiUser = _contactsBiz.GetUserInfoFromApi(_UserID);

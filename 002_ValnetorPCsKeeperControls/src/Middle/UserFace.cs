@@ -100,7 +100,7 @@ namespace Valnetor.PCsKeeper.Controls.Middle
             // TaskEx.Run comes from Microsoft.Bcl.Async on .NET 4.0 and runs the loader on a
             // thread-pool thread. Nothing awaits it, so an exception in the loader, such as a
             // missing emotion.xml, does not reach the constructor's caller.
-            TaskEx.Run(action);
+            System.Threading.Tasks.TaskEx.Run(action);
         }
 
         /// <summary>

@@ -93,6 +93,7 @@ namespace Valnetor.PCsKeeper.Controls.Right
                 _TH.SetLabelText(LabMsgTitle, _language.ChatRecordTitle);
                 _TH.SetTextBoxText(TxtSearch, _language.SeachTitle);
             }
+            if (GlobaVariable.IsLoadChatRecordShow) _TH.SetTextBoxText(TxtSearch, GlobaVariable.LeftSeachKeyWord);
 
             TxtSearch.LostFocus += new EventHandler(TxtSearch_LostFocus);
             TxtSearch.GotFocus += new EventHandler(TxtSearch_GotFocus);
@@ -210,7 +211,7 @@ namespace Valnetor.PCsKeeper.Controls.Right
             //执行下载
             FileHelper fileHelper = new FileHelper(id, localtionPath);
             fileHelper.UpdateProgressStateEvent += new FileHelper.UploadFileDelegate(FileHelper_UpdateProgressStateEvent);
-            TaskEx.Run(() =>
+            tasks.TaskEx.Run(() =>
             {
                 fileHelper.GetObjectProgress(ossPath);
             });
@@ -218,7 +219,7 @@ namespace Valnetor.PCsKeeper.Controls.Right
 
         void FileHelper_UpdateProgressStateEvent(object sender, UploadFileResult uploadFileResult)
         {
-            TaskEx.Run(() =>
+            tasks.TaskEx.Run(() =>
             {
                 _ChatRecordWeb.ExecuteJavascript("progress('" + uploadFileResult.Id + "','" + (((float)uploadFileResult.CompletedParts) / uploadFileResult.TotalParts) * 100 + "','" + uploadFileResult.LocalFilePath.Replace("\\", "/").Replace("'", "\\'") + "')");
                 if (uploadFileResult.CompletedParts == uploadFileResult.TotalParts)

@@ -390,7 +390,7 @@ namespace Valnetor.PCsKeeper.Logic.Tcp
                     // every 5 seconds. For example, a server that comes back after 12 seconds is
                     // reached on the fourth attempt, about 15 seconds in plus connect time. The
                     // loop also quits if something else clears ISReConn.
-                    Public.TaskEx.Run(() =>
+                    System.Threading.Tasks.TaskEx.Run(() =>
                     {
                         //停止心跳
                         StopTimer();
