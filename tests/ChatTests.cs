@@ -284,24 +284,8 @@ namespace Valnetor.PCsKeeper.Tests
 
         private void Answer(SignalCommunication.Server.AsyncUserToken token, TcpResponse request)
         {
-            var reply = new TcpResponse(request.Code) { Type = ServerType.DataBaseService };
-            if (request.Code == TcpCode.GetConfig)
-            {
-                const string api = "http://127.0.0.1:18126/api/";
-                reply.Data.Add("AppConfigureInfo", new Dictionary<string, string>
-                {
-                    ["IP"] = "127.0.0.1", ["Port"] = "18159", ["UNI_APP_URL"] = api + "valnetor", ["CONVERSATION_APP_URL"] = api, ["AUTH_APP_URL"] = api,
-                    ["Old_AUTH_APP_URL"] = api, ["OFF_LINE_URL"] = api + "im/", ["NewPlatform_API_Address"] = "http://127.0.0.1:18126/",
-                    ["Endpoint"] = "http://127.0.0.1:18127", ["BucketName"] = "valnetor", ["FilePrefix"] = "chat/", ["AccessKeyId"] = "k", ["AccessKeySecret"] = "s", ["PartSize"] = "102400"
-                });
-            }
-            else if (request.Code == TcpCode.GetVersionNo)
-            {
-                reply.Data.Add("Version", "1.0.0");
-                reply.Data.Add("UpdateInfo", new ClientUpdateInfo { VersionNo = "1.0.0", IsUpdate = false });
-            }
-            else return;
-            service.SendMessage(token, Encoding.UTF8.GetBytes(new Base64Crypt().Encode(JsonConvert.SerializeObject(reply))));
+            var reply = ClientRun.ServiceReply(request, false);
+            if (reply != null) service.SendMessage(token, Encoding.UTF8.GetBytes(new Base64Crypt().Encode(JsonConvert.SerializeObject(reply))));
         }
 
         /// <summary>Exits through the tray menu and unloads the program.</summary>

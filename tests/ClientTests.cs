@@ -84,6 +84,13 @@ namespace Valnetor.PCsKeeper.Tests
         {
             link = token;
             Requests.Add(request);
+            var reply = ServiceReply(request, offerUpdate);
+            if (reply != null) service.SendMessage(token, Encoding.UTF8.GetBytes(new Base64Crypt().Encode(JsonConvert.SerializeObject(reply))));
+        }
+
+        /// <summary>The update service's reply to the client's config (10006) or version (10002) request; null for others.</summary>
+        internal static TcpResponse ServiceReply(TcpResponse request, bool offerUpdate)
+        {
             var reply = new TcpResponse(request.Code) { Type = ServerType.DataBaseService };
             if (request.Code == TcpCode.GetConfig)
             {
@@ -100,8 +107,8 @@ namespace Valnetor.PCsKeeper.Tests
                 reply.Data.Add("Version", "1.0.0");
                 reply.Data.Add("UpdateInfo", new ClientUpdateInfo { VersionNo = offerUpdate ? "1.0.1" : "1.0.0", VersionInfo = "修复若干问题", IsUpdate = offerUpdate });
             }
-            else return;
-            service.SendMessage(token, Encoding.UTF8.GetBytes(new Base64Crypt().Encode(JsonConvert.SerializeObject(reply))));
+            else return null;
+            return reply;
         }
 
         /// <summary>One driver command (see tests/ClientDriver/Program.cs) and its answer.</summary>
