@@ -146,8 +146,14 @@ namespace Valnetor.PCsKeeper.Tests
         /// <summary>Types into the composer: its text, the caret after it.</summary>
         public void Type(string text) => Ui(() => { var box = (TextBoxBase)Find("txtMsgBox"); box.Text = text; box.Select(text.Length, 0); return text; });
 
-        /// <summary>A key pressed in the composer (Enter sends, Ctrl+Enter does not).</summary>
-        public void Key(Keys key) => Post(Find("txtMsgBox"), "OnKeyDown", new KeyEventArgs(key));
+        /// <summary>A key pressed in the composer (Enter sends, Ctrl+Enter does not): its key-down, then Enter's newline unless the key-down suppressed it.</summary>
+        public void Key(Keys key) => Find("txtMsgBox").BeginInvoke(new Action(() =>
+        {
+            var box = (TextBoxBase)Find("txtMsgBox");
+            var down = new KeyEventArgs(key);
+            Raise(box, "OnKeyDown", down);
+            if (key == Keys.Enter && !down.SuppressKeyPress) box.SelectedText = "\n";
+        }));
 
         public string Clipboard => Ui(() => System.Windows.Forms.Clipboard.GetText());
 
@@ -552,6 +558,7 @@ namespace Valnetor.PCsKeeper.Tests
             f.Zhang.Send(6003, new { id = "c-live-1", proxyid = "valnetor", uid = "u1001", nick = "张三", to = "u1002", type = "0", length = "2", msg = "在吗" });
             Until(() => Client.Page().Contains("\"Id\":\"c-live-1\""));
             Assert.Equal("c-live-1", (string)f.Zhang.Expect(6081)["data"]["data"]);
+            Until(() => Client.Row("u1001").StartsWith("0|在吗"));
 
             Client.Open("g2001");
             Until(() => Client.Title.StartsWith("项目组"));

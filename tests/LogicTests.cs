@@ -3,6 +3,7 @@ using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using Newtonsoft.Json;
@@ -245,6 +246,16 @@ namespace Valnetor.PCsKeeper.Tests
             MessageBiz.UpdateMessageStateEvent += (s, id, st, utc) => { if (id == mine.Id) state = st; };
             f.Li.Send(6081, new { id = "r1", uid = "u1002", to = "u1001", type = "0", data = mine.Id });
             Wait.Until(() => state == 0, 10000);
+        }
+
+        [Fact]
+        public void The_IM_link_comes_back_after_the_server_drops_it()
+        {
+            var conns = (System.Collections.IList)typeof(ServerStandIn.ImTcp).GetField("conns", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            Func<object> link = () => { lock (conns) return conns.Cast<object>().FirstOrDefault(c => (string)c.GetType().GetField("Uid").GetValue(c) == "u1001"); };
+            object dropped = link();
+            ((TcpClient)dropped.GetType().GetField("Client").GetValue(dropped)).Close();
+            Wait.Until(() => link() is object next && next != dropped, 15000);
         }
 
         [Fact]

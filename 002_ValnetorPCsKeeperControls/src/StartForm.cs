@@ -186,11 +186,15 @@ namespace Valnetor.PCsKeeper.Controls
             {
                 this.TopMost = false;
             }
-            UpdateTip updateTip = new UpdateTip();
-            updateTip.SetTips(clientUpdateInfo);
             // ShowDialog blocks the calling thread until the user answers, and the result goes
-            // back to the loader.
-            DialogResult r = updateTip.ShowDialog();
+            // back to the loader. The prompt is built and shown on the splash's thread: under Mono,
+            // windows drawn from two threads at once corrupt the heap.
+            DialogResult r = (DialogResult)this.Invoke(new Func<DialogResult>(() =>
+            {
+                UpdateTip updateTip = new UpdateTip();
+                updateTip.SetTips(clientUpdateInfo);
+                return updateTip.ShowDialog();
+            }));
             if (r == DialogResult.Cancel)
             {
                 Config.LatestVersion = clientUpdateInfo.VersionNo;

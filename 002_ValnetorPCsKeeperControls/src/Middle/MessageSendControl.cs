@@ -1021,12 +1021,12 @@ namespace Valnetor.PCsKeeper.Controls.Middle
             }
             else if (e.KeyCode == Keys.Return)
             {
-                // When online, the send is queued and the key marked handled; offline, only the
-                // error tip is shown and the key is not marked handled.
+                // When online, the send is queued and the key marked handled, its newline
+                // suppressed; offline, only the error tip is shown and the key is not marked handled.
                 if (Config.IsNetworkIsAvailable)
                 {
                     BtSendMsg_Click(sender, e);
-                    e.Handled = true;
+                    e.SuppressKeyPress = true;
                 }
                 else
                 {

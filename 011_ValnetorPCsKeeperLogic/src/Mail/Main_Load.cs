@@ -51,12 +51,13 @@ namespace Valnetor.PCsKeeper.Logic.Mail
         internal static TcpUpdateHelper _TcpUpdateHelper;
         private static NotifyIconHelper _NotifyIcon;
 
-        /// <summary>主窗体加载:托盘图标,IM长连接</summary>
+        /// <summary>主窗体加载:托盘图标,IM长连接(服务器断开后重连)</summary>
         public static void Load()
         {
             _NotifyIcon = new NotifyIconHelper();
             _NotifyIcon.Init();
             TcpHelper.OnReceiveData += TcpHelper_OnReceiveData;
+            TcpHelper.OnServerClosed += () => TcpHelper.SetHeartbeat(false);
             TaskEx.Run(() => { if (!TcpHelper.Start()) TcpHelper.SetHeartbeat(false); });
         }
 
