@@ -74,11 +74,14 @@ namespace Valnetor.PCsKeeper.Tests
         private static Control Find(string name) => new[] { Main }.Concat(Forms()).Where(f => f != null && f.Visible)
             .SelectMany(All).FirstOrDefault(c => c.Name == name && c.Visible);
 
-        /// <summary>Runs f on the UI thread (20 s at most).</summary>
+        private static bool hung;
+
+        /// <summary>Runs f on the UI thread (20 s at most; once it has hung, the rest of the run fails at once).</summary>
         private static T Ui<T>(Func<T> f)
         {
+            if (hung) throw new TimeoutException("the UI thread hung");
             IAsyncResult r = Main.BeginInvoke(f);
-            if (!r.AsyncWaitHandle.WaitOne(20000)) throw new TimeoutException("the UI thread is busy");
+            if (!r.AsyncWaitHandle.WaitOne(20000)) { hung = true; throw new TimeoutException("the UI thread is busy"); }
             return (T)Main.EndInvoke(r);
         }
 
@@ -436,7 +439,7 @@ namespace Valnetor.PCsKeeper.Tests
             Client.Type("");
         }
 
-        [Fact(Skip = "Flaky: the emoticon window does not always open within the wait under Xvfb; see the issue note")]
+        [Fact]
         public void Job6_AnEmoticonIsInsertedAndSentAsItsName()
         {
             OpenZhang();
@@ -502,7 +505,7 @@ namespace Valnetor.PCsKeeper.Tests
             Until(() => Client.Seen().Contains("TipOk:复制成功"));
         }
 
-        [Fact(Skip = "Flaky: the picked contact does not always reach the forward under Xvfb; see the issue note")]
+        [Fact]
         public void Job6_ForwardSendsTheMessageToThePickedContact()
         {
             OpenZhang();
