@@ -5,10 +5,8 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.CompilerServices;
-using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -17,8 +15,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Valnetor.PCsKeeper.Controls;
 using Valnetor.PCsKeeper.Logic;
-using Valnetor.PCsKeeper.Update.Entity;
-using Valnetor.PCsKeeper.Update.Public;
 using Xunit;
 using ServerSocket = Valnetor.PCsKeeper.SignalCommunication.Server.SocketManager;
 
@@ -234,30 +230,12 @@ namespace Valnetor.PCsKeeper.Tests
         public ChatDriver Client;
         private AppDomain domain;
         private Thread program;
-        private readonly ServerSocket service = new ServerSocket(10, 102400);
+        private readonly ServerSocket service;
 
         public ChatRun()
         {
-            string build = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(build, "Valnetor.PCsKeeper.sln"))) build = Path.GetDirectoryName(build.TrimEnd('/'));
-            build = Path.Combine(build, "004_ValnetorPCsKeeper", "bin", "Debug");
-            foreach (string file in Directory.GetFiles(build, "*", SearchOption.AllDirectories).Where(f => !f.Substring(build.Length).Contains("/Users/") && !f.Contains("/Startup/") && !f.Contains("/Log/")))
-            {
-                Directory.CreateDirectory(Path.GetDirectoryName(Dir + file.Substring(build.Length + 1)));
-                File.Copy(file, Dir + file.Substring(build.Length + 1));
-            }
+            service = ClientRun.Prepare(Dir, "u1002", "李四", "Valnetor.PCsKeeper.exe.config", () => false);
             File.Copy(typeof(ChatDriver).Assembly.Location, Dir + Path.GetFileName(typeof(ChatDriver).Assembly.Location));
-            Directory.CreateDirectory(Dir + "Startup");
-            Directory.CreateDirectory(Dir + "temp");
-            LogicFixture.WriteStartupFiles(Dir, "u1002", "tok-u1002", "李四");
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            File.WriteAllText(Dir + "Valnetor.PCsKeeper.exe.config", File.ReadAllText(Dir + "Valnetor.PCsKeeper.exe.config").Replace("\"18100\"", "\"" + port + "\""));
-            service.Init();
-            service.ReceiveClientData += (token, data) => Answer(token, JsonConvert.DeserializeObject<TcpResponse>(new Base64Crypt().Decode(Encoding.UTF8.GetString(data))));
-            service.Start(new IPEndPoint(IPAddress.Loopback, port));
             Directory.CreateDirectory(Dir + "Desktop");
             Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", Dir + "Desktop");
         }
@@ -289,12 +267,6 @@ namespace Valnetor.PCsKeeper.Tests
             program.Start();
             Client = (ChatDriver)domain.CreateInstanceAndUnwrap(typeof(ChatDriver).Assembly.FullName, typeof(ChatDriver).FullName);
             Wait.Until(() => Client.Ready, 90000);
-        }
-
-        private void Answer(SignalCommunication.Server.AsyncUserToken token, TcpResponse request)
-        {
-            var reply = ClientRun.ServiceReply(request, false);
-            if (reply != null) service.SendMessage(token, Encoding.UTF8.GetBytes(new Base64Crypt().Encode(JsonConvert.SerializeObject(reply))));
         }
 
         /// <summary>Exits through the tray menu and unloads the program.</summary>

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Text;
@@ -15,8 +14,6 @@ using Newtonsoft.Json;
 using Valnetor.PCsKeeper.Controls;
 using Valnetor.PCsKeeper.Logic;
 using Valnetor.PCsKeeper.Logic.Mail;
-using Valnetor.PCsKeeper.Update.Entity;
-using Valnetor.PCsKeeper.Update.Public;
 using Xunit;
 using ServerSocket = Valnetor.PCsKeeper.SignalCommunication.Server.SocketManager;
 
@@ -225,31 +222,13 @@ namespace Valnetor.PCsKeeper.Tests
         public ListDriver Client;
         private AppDomain domain;
         private Thread program;
-        private readonly ServerSocket service = new ServerSocket(10, 102400);
+        private readonly ServerSocket service;
 
         public ListRun()
         {
             ServerStandIn.Program.Start();
-            string build = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(build, "Valnetor.PCsKeeper.sln"))) build = Path.GetDirectoryName(build.TrimEnd('/'));
-            build = Path.Combine(build, "004_ValnetorPCsKeeper", "bin", "Debug");
-            foreach (string file in Directory.GetFiles(build, "*", SearchOption.AllDirectories).Where(f => !f.Substring(build.Length).Contains("/Users/") && !f.Contains("/Startup/") && !f.Contains("/Log/")))
-            {
-                Directory.CreateDirectory(Path.GetDirectoryName(Dir + file.Substring(build.Length + 1)));
-                File.Copy(file, Dir + file.Substring(build.Length + 1));
-            }
+            service = ClientRun.Prepare(Dir, "u1005", "钱七", "Valnetor.PCsKeeper.exe.config", () => false);
             File.Copy(typeof(ListDriver).Assembly.Location, Dir + Path.GetFileName(typeof(ListDriver).Assembly.Location));
-            Directory.CreateDirectory(Dir + "Startup");
-            Directory.CreateDirectory(Dir + "temp");
-            LogicFixture.WriteStartupFiles(Dir, "u1005", "tok-u1005", "钱七");
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            File.WriteAllText(Dir + "Valnetor.PCsKeeper.exe.config", File.ReadAllText(Dir + "Valnetor.PCsKeeper.exe.config").Replace("\"18100\"", "\"" + port + "\""));
-            service.Init();
-            service.ReceiveClientData += (token, data) => Answer(token, JsonConvert.DeserializeObject<TcpResponse>(new Base64Crypt().Decode(Encoding.UTF8.GetString(data))));
-            service.Start(new IPEndPoint(IPAddress.Loopback, port));
             Environment.SetEnvironmentVariable("TEMP", Dir + "temp");
             Start();
         }
@@ -271,12 +250,6 @@ namespace Valnetor.PCsKeeper.Tests
             Client.Exit();
             Assert.True(program.Join(10000));
             Client.EndLink();
-        }
-
-        private void Answer(SignalCommunication.Server.AsyncUserToken token, TcpResponse request)
-        {
-            var reply = ClientRun.ServiceReply(request, false);
-            if (reply != null) service.SendMessage(token, Encoding.UTF8.GetBytes(new Base64Crypt().Encode(JsonConvert.SerializeObject(reply))));
         }
 
         public void Dispose()

@@ -29,7 +29,7 @@ namespace Valnetor.PCsKeeper.Tests
         private static readonly string Bin = AppDomain.CurrentDomain.BaseDirectory;
         public readonly string Dir = Path.Combine(Path.GetTempPath(), "client-" + Guid.NewGuid().ToString("N")) + "/";
         public readonly BlockingCollection<TcpResponse> Requests = new BlockingCollection<TcpResponse>();
-        private readonly ServerSocket service = new ServerSocket(10, 102400);
+        private readonly ServerSocket service;
         private readonly Process driver;
         private readonly List<Process> desktop = new List<Process>();
         private UserToken link;
@@ -39,29 +39,8 @@ namespace Valnetor.PCsKeeper.Tests
         {
             this.offerUpdate = offerUpdate;
             ServerStandIn.Program.Start();
-            string root = Bin;
-            while (!File.Exists(Path.Combine(root, "Valnetor.PCsKeeper.sln"))) root = Path.GetDirectoryName(root.TrimEnd('/'));
-            string build = Path.Combine(root, "004_ValnetorPCsKeeper", "bin", "Debug");
-            foreach (string file in Directory.GetFiles(build, "*", SearchOption.AllDirectories))
-            {
-                string name = file.Substring(build.Length + 1);
-                if (name.StartsWith("Users") || name.StartsWith("Startup") || name.StartsWith("Log")) continue;
-                Directory.CreateDirectory(Path.GetDirectoryName(Dir + name));
-                File.Copy(file, Dir + name);
-            }
-            File.Copy(Path.Combine(root, "tests", "ClientDriver", "bin", "Debug", "ClientDriver.exe"), Dir + "ClientDriver.exe");
-            Directory.CreateDirectory(Dir + "Startup");
-            Directory.CreateDirectory(Dir + "temp");
-            LogicFixture.WriteStartupFiles(Dir, "u1003", "tok-u1003", "王五");
-
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            File.WriteAllText(Dir + "ClientDriver.exe.config", File.ReadAllText(Dir + "Valnetor.PCsKeeper.exe.config").Replace("\"18100\"", "\"" + port + "\""));
-            service.Init();
-            service.ReceiveClientData += (token, data) => Answer(token, JsonConvert.DeserializeObject<TcpResponse>(new Base64Crypt().Decode(Encoding.UTF8.GetString(data))));
-            service.Start(new IPEndPoint(IPAddress.Loopback, port));
+            service = Prepare(Dir, "u1003", "王五", "ClientDriver.exe.config", () => offerUpdate, (token, request) => { link = token; Requests.Add(request); });
+            File.Copy(Path.Combine(Root, "tests", "ClientDriver", "bin", "Debug", "ClientDriver.exe"), Dir + "ClientDriver.exe");
 
             var start = new ProcessStartInfo("mono", "ClientDriver.exe") { UseShellExecute = false, WorkingDirectory = Dir, RedirectStandardInput = true, RedirectStandardOutput = true };
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
@@ -80,10 +59,54 @@ namespace Valnetor.PCsKeeper.Tests
             driver = Process.Start(start);
         }
 
-        private void Answer(UserToken token, TcpResponse request)
+        private static string Root
         {
-            link = token;
-            Requests.Add(request);
+            get
+            {
+                string root = Bin;
+                while (!File.Exists(Path.Combine(root, "Valnetor.PCsKeeper.sln"))) root = Path.GetDirectoryName(root.TrimEnd('/'));
+                return root;
+            }
+        }
+
+        /// <summary>
+        /// The built program copied into dir with the startup files of uid, its config (written as configFile)
+        /// pointed at the local update service on a free port, and that service started: it hands each request
+        /// to seen, then answers it with ServiceReply.
+        /// </summary>
+        internal static ServerSocket Prepare(string dir, string uid, string name, string configFile, Func<bool> offerUpdate, Action<UserToken, TcpResponse> seen = null)
+        {
+            string build = Path.Combine(Root, "004_ValnetorPCsKeeper", "bin", "Debug");
+            foreach (string file in Directory.GetFiles(build, "*", SearchOption.AllDirectories))
+            {
+                string part = file.Substring(build.Length + 1);
+                if (part.StartsWith("Users") || part.StartsWith("Startup") || part.StartsWith("Log")) continue;
+                Directory.CreateDirectory(Path.GetDirectoryName(dir + part));
+                File.Copy(file, dir + part);
+            }
+            Directory.CreateDirectory(dir + "Startup");
+            Directory.CreateDirectory(dir + "temp");
+            LogicFixture.WriteStartupFiles(dir, uid, "tok-" + uid, name);
+
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            File.WriteAllText(dir + configFile, File.ReadAllText(dir + "Valnetor.PCsKeeper.exe.config").Replace("\"18100\"", "\"" + port + "\""));
+            var service = new ServerSocket(10, 102400);
+            service.Init();
+            service.ReceiveClientData += (token, data) =>
+            {
+                var request = JsonConvert.DeserializeObject<TcpResponse>(new Base64Crypt().Decode(Encoding.UTF8.GetString(data)));
+                seen?.Invoke(token, request);
+                Reply(service, token, request, offerUpdate());
+            };
+            service.Start(new IPEndPoint(IPAddress.Loopback, port));
+            return service;
+        }
+
+        private static void Reply(ServerSocket service, UserToken token, TcpResponse request, bool offerUpdate)
+        {
             var reply = ServiceReply(request, offerUpdate);
             if (reply != null) service.SendMessage(token, Encoding.UTF8.GetBytes(new Base64Crypt().Encode(JsonConvert.SerializeObject(reply))));
         }
@@ -141,7 +164,7 @@ namespace Valnetor.PCsKeeper.Tests
                     if (IsOpen("StartForm"))
                     {
                         offerUpdate = false;
-                        Answer(link, new TcpResponse(TcpCode.GetVersionNo));
+                        Reply(service, link, new TcpResponse(TcpCode.GetVersionNo), false);
                         for (var end = DateTime.Now.AddSeconds(30); !IsOpen("IMbackground") && DateTime.Now < end;) System.Threading.Thread.Sleep(100);
                     }
                     driver.StandardInput.WriteLine("tray-exit");
