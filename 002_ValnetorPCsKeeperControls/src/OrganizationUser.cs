@@ -78,7 +78,7 @@ namespace Valnetor.PCsKeeper.Controls
                 if (!new FileInfo(Path.Combine(Config.UserCachePath, _ApiContact.LocalUrl)).Exists)
                 {
                     _ApiContact.LocalUrl = "photo\\default.png";
-                    PicUserHeadr.Image = Image.FromStream(new MemoryStream(File.ReadAllBytes(Config.BaseDirectory + _ApiContact.LocalUrl)));
+                    PicUserHeadr.Image = Public.ReadcOrReadFile.ReadImage(Config.BaseDirectory + _ApiContact.LocalUrl);
                 }
                 else
                 {
@@ -86,19 +86,19 @@ namespace Valnetor.PCsKeeper.Controls
                     // Path.Combine; if no file is found there, the default photo is used.
                     if (File.Exists(Config.UserCachePath + _ApiContact.LocalUrl))
                     {
-                        PicUserHeadr.Image = Image.FromStream(new MemoryStream(File.ReadAllBytes(Config.UserCachePath + _ApiContact.LocalUrl)));
+                        PicUserHeadr.Image = Public.ReadcOrReadFile.ReadImage(Config.UserCachePath + _ApiContact.LocalUrl);
                     }
                     else
                     {
                         _ApiContact.LocalUrl = "photo\\default.png";
-                        PicUserHeadr.Image = Image.FromStream(new MemoryStream(File.ReadAllBytes(Config.BaseDirectory + _ApiContact.LocalUrl)));
+                        PicUserHeadr.Image = Public.ReadcOrReadFile.ReadImage(Config.BaseDirectory + _ApiContact.LocalUrl);
                     }
                 }
             }
             else
             {
                 _ApiContact.LocalUrl = "photo\\default.png";
-                PicUserHeadr.Image = Image.FromStream(new MemoryStream(File.ReadAllBytes(Config.BaseDirectory + _ApiContact.LocalUrl)));
+                PicUserHeadr.Image = Public.ReadcOrReadFile.ReadImage(Config.BaseDirectory + _ApiContact.LocalUrl);
             }
         }
 

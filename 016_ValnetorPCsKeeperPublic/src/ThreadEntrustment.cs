@@ -4,7 +4,6 @@
  */
 using System;
 using System.Drawing;
-using System.IO;
 using System.Windows.Forms;
 
 namespace Valnetor.PCsKeeper.Public
@@ -44,7 +43,7 @@ namespace Valnetor.PCsKeeper.Public
         public void SetControlMdi(Form child, Form parent) => Run(parent, () => child.MdiParent = parent);
         public void SetFormShow(Form form) => Run(form, form.Show);
         public void SetPictureBoxImage(PictureBox box, Image image) => Run(box, () => box.Image = image);
-        public void SetPictureBoxImage(PictureBox box, string path) => Run(box, () => box.Image = Image.FromStream(new MemoryStream(File.ReadAllBytes(path))));
+        public void SetPictureBoxImage(PictureBox box, string path) => Run(box, () => box.Image = ReadcOrReadFile.ReadImage(path));
         public void SetPictureBoxEnableAndImage(PictureBox box, bool enabled, Image image) => Run(box, () => { box.Enabled = enabled; box.Image = image; });
     }
 }

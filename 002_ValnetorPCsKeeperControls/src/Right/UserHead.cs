@@ -40,7 +40,7 @@ namespace Valnetor.PCsKeeper.Controls.Right
                 default:
                     string path = Config.UserCachePath + talkInfo.Image;
                     if (!File.Exists(path)) path = Path.Combine(Config.BaseDirectory, "photo", "default.png");
-                    _head.Image = Image.FromStream(new MemoryStream(File.ReadAllBytes(path)));
+                    _head.Image = Public.ReadcOrReadFile.ReadImage(path);
                     _name.Text = talkInfo.UserName;
                     break;
             }

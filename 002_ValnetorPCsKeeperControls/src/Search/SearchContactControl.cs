@@ -36,7 +36,7 @@ namespace Valnetor.PCsKeeper.Controls.Search
             {
                 localPath = System.IO.Path.Combine(Logic.Config.BaseDirectory, "photo\\default.png");
             }
-            this.UserPicPicture.Image = Image.FromStream(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(localPath)));
+            this.UserPicPicture.Image = Public.ReadcOrReadFile.ReadImage(localPath);
             labelLight1.Keyword = keyword;
             labelLight1.ShowText = searchUser.UserName;
 
