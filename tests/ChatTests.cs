@@ -64,6 +64,15 @@ namespace Valnetor.PCsKeeper.Tests
 
         private static Form Main => Form("Main");
 
+        /// <summary>The open window of that type shows in front of the main window, each of its controls in reach of a click.</summary>
+        public bool InFront(string type) => Form(type) is Form window && Desktop.InFront(window, Main);
+
+        /// <summary>The tray icon blinks: the new-message alert is on.</summary>
+        public bool Alerting => ((System.Timers.Timer)typeof(Logic.Mail.NotifyIconHelper).GetField("_ExecTimer", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Enabled;
+
+        /// <summary>Stops the alert, as the title bar's buttons do.</summary>
+        public void StopAlert() => Logic.Mail.Main_Load.NotifyStop();
+
         private static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
 
         /// <summary>The first visible control of that name in the main window, else in any window.</summary>
@@ -222,7 +231,8 @@ namespace Valnetor.PCsKeeper.Tests
     /// (kept for a second start) with its startup files, run in an AppDomain whose base is that folder; the
     /// local update service is played by a SignalCommunication server answering the config request with the
     /// server stand-in's addresses and the version request with the current version. The user's desktop
-    /// folder (where the open-file dialog starts) is one of the folder's own.
+    /// folder (where the open-file dialog starts) is one of the folder's own. A window manager runs on the
+    /// display, as on a desktop.
     /// </summary>
     public sealed class ChatRun : IDisposable
     {
@@ -231,6 +241,7 @@ namespace Valnetor.PCsKeeper.Tests
         private AppDomain domain;
         private Thread program;
         private readonly ServerSocket service;
+        private readonly System.Diagnostics.Process desktop = Desktop.Start();
 
         public ChatRun()
         {
@@ -267,6 +278,8 @@ namespace Valnetor.PCsKeeper.Tests
             program.Start();
             Client = (ChatDriver)domain.CreateInstanceAndUnwrap(typeof(ChatDriver).Assembly.FullName, typeof(ChatDriver).FullName);
             Wait.Until(() => Client.Ready, 90000);
+            // The main window stays on top for its first three seconds (Main attaches Main_LostFocus then).
+            Thread.Sleep(3000);
         }
 
         /// <summary>Exits through the tray menu and unloads the program.</summary>
@@ -276,6 +289,7 @@ namespace Valnetor.PCsKeeper.Tests
             program.Join(10000);
             Task.Run(() => AppDomain.Unload(domain)).Wait(5000);
             service.Stop();
+            Desktop.Stop(desktop);
             try { Directory.Delete(Dir, true); } catch (IOException) { }
         }
     }
@@ -417,6 +431,7 @@ namespace Valnetor.PCsKeeper.Tests
             OpenZhang();
             Client.Type("好 ");
             Client.Click("Picsmile");
+            Until(() => Client.InFront("UserFace"));
             Until(() => Client.Click("UserFace", "pictureBox1"));
             Until(() => Client.Box.EndsWith("?"));
             Assert.Equal("好  |好 ?", Client.Box);
@@ -482,11 +497,10 @@ namespace Valnetor.PCsKeeper.Tests
         {
             OpenZhang();
             Client.Js("messageForward", "m-seed-1");
-            // The picker first opens a department by itself (行政部), the last step 100 ms after its list shows.
-            Until(() => Client.Names("Contact").Contains("organizationUseru1004"));
-            Thread.Sleep(500);
-            Client.Click("Contact", "d110");
+            // The picker first opens the department under a fixed point of its tree by itself (研发部: 张三, 李四, 王五),
+            // the last step 100 ms after its list shows.
             Until(() => new[] { "u1001", "u1002", "u1003" }.All(u => Client.Names("Contact").Contains("organizationUser" + u)));
+            Thread.Sleep(500);
             Client.Click("Contact", "organizationUseru1001");
             Until(() => Client.Names("Contact").Contains("organizationUseru1001+"));
             Client.Click("Contact", "LabOK");
@@ -537,8 +551,11 @@ namespace Valnetor.PCsKeeper.Tests
 
             Client.Open("g2001");
             Until(() => Client.Title.StartsWith("项目组"));
+            Client.StopAlert();
+            Assert.False(Client.Alerting);
             f.Zhang.Send(6003, new { id = "c-live-2", proxyid = "valnetor", uid = "u1001", nick = "张三", to = "u1002", type = "0", length = "3", msg = "看消息" });
-            Until(() => Client.Row("u1001").StartsWith("1|看消息"));
+            // A message to a conversation not open raises the alert (the tray icon blinks, the sound plays).
+            Until(() => Client.Row("u1001").StartsWith("1|看消息") && Client.Alerting);
             Client.Open("u1001");
             Until(() => Client.Row("u1001").StartsWith("0|"));
         }

@@ -61,6 +61,9 @@ namespace Valnetor.PCsKeeper.Tests
 
         public bool IsOpen(string type) => Form(type) != null;
 
+        /// <summary>The open window of that type shows in front of the main window, each of its controls in reach of a click.</summary>
+        public bool InFront(string type) => Form(type) is Form window && Desktop.InFront(window, Main);
+
         /// <summary>The main window shows and its list has made its right-click menu (the last step of its loading).</summary>
         public bool Ready => Main != null && Get(Find(Main, "LeftList"), "_RightMenu") != null;
 
@@ -214,7 +217,8 @@ namespace Valnetor.PCsKeeper.Tests
     /// The chat client as README starts it, signed in as u1005 (钱七): the built program copied into a folder
     /// (kept for a second start), with its startup files, run in an AppDomain whose base is that folder. The
     /// local update service is played by a SignalCommunication server answering the config request with
-    /// the server stand-in's addresses and the version request with the current version.
+    /// the server stand-in's addresses and the version request with the current version. A window manager runs
+    /// on the display, as on a desktop.
     /// </summary>
     public sealed class ListRun : IDisposable
     {
@@ -223,6 +227,7 @@ namespace Valnetor.PCsKeeper.Tests
         private AppDomain domain;
         private Thread program;
         private readonly ServerSocket service;
+        private readonly System.Diagnostics.Process desktop = Desktop.Start();
 
         public ListRun()
         {
@@ -242,6 +247,8 @@ namespace Valnetor.PCsKeeper.Tests
             program.Start();
             Client = (ListDriver)domain.CreateInstanceAndUnwrap(typeof(ListDriver).Assembly.FullName, typeof(ListDriver).FullName);
             Wait.Until(() => Client.Ready, 60000);
+            // The main window stays on top for its first three seconds (Main attaches Main_LostFocus then).
+            Thread.Sleep(3000);
         }
 
         /// <summary>Exits through the tray menu. The domain stays loaded (unloading one with open sockets can crash Mono).</summary>
@@ -256,6 +263,7 @@ namespace Valnetor.PCsKeeper.Tests
         {
             if (program.IsAlive) { Client.Exit(); program.Join(10000); }
             service.Stop();
+            Desktop.Stop(desktop);
             try { Directory.Delete(Dir, true); } catch (IOException) { }
         }
     }
@@ -368,6 +376,7 @@ namespace Valnetor.PCsKeeper.Tests
             Until(() => Client.ChatTitle == "行政通知 (3)" && Row("g2002").Contains("C|"));
 
             Client.RightClick("g2002");
+            Until(() => Client.InFront("RightMenu"));
             Until(() => Client.Menu("panelTOP"));
             Until(() => Client.Rows[0].StartsWith("g2002 行政通知 T"));
             Assert.Contains("u1005", Server("g2002").Top);
@@ -417,15 +426,16 @@ namespace Valnetor.PCsKeeper.Tests
         {
             Client.Plus();
             Until(() => Client.PickerOpen && Client.Depts.Split(',').OrderBy(d => d).SequenceEqual(new[] { "d100", "d110", "d120" }));
+            Until(() => Client.InFront("Contact"));
             Until(() => Client.Dept("d110"));
             Until(() => Client.Members == "u1001,u1002,u1003");
             // Search: the tree shrinks to the departments of the matches, a department lists only them; select all picks them.
             Client.PickerSearch("王");
-            Until(() => Client.Depts == "d100,d110" && Client.Members.Split(',').Distinct().SingleOrDefault() == "u1003");
+            Until(() => Client.Depts == "d100,d110" && Client.Members.Split(',').Distinct().SequenceEqual(new[] { "u1003" }));
             Until(() =>
             {
                 // Select all (a toggle); clicked again only when a row list rebuilt meanwhile lost the picks.
-                if (Client.Members.Split(',').Distinct().SingleOrDefault() == "u1003+") return true;
+                if (Client.Members.Split(',').Distinct().SequenceEqual(new[] { "u1003+" })) return true;
                 Client.PickerClick("label1");
                 Thread.Sleep(1000);
                 return false;
@@ -458,6 +468,7 @@ namespace Valnetor.PCsKeeper.Tests
             // Remove 王五 (the member picker), then add him again (the contact picker, members disabled).
             Until(() => Client.Tile("Reduce"));
             Until(() => Client.Selection.Contains("u1003") && Client.Selection.Contains("u1004") && !Client.Selection.Contains("u1005"));
+            Until(() => Client.InFront("SelectUser"));
             Client.Select("u1003");
             Until(() => Client.Selection.Contains("u1003+"));
             Until(() => Client.SelectOk());
@@ -482,7 +493,7 @@ namespace Valnetor.PCsKeeper.Tests
 
             // A member's card, and "发K信" from it.
             Until(() => Client.Tile("u1004"));
-            Until(() => Client.Card == "赵六");
+            Until(() => Client.Card == "赵六" && Client.InFront("UserCard"));
             Client.CardSend();
             Until(() => Client.ChatTitle == "赵六");
 

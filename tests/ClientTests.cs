@@ -34,6 +34,7 @@ namespace Valnetor.PCsKeeper.Tests
         private readonly List<Process> desktop = new List<Process>();
         private UserToken link;
         private bool offerUpdate;
+        private string display;
 
         public ClientRun(bool offerUpdate, bool withDesktop = false)
         {
@@ -52,7 +53,7 @@ namespace Valnetor.PCsKeeper.Tests
                 desktop.Add(Process.Start(x));
                 string display = desktop[0].StandardOutput.ReadLine();
                 var manager = new ProcessStartInfo("openbox") { UseShellExecute = false };
-                manager.EnvironmentVariables["DISPLAY"] = start.EnvironmentVariables["DISPLAY"] = ":" + display;
+                manager.EnvironmentVariables["DISPLAY"] = start.EnvironmentVariables["DISPLAY"] = this.display = ":" + display;
                 desktop.Add(Process.Start(manager));
                 System.Threading.Thread.Sleep(1000);
             }
@@ -143,6 +144,18 @@ namespace Valnetor.PCsKeeper.Tests
 
         public bool IsOpen(string type) => Do("open " + type) == "True";
 
+        /// <summary>Keys pressed one after another on the desktop's keyboard (xdotool) and held a moment together, as a hand does.</summary>
+        public void Keys(params string[] keys)
+        {
+            foreach (string action in new[] { "keydown", "keyup" })
+            {
+                var xdotool = new ProcessStartInfo("xdotool", action + " --delay 80 " + string.Join(" ", action == "keyup" ? Enumerable.Reverse(keys) : keys)) { UseShellExecute = false };
+                xdotool.EnvironmentVariables["DISPLAY"] = display;
+                Process.Start(xdotool).WaitForExit();
+                System.Threading.Thread.Sleep(200);
+            }
+        }
+
         /// <summary>Waits until the main window has loaded: its title bar is wired with the chat area's background.</summary>
         public void WaitForMainWindow() => Wait.Until(() => IsOpen("Main") && IsOpen("IMbackground"), 60000);
 
@@ -209,6 +222,9 @@ namespace Valnetor.PCsKeeper.Tests
             using (var run = new ClientRun(false, true))
             {
                 run.WaitForMainWindow();
+                // Every control of the window is in reach of a click (the title bar's buttons inside their box).
+                string outOfReach = run.Do("unclickable");
+                Assert.True(outOfReach == "", outOfReach);
                 // The window manager applies each change in its own time.
                 Action<string, string> after = (command, expected) =>
                 {
@@ -222,11 +238,14 @@ namespace Valnetor.PCsKeeper.Tests
                 after("click PicSmall", "Normal True " + run.Do("area") + " True");
                 after("click PicSmall", "Normal True 880x600 False");
 
-                // The close button and Ctrl+Alt+H only hide the window to the tray; Ctrl+Alt+S brings it back.
+                // The close button and Ctrl+Alt+H only hide the window to the tray; Ctrl+Alt+S on the keyboard brings it
+                // back (no window of the program has the keyboard then), and so does a click on the tray icon.
                 after("click PicClose", "Minimized False");
-                after("press LControlKey LMenu S", "Normal");
+                run.Keys("ctrl", "alt", "s");
+                after("state", "Normal");
                 after("press LControlKey LMenu H", "Minimized False");
-                after("press LControlKey LMenu S", "Normal True");
+                Assert.Equal("ok", run.Do("tray-click"));
+                after("state", "Normal True");
 
                 string cache = run.Do("config").Split('|')[1];
                 Assert.Equal("exited", run.Do("tray-exit"));
@@ -261,7 +280,9 @@ namespace Valnetor.PCsKeeper.Tests
             {
                 // The title comes with the pack, loaded in the background once the window shows (the designer's is "PC客户端").
                 Wait.Until(() => run.IsOpen("Main") && !run.Do("title").StartsWith("PC客户端"), 60000);
-                Assert.Equal("K信客户端|K信", run.Do("title"));
+                // The title bar shows no tip: the alert sound (Msg/Sound.wav) is found.
+                run.WaitForMainWindow();
+                Assert.Equal("K信客户端|K信|", run.Do("title"));
                 Assert.Equal("True", run.Do("images"));
             }
         }

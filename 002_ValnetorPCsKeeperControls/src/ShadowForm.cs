@@ -33,7 +33,8 @@ namespace Valnetor.PCsKeeper.Controls
             if (ui.InvokeRequired) ui.Invoke(action); else action();
         }
 
-        public void Visibility(bool visible) => Run(() => Visible = visible);
+        /// <summary>Shows or hides the window; a window shown is also activated, as showing one does on Windows.</summary>
+        public void Visibility(bool visible) => Run(() => { Visible = visible; if (visible) Activate(); });
 
         public void SetFormFormWindowState(FormWindowState state) => Run(() => WindowState = _state = state);
 

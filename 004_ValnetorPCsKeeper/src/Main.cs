@@ -747,10 +747,11 @@ namespace Valnetor.PCsKeeper
 
             TaskEx.Run(() =>
             {
-                // LostFocus is attached only after three seconds, so losing focus during that time
-                // does not clear the TopMost set in the constructor.
+                // Main_LostFocus is attached only after three seconds, so losing focus during that time
+                // does not clear the TopMost set in the constructor. It listens to Deactivate: Mono raises a
+                // form's LostFocus only while the form itself, not one of its controls, has the focus.
                 Thread.Sleep(3000);
-                this.LostFocus += Main_LostFocus;
+                this.Deactivate += Main_LostFocus;
             });
             #endregion
         }

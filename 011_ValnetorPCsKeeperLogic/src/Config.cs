@@ -51,7 +51,7 @@ namespace Valnetor.PCsKeeper.Logic {
         /// <summary>文件解压缩临时路径</summary>
         public static string ZipCachePath { get; set; } = Environment.GetEnvironmentVariable("TEMP") + @"\" + Guid.NewGuid().ToString("B").Replace("{", "").Replace("}", "").Replace("-", "");
         /// <summary>消息提醒声音</summary>
-        public static string RemindSound = @"Msg\Sound.wav";
+        public static string RemindSound = BaseDirectory + @"Msg\Sound.wav";
         
         /// <summary> 
         /// 将字符转换为UTF8字符编码

@@ -49,7 +49,8 @@ static class Driver
         switch (c[0])
         {
             case "open": return ((c[1] == "Main" ? MainForm : Open(c[1]))?.Visible == true).ToString();
-            case "title": return Ui(main, () => main.Text + "|" + Find("LabTitle").Text);
+            // The window's title, the title bar's and the title bar's tip.
+            case "title": return Ui(main, () => main.Text + "|" + Find("LabTitle").Text + "|" + Find("labelTip").Text);
             case "images": return Ui(main, () => (main.Icon != null && ((PictureBox)Find("PicLess")).Image != null && ((PictureBox)Find("PicClose")).Image != null).ToString());
             case "rows": return Ui(main, () => string.Join(",", Find("FlConversationBox").Controls.Cast<Control>().Select(x => x.Name)));
             case "config": return Config.LatestVersion + "|" + Config.ZipCachePath;
@@ -68,6 +69,13 @@ static class Driver
                     foreach (Keys key in keys) HooKHelper.hook_MainKeyUp(null, new KeyEventArgs(key));
                     return "ok";
                 });
+            // The main window's controls out of reach of a click.
+            case "unclickable": return string.Join(" / ", Valnetor.PCsKeeper.Tests.Desktop.Unclickable(main));
+            // A left click on the tray icon, as Mono raises it (Click with plain EventArgs, then MouseClick).
+            case "tray-click":
+                var icon = (NotifyIcon)typeof(NotifyIconHelper).GetField("_NotifyIcon", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+                return Ui(main, () => typeof(NotifyIcon).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(icon, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) }) + "ok");
             // The tray menu's "退出K信".
             case "tray-exit":
                 Ui(main, () => { Main_Load.CloseMainWindow(); return ""; });

@@ -126,7 +126,7 @@ namespace Valnetor.PCsKeeper.Logic.Mail
             _LogonIco = (Icon)r.GetObject("logo");
 
             _NotifyIcon.ContextMenuStrip = this.NotifycontextMenuStrip;
-            _NotifyIcon.Click += _NotifyIcon_Click;
+            _NotifyIcon.MouseClick += _NotifyIcon_Click;
             _NotifyIcon.DoubleClick += _NotifyIcon_DoubleClick;
             _NotifyIcon.Icon = _LogonIco;
             _NotifyIcon.Visible = true;
@@ -240,7 +240,7 @@ namespace Valnetor.PCsKeeper.Logic.Mail
         private void NotifyIconHelper_FormClosing(object sender, FormClosingEventArgs e)
         {
             _NotifyIcon.DoubleClick -= _NotifyIcon_DoubleClick;
-            _NotifyIcon.Click -= _NotifyIcon_Click;
+            _NotifyIcon.MouseClick -= _NotifyIcon_Click;
             StopNotify();
             _NotifyIcon.Dispose();
         }
