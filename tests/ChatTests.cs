@@ -64,8 +64,11 @@ namespace Valnetor.PCsKeeper.Tests
 
         private static Form Main => Form("Main");
 
-        /// <summary>The open window of that type shows in front of the main window, each of its controls in reach of a click.</summary>
-        public bool InFront(string type) => Form(type) is Form window && Desktop.InFront(window, Main);
+        /// <summary>Whether a control of the open window of that type takes clicks.</summary>
+        public bool Enabled(string type, string name) => Form(type) is Form window && Ui(() => All(window).First(x => x.Name == name).Enabled);
+
+        /// <summary>The open window of that type, with each of its controls in reach of a click.</summary>
+        public bool InReach(string type) => Form(type) is Form window && Desktop.Unclickable(window).Length == 0;
 
         /// <summary>The tray icon blinks: the new-message alert is on.</summary>
         public bool Alerting => ((System.Timers.Timer)typeof(Logic.Mail.NotifyIconHelper).GetField("_ExecTimer", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Enabled;
@@ -231,8 +234,7 @@ namespace Valnetor.PCsKeeper.Tests
     /// (kept for a second start) with its startup files, run in an AppDomain whose base is that folder; the
     /// local update service is played by a SignalCommunication server answering the config request with the
     /// server stand-in's addresses and the version request with the current version. The user's desktop
-    /// folder (where the open-file dialog starts) is one of the folder's own. A window manager runs on the
-    /// display, as on a desktop.
+    /// folder (where the open-file dialog starts) is one of the folder's own.
     /// </summary>
     public sealed class ChatRun : IDisposable
     {
@@ -241,7 +243,6 @@ namespace Valnetor.PCsKeeper.Tests
         private AppDomain domain;
         private Thread program;
         private readonly ServerSocket service;
-        private readonly System.Diagnostics.Process desktop = Desktop.Start();
 
         public ChatRun()
         {
@@ -278,8 +279,6 @@ namespace Valnetor.PCsKeeper.Tests
             program.Start();
             Client = (ChatDriver)domain.CreateInstanceAndUnwrap(typeof(ChatDriver).Assembly.FullName, typeof(ChatDriver).FullName);
             Wait.Until(() => Client.Ready, 90000);
-            // The main window stays on top for its first three seconds (Main attaches Main_LostFocus then).
-            Thread.Sleep(3000);
         }
 
         /// <summary>Exits through the tray menu and unloads the program.</summary>
@@ -289,7 +288,6 @@ namespace Valnetor.PCsKeeper.Tests
             program.Join(10000);
             Task.Run(() => AppDomain.Unload(domain)).Wait(5000);
             service.Stop();
-            Desktop.Stop(desktop);
             try { Directory.Delete(Dir, true); } catch (IOException) { }
         }
     }
@@ -431,7 +429,7 @@ namespace Valnetor.PCsKeeper.Tests
             OpenZhang();
             Client.Type("好 ");
             Client.Click("Picsmile");
-            Until(() => Client.InFront("UserFace"));
+            Until(() => Client.InReach("Main") && Client.InReach("UserFace"));
             Until(() => Client.Click("UserFace", "pictureBox1"));
             Until(() => Client.Box.EndsWith("?"));
             Assert.Equal("好  |好 ?", Client.Box);
@@ -490,6 +488,8 @@ namespace Valnetor.PCsKeeper.Tests
             Client.Js("messageCopy", "m-seed-2");
             Until(() => Client.Clipboard == "收到，谢谢");
             Until(() => Client.Seen().Contains("TipOk:复制成功"));
+            // The notice closes itself half a second later (and the main window takes the focus back).
+            Until(() => !Client.IsOpen("TipOk"));
         }
 
         [Fact]
@@ -500,9 +500,15 @@ namespace Valnetor.PCsKeeper.Tests
             // The picker first opens the department under a fixed point of its tree by itself (研发部: 张三, 李四, 王五),
             // the last step 100 ms after its list shows.
             Until(() => new[] { "u1001", "u1002", "u1003" }.All(u => Client.Names("Contact").Contains("organizationUser" + u)));
-            Thread.Sleep(500);
-            Client.Click("Contact", "organizationUseru1001");
-            Until(() => Client.Names("Contact").Contains("organizationUseru1001+"));
+            Until(() =>
+            {
+                // Picked; clicked again only when the list, rebuilt meanwhile by the picker's own click, lost the pick.
+                if (Client.Names("Contact").Contains("organizationUseru1001+")) return true;
+                Client.Click("Contact", "organizationUseru1001");
+                Thread.Sleep(1000);
+                return false;
+            });
+            Until(() => Client.Enabled("Contact", "BtOK"));
             Client.Click("Contact", "LabOK");
             JToken sent = Next();
             Assert.Equal("早上好，接口文档发你了", (string)sent["msg"]);
