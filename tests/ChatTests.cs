@@ -76,7 +76,7 @@ namespace Valnetor.PCsKeeper.Tests
         /// <summary>Stops the alert, as the title bar's buttons do.</summary>
         public void StopAlert() => Logic.Mail.Main_Load.NotifyStop();
 
-        private static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
+        private static IEnumerable<Control> All(Control c) => Desktop.All(c);
 
         /// <summary>The first visible control of that name in the main window, else in any window.</summary>
         private static Control Find(string name) => new[] { Main }.Concat(Forms()).Where(f => f != null && f.Visible)

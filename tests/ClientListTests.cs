@@ -34,7 +34,7 @@ namespace Valnetor.PCsKeeper.Tests
 
         private static Control Find(Control parent, string name) => parent.Controls.Find(name, true).FirstOrDefault();
 
-        private static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
+        private static IEnumerable<Control> All(Control c) => Desktop.All(c);
 
         private static object Get(object o, string member) =>
             (object)o.GetType().GetField(member, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)?.GetValue(o)

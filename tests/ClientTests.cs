@@ -51,11 +51,8 @@ namespace Valnetor.PCsKeeper.Tests
                 // Xvfb picks a free display and names it on its output.
                 var x = new ProcessStartInfo("Xvfb", "-displayfd 1 -screen 0 1280x1024x24 -nolisten tcp") { UseShellExecute = false, RedirectStandardOutput = true };
                 desktop.Add(Process.Start(x));
-                string display = desktop[0].StandardOutput.ReadLine();
-                var manager = new ProcessStartInfo("openbox") { UseShellExecute = false };
-                manager.EnvironmentVariables["DISPLAY"] = start.EnvironmentVariables["DISPLAY"] = this.display = ":" + display;
-                desktop.Add(Process.Start(manager));
-                System.Threading.Thread.Sleep(1000);
+                start.EnvironmentVariables["DISPLAY"] = display = ":" + desktop[0].StandardOutput.ReadLine();
+                desktop.Add(Desktop.Start(display));
             }
             driver = Process.Start(start);
         }
@@ -188,7 +185,7 @@ namespace Valnetor.PCsKeeper.Tests
             finally
             {
                 if (!driver.HasExited) driver.Kill();
-                foreach (Process p in Enumerable.Reverse(desktop)) if (!p.HasExited) { Process.Start("kill", p.Id.ToString()).WaitForExit(); p.WaitForExit(5000); }
+                foreach (Process p in Enumerable.Reverse(desktop)) Desktop.Stop(p);
                 service.Stop();
                 try { Directory.Delete(Dir, true); } catch (IOException) { }
             }

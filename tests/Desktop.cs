@@ -15,19 +15,22 @@ namespace Valnetor.PCsKeeper.Tests
     /// </summary>
     internal static class Desktop
     {
-        /// <summary>Starts the window manager on this process's display (xvfb-run's).</summary>
-        public static Process Start()
+        /// <summary>Starts the window manager on the display given, else on this process's display (xvfb-run's).</summary>
+        public static Process Start(string display = null)
         {
-            Process manager = Process.Start(new ProcessStartInfo("openbox") { UseShellExecute = false });
+            var start = new ProcessStartInfo("openbox") { UseShellExecute = false };
+            if (display != null) start.EnvironmentVariables["DISPLAY"] = display;
+            Process manager = Process.Start(start);
             Thread.Sleep(1000);
             return manager;
         }
 
-        public static void Stop(Process manager)
+        /// <summary>Ends a program of the desktop (the window manager, the X server).</summary>
+        public static void Stop(Process program)
         {
-            if (manager.HasExited) return;
-            Process.Start("kill", manager.Id.ToString()).WaitForExit();
-            manager.WaitForExit(5000);
+            if (program.HasExited) return;
+            Process.Start("kill", program.Id.ToString()).WaitForExit();
+            program.WaitForExit(5000);
         }
 
         /// <summary>
@@ -61,7 +64,8 @@ namespace Valnetor.PCsKeeper.Tests
             (string[])window.Invoke(new Func<string[]>(() => All(window).Where(c => c.Controls.Count == 0 && c.Visible && !Reachable(c))
                 .Select(c => $"{c.Name}:{c.GetType().Name}{c.Bounds} in {c.Parent.Name}{c.Parent.ClientSize} of {window.Size}").ToArray()));
 
-        private static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
+        /// <summary>A control's controls, and theirs, all the way down.</summary>
+        internal static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
 
         /// <summary>The control's centre lies inside each container up to its window, or up to content that scrolls (larger than its container).</summary>
         private static bool Reachable(Control c)
