@@ -22,7 +22,7 @@ namespace Valnetor.PCsKeeper.Tests
     /// with the program's config; the server stand-in answers its IM calls. The local update service is
     /// played by a SignalCommunication server on a free port: it answers the config request with the
     /// stand-in's addresses and the version request with the current version, or offers 1.0.1. With a
-    /// desktop, the client gets a display of its own with a window manager (Xvfb and openbox), as on a desktop.
+    /// desktop, the client gets a display of its own with a window manager and a tray (Xvfb, openbox, trayer), as on a desktop.
     /// </summary>
     public sealed class ClientRun : IDisposable
     {
@@ -53,6 +53,10 @@ namespace Valnetor.PCsKeeper.Tests
                 desktop.Add(Process.Start(x));
                 start.EnvironmentVariables["DISPLAY"] = display = ":" + desktop[0].StandardOutput.ReadLine();
                 desktop.Add(Desktop.Start(display));
+                // The tray that holds the icon, as in README's start.
+                var tray = new ProcessStartInfo("trayer", "--edge bottom --align right --widthtype request") { UseShellExecute = false };
+                tray.EnvironmentVariables["DISPLAY"] = display;
+                desktop.Add(Process.Start(tray));
             }
             driver = Process.Start(start);
         }
@@ -146,10 +150,26 @@ namespace Valnetor.PCsKeeper.Tests
         {
             foreach (string action in new[] { "keydown", "keyup" })
             {
-                var xdotool = new ProcessStartInfo("xdotool", action + " --delay 80 " + string.Join(" ", action == "keyup" ? Enumerable.Reverse(keys) : keys)) { UseShellExecute = false };
-                xdotool.EnvironmentVariables["DISPLAY"] = display;
-                Process.Start(xdotool).WaitForExit();
+                Xdotool(action + " --delay 80 " + string.Join(" ", action == "keyup" ? Enumerable.Reverse(keys) : keys));
                 System.Threading.Thread.Sleep(200);
+            }
+        }
+
+        private void Xdotool(string arguments)
+        {
+            var xdotool = new ProcessStartInfo("xdotool", arguments) { UseShellExecute = false };
+            xdotool.EnvironmentVariables["DISPLAY"] = display;
+            Process.Start(xdotool).WaitForExit();
+        }
+
+        /// <summary>The left mouse button pressed and released on a control of the main window (xdotool), as a hand does.</summary>
+        public void Click(string control)
+        {
+            string[] at = Do("at " + control).Split(' ');
+            foreach (string action in new[] { $"mousemove {at[0]} {at[1]}", "mousedown 1", "mouseup 1" })
+            {
+                Xdotool(action);
+                System.Threading.Thread.Sleep(150);
             }
         }
 
@@ -219,8 +239,10 @@ namespace Valnetor.PCsKeeper.Tests
             using (var run = new ClientRun(false, true))
             {
                 run.WaitForMainWindow();
-                // Every control of the window is in reach of a click (the title bar's buttons inside their box).
-                string outOfReach = run.Do("unclickable");
+                // Every control of the window is in reach of a click (the title bar's buttons inside their box), once
+                // the list has laid out the rows it loads.
+                string outOfReach = "";
+                for (var end = DateTime.Now.AddSeconds(10); (outOfReach = run.Do("unclickable")) != "" && DateTime.Now < end;) System.Threading.Thread.Sleep(200);
                 Assert.True(outOfReach == "", outOfReach);
                 // The window manager applies each change in its own time.
                 Action<string, string> after = (command, expected) =>
@@ -232,21 +254,53 @@ namespace Valnetor.PCsKeeper.Tests
                 };
                 after("click PicLess", "Minimized True");
                 after("press LControlKey LMenu S", "Normal True");
-                after("click PicSmall", "Normal True " + run.Do("area") + " True");
-                after("click PicSmall", "Normal True 880x600 False");
+                // The middle button, pressed and released with the mouse, maximises; again, it restores.
+                run.Click("PicSmall");
+                after("state", "Normal True " + run.Do("area") + " True");
+                run.Click("PicSmall");
+                after("state", "Normal True 880x600 False");
 
-                // The close button and Ctrl+Alt+H only hide the window to the tray; Ctrl+Alt+S on the keyboard brings it
-                // back (no window of the program has the keyboard then), and so does a click on the tray icon.
-                after("click PicClose", "Minimized False");
-                run.Keys("ctrl", "alt", "s");
-                after("state", "Normal");
-                after("press LControlKey LMenu H", "Minimized False");
-                Assert.Equal("ok", run.Do("tray-click"));
-                after("state", "Normal True");
+                using (var li = new Peer("u1002"))
+                {
+                    li.Send(6003, new { id = "w-hide-1", proxyid = "valnetor", uid = "u1002", nick = "李四", to = "u1003", type = "0", length = "2", msg = "在吗" });
+                    Wait.Until(() => run.Do("rows").Contains("SingleTalkControl_u1002"), 15000);
+                    run.Click("SingleTalkControl_u1002");
+                    Wait.Until(() => run.Do("page").Contains("getChat("), 15000);
+
+                    // The close button and Ctrl+Alt+H only hide the window to the tray; Ctrl+Alt+S on the keyboard brings it
+                    // back (no window of the program has the keyboard then), and so does a click on the tray icon.
+                    after("click PicClose", "Minimized False");
+                    run.Keys("ctrl", "alt", "s");
+                    after("state", "Normal");
+                    after("press LControlKey LMenu H", "Minimized False");
+                    Assert.Equal("ok", run.Do("tray-click"));
+                    after("state", "Normal True");
+
+                    // The window loaded once: a message to the open chat is painted once and read back once.
+                    li.Send(6003, new { id = "w-hide-2", proxyid = "valnetor", uid = "u1002", nick = "李四", to = "u1003", type = "0", length = "3", msg = "看消息" });
+                    Assert.Equal("w-hide-2", (string)li.Expect(6081)["data"]["data"]);
+                    Assert.Throws<TimeoutException>(() => li.Expect(6081));
+                    Assert.Equal(1, System.Text.RegularExpressions.Regex.Matches(run.Do("page"), "\"Id\":\"w-hide-2\"").Count);
+                }
 
                 string cache = run.Do("config").Split('|')[1];
                 Assert.Equal("exited", run.Do("tray-exit"));
                 Assert.False(Directory.Exists(cache));
+            }
+        }
+
+        [Fact]
+        public void Job7_AFirstMessageFromSomeoneWithoutARowCountsOnce()
+        {
+            using (var run = new ClientRun(false, true))
+            using (var li = new Peer("u1002"))
+            {
+                run.WaitForMainWindow();
+                li.Send(6003, new { id = "w-first-1", proxyid = "valnetor", uid = "u1002", nick = "李四", to = "u1003", type = "0", length = "2", msg = "你好" });
+                Wait.Until(() => run.Do("rows").Contains("SingleTalkControl_u1002"), 15000);
+                // Meanwhile the alert blinks the icon in the tray, and the client stays up.
+                System.Threading.Thread.Sleep(3000);
+                Assert.Equal("1", run.Do("unread u1002"));
             }
         }
 

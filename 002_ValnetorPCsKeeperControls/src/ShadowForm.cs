@@ -4,15 +4,13 @@
  */
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace Valnetor.PCsKeeper.Controls
 {
     public class ShadowForm : Form
     {
-        /// <summary>The window state last asked for.</summary>
-        private FormWindowState _state;
-
         public ShadowForm()
         {
             FormBorderStyle = FormBorderStyle.None;
@@ -36,19 +34,18 @@ namespace Valnetor.PCsKeeper.Controls
         /// <summary>Shows or hides the window; a window shown is also activated, as showing one does on Windows.</summary>
         public void Visibility(bool visible) => Run(() => { Visible = visible; if (visible) Activate(); });
 
-        public void SetFormFormWindowState(FormWindowState state) => Run(() => WindowState = _state = state);
+        public void SetFormFormWindowState(FormWindowState state) => Run(() => WindowState = state);
 
         /// <summary>
-        /// A changed taskbar setting gives the window a new handle (Mono), which takes a state only when set
-        /// from normal: the window is made normal first, and one leaving the taskbar then gets the state
-        /// asked for (minimised into the tray).
+        /// Form.ShowInTaskbar gives a shown window a new handle, and Mono then raises Load again on the window and
+        /// on each of its controls (Windows raises it once a window): so the setting is changed on the window as it
+        /// is (Mono's field, then the window's styles and hints, UpdateStyles).
         /// </summary>
         public void WindowShowInTaskbar(bool show) => Run(() =>
         {
             if (ShowInTaskbar == show) return;
-            WindowState = FormWindowState.Normal;
-            ShowInTaskbar = show;
-            if (!show) WindowState = _state;
+            typeof(Form).GetField("show_in_taskbar", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(this, show);
+            UpdateStyles();
         });
 
         public void SetTopMost(bool topMost) => Run(() => TopMost = topMost);

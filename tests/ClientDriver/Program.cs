@@ -5,10 +5,12 @@
  * answering each command with one line on stdout.
  */
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using Chromium.WebBrowser;
 using Valnetor.PCsKeeper.Controls;
 using Valnetor.PCsKeeper.Logic;
 using Valnetor.PCsKeeper.Logic.Mail;
@@ -34,7 +36,7 @@ static class Driver
 
     static Form Open(string type) => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == type);
 
-    // Kept once found: while a hidden window gets a new handle, it is missing from OpenForms.
+    // Kept once found.
     static Form main;
 
     static Form MainForm => main ?? (main = Open("Main"));
@@ -57,6 +59,11 @@ static class Driver
             case "area": return $"{Screen.PrimaryScreen.WorkingArea.Width}x{Screen.PrimaryScreen.WorkingArea.Height}";
             // Window state, taskbar, size and whether the title bar counts the window as maximised.
             case "state": return Ui(main, () => $"{main.WindowState} {main.ShowInTaskbar} {main.Width}x{main.Height} {((Top)Find("MainTop")).IsMax}");
+            // Where a control's centre is on the screen.
+            case "at": return Ui(main, () => { Control x = Find(c[1]); Point p = x.PointToScreen(new Point(x.Width / 2, x.Height / 2)); return p.X + " " + p.Y; });
+            case "unread": return Ui(main, () => ((SingleTalkControl)Find("SingleTalkControl_" + c[1])).NoReadRecordCount.ToString());
+            // The scripts given to the chat pages.
+            case "page": return Ui(main, () => string.Join(" ", Valnetor.PCsKeeper.Tests.Desktop.All(main).OfType<ChromiumWebBrowser>().SelectMany(page => page.Scripts)));
             case "click":
                 Control target = Find(c[1]);
                 return Ui(main, () => typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, new object[] { EventArgs.Empty }) + "ok");

@@ -589,6 +589,7 @@ namespace Valnetor.PCsKeeper.Controls.Left
                 if (talkInfo != null)
                 {
                     this.LoadRows(talkInfo, false);
+                    talkInfo.NoReadRecordCount = 0;
                 }
             }
 

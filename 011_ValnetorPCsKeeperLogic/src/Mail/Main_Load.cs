@@ -56,6 +56,8 @@ namespace Valnetor.PCsKeeper.Logic.Mail
         {
             _NotifyIcon = new NotifyIconHelper();
             _NotifyIcon.Init();
+            // Its handle is made here, on the UI thread, so the blinking's icon swaps are invoked on it (StarNotify).
+            _ = _NotifyIcon.Handle;
             TcpHelper.OnReceiveData += TcpHelper_OnReceiveData;
             TcpHelper.OnServerClosed += () => TcpHelper.SetHeartbeat(false);
             TaskEx.Run(() => { if (!TcpHelper.Start()) TcpHelper.SetHeartbeat(false); });
