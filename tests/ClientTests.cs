@@ -184,6 +184,16 @@ namespace Valnetor.PCsKeeper.Tests
             return null;
         }
 
+        /// <summary>Whether the process ends (within 15 s) once the driver's input is closed; else it is killed.</summary>
+        public bool Ends()
+        {
+            driver.StandardInput.Close();
+            if (driver.WaitForExit(15000)) return true;
+            driver.Kill();
+            driver.WaitForExit();
+            return false;
+        }
+
         /// <summary>Ends the program as the tray menu does; a client waiting at the splash for the updater is first told the version.</summary>
         public void Dispose()
         {
@@ -286,6 +296,7 @@ namespace Valnetor.PCsKeeper.Tests
                 string cache = run.Do("config").Split('|')[1];
                 Assert.Equal("exited", run.Do("tray-exit"));
                 Assert.False(Directory.Exists(cache));
+                Assert.True(run.Ends(), "the program did not end");
             }
         }
 

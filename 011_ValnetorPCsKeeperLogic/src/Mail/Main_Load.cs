@@ -66,7 +66,9 @@ namespace Valnetor.PCsKeeper.Logic.Mail
         public static void Close()
         {
             _TcpUpdateHelper?.Stop();
-            _NotifyIcon?.Dispose();
+            // Closing runs the helper's FormClosing, which takes the icon out of the tray (Mono's NotifyIcon does not
+            // join the helper's container, so disposing the helper left it to a finalizer that hangs the exit).
+            _NotifyIcon?.Close();
         }
 
         private static void TcpHelper_OnReceiveData(byte[] message)
