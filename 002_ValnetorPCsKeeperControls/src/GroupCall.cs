@@ -46,6 +46,12 @@ namespace Valnetor.PCsKeeper.Controls
         /// Kept so the clear icon can rebuild the full, unfiltered list.
         /// </summary>
         private ApiGroup _ApiGroup;
+
+        private bool _IsHidden = false;
+        /// <summary>
+        /// 搜索框字体
+        /// </summary>
+        private readonly Font _SearchFont = new Font("微软雅黑", 14F, FontStyle.Regular, GraphicsUnit.Pixel, 134);
         public GroupCall()
         {
             InitializeComponent();
@@ -146,7 +152,7 @@ namespace Valnetor.PCsKeeper.Controls
         {
             this.TxtSearch.BackColor = Color.White;
             this.TxtSearch.BorderStyle = BorderStyle.None;
-            this.TxtSearch.Font = new Font("微软雅黑", 14F, FontStyle.Regular, GraphicsUnit.Pixel, 134);
+            this.TxtSearch.Font = _SearchFont;
             this.TxtSearch.ForeColor = Color.FromArgb(102, 102, 102);
         }
 
@@ -154,7 +160,7 @@ namespace Valnetor.PCsKeeper.Controls
         {
             this.TxtSearch.BackColor = Color.White;
             this.TxtSearch.BorderStyle = BorderStyle.None;
-            this.TxtSearch.Font = new Font("微软雅黑", 14F, FontStyle.Regular, GraphicsUnit.Pixel, 134);
+            this.TxtSearch.Font = _SearchFont;
             this.TxtSearch.ForeColor = Color.FromArgb(102, 102, 102);
         }
 
@@ -240,24 +246,40 @@ namespace Valnetor.PCsKeeper.Controls
             {
                 this.FlUserList.Invoke(new Action(() =>
                 {
-                    this.FlUserList.Controls.Clear();
+                    this.ClearRows();
                 }));
             }
             else
             {
-                this.FlUserList.Controls.Clear();
+                this.ClearRows();
+            }
+        }
+
+        private void ClearRows()
+        {
+            var rows = new Control[this.FlUserList.Controls.Count];
+            this.FlUserList.Controls.CopyTo(rows, 0);
+            this.FlUserList.Controls.Clear();
+            foreach (var row in rows)
+            {
+                row.Dispose();
             }
         }
 
         internal void ShowForm(bool bl)
         {
-            // Every row is made visible again and the placeholder restored, but FlUserList keeps
-            // the height set by the last filter.
+            // Every row is made visible again, FlUserList regains the full height and the
+            // placeholder is restored.
+            this._IsHidden = !bl;
             this.Visibility(bl);
+            int intHeight = 0;
             foreach(Control c in this.FlUserList.Controls)
             {
                 c.Visible = true;
+                intHeight += c.Height;
             }
+            this.FlUserList.Height = intHeight;
+            LoadMyRightScrollBar(true);
             this.TxtSearch.Text = "搜索";
         }
 
@@ -356,7 +378,7 @@ namespace Valnetor.PCsKeeper.Controls
                     // screen positions.
                     var rectangle = DisplayRectangle;
                     var pMainIconRectangle = this.RectangleToScreen(rectangle);
-                    if (!FormHelper.ISContains(pMainIconRectangle, e.X, e.Y))
+                    if (!this._IsHidden && !FormHelper.ISContains(pMainIconRectangle, e.X, e.Y))
                     {
                         // Null tells subscribers the popup closed without a choice.
                         this.SelectUserEventHelper?.Invoke(null);
