@@ -170,11 +170,11 @@ namespace Valnetor.PCsKeeper.Controls.Left
                 // always matches the size set by HideDelete or ShowDelete.
                 _TH.SetControlRegion(this, RoundRectOperation.DrawRoundRect(Width, Height, 12));
             }
-            catch
+            catch (Exception ex)
             {
                 // The failure is logged and swallowed so that painting goes on. The message
-                // interpolates the PaintEventArgs, not the exception.
-                ErrorHelper.WriteLog($"菜单圆角重绘异常RightMenu_Paint,{e}");
+                // interpolates the exception.
+                ErrorHelper.WriteLog($"菜单圆角重绘异常RightMenu_Paint,{ex}");
             }
         }
 
@@ -187,9 +187,9 @@ namespace Valnetor.PCsKeeper.Controls.Left
                 // argument.
                 this.IrregularForm_Load(this, null);//悬停边框三角形
             }
-            catch
+            catch (Exception ex)
             {
-                ErrorHelper.WriteLog($"菜单圆角重绘异常RightMenu_SizeChanged,{e}");
+                ErrorHelper.WriteLog($"菜单圆角重绘异常RightMenu_SizeChanged,{ex}");
             }
         }
 
