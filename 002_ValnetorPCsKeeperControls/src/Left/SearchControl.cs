@@ -38,13 +38,17 @@ namespace Valnetor.PCsKeeper.Controls.Left
         /// 线程调用类
         /// </summary>
         private ThreadEntrustment _TH { get; set; }
+        /// <summary>
+        /// 搜索框字体
+        /// </summary>
+        private readonly Font _SearchFont = new Font("微软雅黑", 14, FontStyle.Regular, GraphicsUnit.Pixel, 134);
 
         public SearchControl()
         {
             InitializeComponent();
             this._TH = new ThreadEntrustment(this);
             // Focus events are wired here rather than in the designer, and SearchControl_Move
-            // removes them again.
+            // keeps them wired once.
             this.TxtSearch.LostFocus += TxtSearch_LostFocus;
             this.TxtSearch.GotFocus += TxtSearch_GotFocus;
 
@@ -119,11 +123,11 @@ namespace Valnetor.PCsKeeper.Controls.Left
         private void SetLeave()
         {
             // This grey matches the designer's initial colours, and SetHover switches to white
-            // while focused. A new Font object is created on each call.
+            // while focused. The same Font object is reused on each call.
             this.PlSearchControlBox.BackColor = Color.FromArgb(217, 223, 237);
             this.TxtSearch.BackColor = Color.FromArgb(217, 223, 237);
             this.TxtSearch.BorderStyle = BorderStyle.None;
-            this.TxtSearch.Font = new Font("微软雅黑", 14, FontStyle.Regular, GraphicsUnit.Pixel, 134);
+            this.TxtSearch.Font = _SearchFont;
             this.TxtSearch.ForeColor = Color.FromArgb(102, 102, 102);
         }
 
@@ -132,7 +136,7 @@ namespace Valnetor.PCsKeeper.Controls.Left
             this.PlSearchControlBox.BackColor = Color.FromArgb(255, 255, 255);
             this.TxtSearch.BackColor = Color.FromArgb(255, 255, 255);
             this.TxtSearch.BorderStyle = BorderStyle.None;
-            this.TxtSearch.Font = new Font("微软雅黑", 14, FontStyle.Regular, GraphicsUnit.Pixel, 134);
+            this.TxtSearch.Font = _SearchFont;
             this.TxtSearch.ForeColor = Color.FromArgb(102, 102, 102);
         }
 
@@ -151,14 +155,21 @@ namespace Valnetor.PCsKeeper.Controls.Left
 
         /// <summary>
         /// Builds an elliptical region from the ClientRectangle. For the 16x16 close button this
-        /// gives a circle of diameter 16, which clips drawing and clicks to the circle.
+        /// gives a circle of diameter 16, which clips drawing and clicks to the circle. A region
+        /// already set is handed back, so reapplying it replaces nothing.
         /// </summary>
         private Region GetPse(PictureBox picture)
         {
-            var gp = new System.Drawing.Drawing2D.GraphicsPath();
-            gp.AddEllipse(picture.ClientRectangle);
-            gp.CloseFigure();
-            return new Region(gp);
+            if (picture.Region != null)
+            {
+                return picture.Region;
+            }
+            using (var gp = new System.Drawing.Drawing2D.GraphicsPath())
+            {
+                gp.AddEllipse(picture.ClientRectangle);
+                gp.CloseFigure();
+                return new Region(gp);
+            }
         }
 
         /// <summary>
@@ -249,8 +260,8 @@ namespace Valnetor.PCsKeeper.Controls.Left
         {
             // Subscribers are notified before the text is emptied and the button hidden.
             this.OnClearKeyword?.Invoke(sender, e);
-            this.TxtSearch.Text = string.Empty;
             this.PicSearchClose.Visible = false;
+            this.TxtSearch.Text = string.Empty;
         }
 
         private void SetStyles()
@@ -282,9 +293,11 @@ namespace Valnetor.PCsKeeper.Controls.Left
 
         private void SearchControl_Move(object sender, EventArgs e)
         {
-            // After any move of the control, focus no longer swaps the placeholder or the colours.
+            // After any move of the control, the focus handlers stay wired exactly once.
             this.TxtSearch.LostFocus -= TxtSearch_LostFocus;
             this.TxtSearch.GotFocus -= TxtSearch_GotFocus;
+            this.TxtSearch.LostFocus += TxtSearch_LostFocus;
+            this.TxtSearch.GotFocus += TxtSearch_GotFocus;
         }
     }
 }
