@@ -259,7 +259,7 @@ namespace Valnetor.PCsKeeper.Controls
         {
             if (!((info.IMType & TalkType.Remind) == TalkType.Remind))
             {
-                messages.Clear();
+                messages.RemoveAll(a => a.Id == (e.Arguments[0]).ToString());
                 MessageBiz bll = new MessageBiz();
                 ApiMessage message = bll.GetMessage((e.Arguments[0]).ToString());
                 if (message != null && !string.IsNullOrEmpty(message.Id))
@@ -314,8 +314,7 @@ namespace Valnetor.PCsKeeper.Controls
         private void UploadFile(ApiMessage message, string filePath)
         {
             FileHelper fileHelper = new FileHelper(message.Id, filePath);
-            if (!FileHelperDic.ContainsKey(message.Id))
-                FileHelperDic.Add(message.Id, fileHelper);
+            FileHelperDic[message.Id] = fileHelper;
             fileHelper.UploadFileCompletedEvent += FileHelper_UploadFileCompletedEvent;
             fileHelper.UpdateProgressStateEvent += CommonBiz_UpdateProgressStateEvent;
             string imageType = "SingleChat";
@@ -455,7 +454,8 @@ namespace Valnetor.PCsKeeper.Controls
                 {
                     TaskEx.Run(() =>
                     {
-                        info.LastMessage.Follow = message.Follow;
+                        if (info.UserID == message.GroupId)
+                            info.LastMessage.Follow = message.Follow;
                         if (info.UserID == message.GroupId)//当前聊天窗口
                         {
                             AddChatRecordOnHtml(message, false);//追加聊天内容
@@ -528,10 +528,10 @@ namespace Valnetor.PCsKeeper.Controls
                 }
             }
 
-            var groupChatList = messages.Where(a => a.GroupId != "0").GroupBy(b => new { b.Uid, b.GroupId }).Select(c => new
+            var groupChatList = messages.Where(a => a.GroupId != "0").GroupBy(b => b.GroupId).Select(c => new
             {
-                Uid = c.Key.Uid,
-                GroupId = c.Key.GroupId,
+                Uid = c.OrderByDescending(d => d.Utc).First().Uid,
+                GroupId = c.Key,
                 Utc = c.Max(d => d.Utc),
                 TotalRows = c.Count()
             });
@@ -622,6 +622,8 @@ namespace Valnetor.PCsKeeper.Controls
         #region 消息接收完成
         private void MessageControl_ReceiveMessageDoneEvent(ApiMessage message, int state)
         {
+            if (info == null)
+                return;
             UpdateChatRecordStateOnHtml(message.Id, state, message.Utc);
             ConversationInfoChange(message, true);
         }
@@ -743,8 +745,8 @@ namespace Valnetor.PCsKeeper.Controls
         private void UpdateProgressStateOnHtml(UploadFileResult uploadFileResult)
         {
             if (!((info.IMType & TalkType.Remind) == TalkType.Remind))
-                _ImWeb.ExecuteJavascript(string.Format("progress('{0}','{1}','{2}',{3},'{4}')", uploadFileResult.Id,
-                        ((float)uploadFileResult.CompletedParts / (float)uploadFileResult.TotalParts) * 100, uploadFileResult.LocalFilePath.Replace(@"\", "/"), CommonBiz.GetFileType(uploadFileResult.LocalFilePath), uploadFileResult.OssFilePath));
+                _ImWeb.ExecuteJavascript(string.Format("progress('{0}','{1}',{2},{3},{4})", uploadFileResult.Id,
+                        ((float)uploadFileResult.CompletedParts / (float)uploadFileResult.TotalParts) * 100, JsonConvert.SerializeObject(uploadFileResult.LocalFilePath.Replace(@"\", "/")), CommonBiz.GetFileType(uploadFileResult.LocalFilePath), JsonConvert.SerializeObject(uploadFileResult.OssFilePath ?? string.Empty)));
         }
 
         #endregion
@@ -780,8 +782,8 @@ namespace Valnetor.PCsKeeper.Controls
             {
 
                 FileHelper fileHelper = (FileHelper)sender;
-                _ImWeb.ExecuteJavascript(string.Format("progress('{0}','{1}','{2}',{3},'{4}')", uploadFileResult.Id,
-                        ((float)uploadFileResult.CompletedParts / (float)uploadFileResult.TotalParts) * 100, uploadFileResult.LocalFilePath.Replace(@"\", "/"), CommonBiz.GetFileType(uploadFileResult.LocalFilePath), uploadFileResult.OssFilePath));
+                _ImWeb.ExecuteJavascript(string.Format("progress({0},'{1}',{2},{3},{4})", JsonConvert.SerializeObject(uploadFileResult.Id),
+                        ((float)uploadFileResult.CompletedParts / (float)uploadFileResult.TotalParts) * 100, JsonConvert.SerializeObject(uploadFileResult.LocalFilePath.Replace(@"\", "/")), CommonBiz.GetFileType(uploadFileResult.LocalFilePath), JsonConvert.SerializeObject(uploadFileResult.OssFilePath ?? string.Empty)));
 
                 if (uploadFileResult.CompletedParts == uploadFileResult.TotalParts)
                 {
@@ -888,7 +890,7 @@ namespace Valnetor.PCsKeeper.Controls
         {
             if (_ImWeb != null)
             {
-                if ((info.IMType & TalkType.Remind) != TalkType.Remind)
+                if (info != null && (info.IMType & TalkType.Remind) != TalkType.Remind)
                 {
                     if (!string.IsNullOrEmpty(messageId))
                     {
