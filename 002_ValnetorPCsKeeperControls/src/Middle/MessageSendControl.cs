@@ -147,6 +147,7 @@ namespace Valnetor.PCsKeeper.Controls.Middle
             // of the conversation being left and clears the box.
             SaveMessageToDraft();
             this.talkInfo = talkInfo;
+            GroupCallApiGroupMember = null;
             string msgContent = string.Empty;
             // A restored draft is consumed: its text moves into the box, DraftText is emptied and
             // FillMessage re-applies LastMessage with the draft gone.
@@ -217,6 +218,7 @@ namespace Valnetor.PCsKeeper.Controls.Middle
                 string text = GetMsgContent();
                 talkInfo.FillDraft(CommonBiz.GetTipsText(text, 0));
                 txtMsgBox.Clear();
+                faceTextList.Clear();
             }
         }
         /// <summary>
@@ -391,7 +393,7 @@ namespace Valnetor.PCsKeeper.Controls.Middle
             _TH.SetControlBackgroundImage(BtSendMsg, ResourceSkpeeperManager.GetImage("set_btn_hover"));
             // Also shows the localized tip under the send button through ShowTips;
             // LabSendMsg_MouseLeave hides it again.
-            this.ShowTips(_language.TipsText);
+            this.ShowTips(_language?.TipsText);
         }
 
         private void LabSendMsg_MouseLeave(object sender, EventArgs e)
@@ -430,6 +432,7 @@ namespace Valnetor.PCsKeeper.Controls.Middle
             _TH.SetControlLocation(screenshotMenu, new Point(p.X + 5, p.Y + 5));
             screenshotMenu.Focus();
             DialogResult dr = screenshotMenu.ShowDialog();
+            screenshotMenu.Dispose();
             if (dr == DialogResult.Yes)
             {
                 GlobaVariable.IsScreenshotHideWindow = false;
@@ -502,6 +505,7 @@ namespace Valnetor.PCsKeeper.Controls.Middle
                 // The cached file's own name doubles as OriginFileName.
                 SendMessageWithFile(Path.GetFileName(filePath), filePath, MsgType.Image);
             }
+            frm.Dispose();
             #endregion
         }
         /// <summary>
@@ -721,8 +725,9 @@ namespace Valnetor.PCsKeeper.Controls.Middle
             if (text.Length > 10000)
             {
                 FormTips formTips = new FormTips();
-                formTips.SetTipsText(_language.MessageTextSizeLimit, _language.NoticeText, "", _language.TipsCloseText, false);
+                formTips.SetTipsText(_language?.MessageTextSizeLimit, _language?.NoticeText, "", _language?.TipsCloseText, false);
                 Main_Load.ShowFormDialog(formTips, Valnetor.PCsKeeper.Logic.Mail.FormType.Tips);
+                formTips.Dispose();
             }
             else
             {
@@ -762,6 +767,7 @@ namespace Valnetor.PCsKeeper.Controls.Middle
                 SendMessageWithTextEvent?.Invoke(message);
                 txtMsgBox.Clear();
                 faceTextList.Clear();
+                GroupCallApiGroupMember = null;
                 talkInfo.IsDraft = false;
             }
         }
@@ -818,6 +824,7 @@ namespace Valnetor.PCsKeeper.Controls.Middle
             }
             // Resets the icon after the modal dialog, whether or not files were chosen.
             _TH.SetPictureBoxImage(Picfile, ResourceSkpeeperManager.GetImage("btn_file_nor"));
+            fd.Dispose();
         }
          
         private void SendFile(string[] fileNames)
@@ -849,7 +856,7 @@ namespace Valnetor.PCsKeeper.Controls.Middle
                     Sender = Config.ApiLoginInfo.uid,
                     Time = DateTime.Now,
                     MsgType = fileType,
-                    Length = (int)fileInfo.Length,
+                    Length = (int)Math.Min(fileInfo.Length, int.MaxValue),
                     OriginFileName = Path.GetFileName(filePath),
                     LocalFilePath = filePath
                 };
@@ -867,14 +874,19 @@ namespace Valnetor.PCsKeeper.Controls.Middle
                 // 1024x768 photo.png becomes _1024x768.png; other files keep their name.
                 if (fileType == MsgType.Image)
                 {
-                    Image img = Image.FromFile(filePath);
-                    fileName = $"_{img.Width}x{img.Height}{Path.GetExtension(filePath)}";
+                    using (Image img = Image.FromFile(filePath))
+                    {
+                        fileName = $"_{img.Width}x{img.Height}{Path.GetExtension(filePath)}";
+                    }
                 }
                 // The millisecond timestamp from ConvertDateTimeToInt goes in front of the name,
-                // keeping copies of same-named files apart.
-                string fileNameNew = ConvertDateTimeToInt(DateTime.Now) + fileName;
+                // raised by one while that name is already taken, keeping copies of same-named
+                // files apart.
                 string path = Path.Combine(Config.UserCachePath, Config.ApiLoginInfo.uid, "Files", messageType, DateTime.Now.ToString("yyyyMMdd"));
                 if (!Directory.Exists(path)) Directory.CreateDirectory(path);
+                long stamp = ConvertDateTimeToInt(DateTime.Now);
+                while (File.Exists(Path.Combine(path, stamp + fileName))) stamp++;
+                string fileNameNew = stamp + fileName;
                 path = Path.Combine(path, fileNameNew);
                 // The upload uses the cached copy: LocalFilePath is switched to it, while
                 // OriginFileName keeps the user's file name.
@@ -890,6 +902,7 @@ namespace Valnetor.PCsKeeper.Controls.Middle
                 ErrorDisplay fileErrorDisplay = new ErrorDisplay("以下文件发送失败", "关闭");
                 fileErrorDisplay.SetList(dic);
                 Main_Load.ShowFormDialog(fileErrorDisplay, Valnetor.PCsKeeper.Logic.Mail.FormType.ResourcesDisplay);
+                fileErrorDisplay.Dispose();
             }
         }
         /// <summary>
@@ -1068,6 +1081,7 @@ namespace Valnetor.PCsKeeper.Controls.Middle
                             SendMessageWithFile(Path.GetFileName(filePath), filePath, MsgType.Image);
                         }
                         GlobaVariable.IsSendPhotoTip = false;
+                        frm.Dispose();
                     }
                     else
                     {
@@ -1086,7 +1100,8 @@ namespace Valnetor.PCsKeeper.Controls.Middle
         private void MessageSendControl_Move(object sender, EventArgs e)
         {
             // Detaches the handlers the constructor attached to the box and the emoji window; it
-            // runs on every Move event of this control.
+            // acts only once the control is disposed, so Move events before that leave them attached.
+            if (!IsDisposed) return;
             txtMsgBox.LostFocus -= TxtMsgBox_LostFocus;
             txtMsgBox.GotFocus -= TxtMsgBox_GotFocus;
             userFace.OnFaceClilck -= UserFace_OnFaceClilck;//资源释放
@@ -1165,6 +1180,10 @@ namespace Valnetor.PCsKeeper.Controls.Middle
                 components.Dispose();
             }
             base.Dispose(disposing);
+            if (disposing)
+            {
+                MessageSendControl_Move(this, EventArgs.Empty);
+            }
         }
 
         /// <summary>
