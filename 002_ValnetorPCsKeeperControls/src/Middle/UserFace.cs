@@ -244,7 +244,7 @@ namespace Valnetor.PCsKeeper.Controls.Middle
                                     new Emoticon {Image = "f_static_017", Name = "[菜刀]",EnName="[Kitchen Knife]"},
                                     new Emoticon {Image = "f_static_018", Name = "[可爱]",EnName="[lovely]"},
                                     new Emoticon {Image = "f_static_019", Name = "[色]",EnName="[color]"},
-                                    new Emoticon {Image = "f_static_020", Name = "[害羞]",EnName="Shy"},
+                                    new Emoticon {Image = "f_static_020", Name = "[害羞]",EnName="[Shy]"},
                                     new Emoticon {Image = "f_static_021", Name = "[得意]",EnName="[Proud]"},
                                     new Emoticon {Image = "f_static_022", Name = "[吐]",EnName="[Threw Up]"},
                                     new Emoticon {Image = "f_static_023", Name = "[微笑]",EnName="[Smile]"},
@@ -274,7 +274,7 @@ namespace Valnetor.PCsKeeper.Controls.Middle
                                     new Emoticon {Image = "f_static_051", Name = "[可怜]",EnName="[Poor]"},
                                     new Emoticon {Image = "f_static_052", Name = "[强]",EnName="[Strong]"},
                                     new Emoticon {Image = "f_static_053", Name = "[弱]",EnName="[Weak]"},
-                                    new Emoticon {Image = "f_static_054", Name = "[握手]",EnName="ShakeHands"},
+                                    new Emoticon {Image = "f_static_054", Name = "[握手]",EnName="[ShakeHands]"},
                                     new Emoticon {Image = "f_static_055", Name = "[胜利]",EnName="[Victory]"},
                                     new Emoticon {Image = "f_static_056", Name = "[抱拳]",EnName="[HoldingFist]"},
                                     new Emoticon {Image = "f_static_059", Name = "[蛋糕]",EnName="[Cake]"},
@@ -284,7 +284,7 @@ namespace Valnetor.PCsKeeper.Controls.Middle
                                     new Emoticon {Image = "f_static_065", Name = "[爱你]",EnName="[LoveYou]"},
                                     new Emoticon {Image = "f_static_066", Name = "[咖啡]",EnName="[Coffee]"},
                                     new Emoticon {Image = "f_static_070", Name = "[刀]",EnName="[Knife]"},
-                                    new Emoticon {Image = "f_static_072", Name = "[差劲]",EnName="]Disappointing]"},
+                                    new Emoticon {Image = "f_static_072", Name = "[差劲]",EnName="[Disappointing]"},
                                     new Emoticon {Image = "f_static_073", Name = "[拳头]",EnName="[fist]"},
                                     new Emoticon {Image = "f_static_028", Name = "[爱心]",EnName="[love]"},
                                     new Emoticon {Image = "f_static_074", Name = "[心碎]",EnName="[Heartbreak]"},
@@ -558,9 +558,9 @@ namespace Valnetor.PCsKeeper.Controls.Middle
             myUserFaceScrollBar.Value = (int)uservalue2;
 
 
-            // The inner flow panel is positioned from the pixel value newvalue, not from the
-            // clamped percentage, while dragging the scrollbar moves panelFaceBox instead.
-            FlUserFaceBox.AutoScrollPosition = new Point(0, (int)newvalue);
+            // The outer panel is positioned from the clamped scrollbar value, the same way
+            // dragging the scrollbar moves panelFaceBox.
+            panelFaceBox.AutoScrollPosition = new Point(0, Convert.ToInt32(Math.Floor(myUserFaceScrollBar.Value * ((PanelLayoutDRH - PanelLayoutH) / 100))));
         }
 
         private System.ComponentModel.IContainer components = null;
@@ -650,6 +650,7 @@ namespace Valnetor.PCsKeeper.Controls.Middle
             this.Opacity = 0.98;
             this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Load += new System.EventHandler(this.UserFace_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.UserFace_FormClosing);
             this.panelFaceBox.ResumeLayout(false);
             this.ResumeLayout(false);
         }
