@@ -187,7 +187,13 @@ namespace Valnetor.PCsKeeper.Controls
                     }
                     _isDrawing = true;
                 }
-                _tmrAction.Change(ActionInterval, -1);
+                try
+                {
+                    _tmrAction.Change(ActionInterval, -1);
+                }
+                catch (ObjectDisposedException)
+                {
+                }
             }, null, ActionInterval, -1);
             _isActived = true;
         }
@@ -226,7 +232,10 @@ namespace Valnetor.PCsKeeper.Controls
                                     dot.Location.X - _dotSize / 2,
                                     dot.Location.Y - _dotSize / 2),
                                 new SizeF(_dotSize, _dotSize));
-                            g.FillEllipse(new SolidBrush(Color.FromArgb(dot.Opacity, Color)), rectangle);
+                            using (var dotBrush = new SolidBrush(Color.FromArgb(dot.Opacity, Color)))
+                            {
+                                g.FillEllipse(dotBrush, rectangle);
+                            }
                         }
                     }
                     e.Graphics.DrawImage(backLoader, new PointF(0, 0));
@@ -405,6 +414,8 @@ namespace Valnetor.PCsKeeper.Controls
             float y = this.Size.Height;
             e.Graphics.DrawRectangle(pen, 0, 0, x, y);
             e.Graphics.FillRectangle(mybrush, 0, 0, x, y);
+            pen.Dispose();
+            mybrush.Dispose();
         }
 
         protected override CreateParams CreateParams
