@@ -82,7 +82,7 @@ namespace Valnetor.PCsKeeper.Controls
         private bool IsSelectData = false;
 
         /// <summary>
-        /// True while a keyword search is being applied. OrgGetUser then appends rows instead of
+        /// True while a keyword search's results are shown. OrgGetUser then appends rows instead of
         /// clearing unselected ones, and the scroll math measures the search list instead of the
         /// main list.
         /// </summary>
@@ -216,8 +216,9 @@ namespace Valnetor.PCsKeeper.Controls
             // Visibility reads the flag that the public ShowForm set just before starting this
             // thread.
             Visibility(GlobaVariable.IsShowOrganization);
-            _TH.SetTextBoxText(TxtSearch, "搜索");
+            _TH.SetTextBoxText(TxtSearch, _Language.Search);
             _TH.SetPictureBoxImage(PicSelectALL, ResourceSkpeeperManager.GetImage("btn_selece_nor"));
+            IsSelectData = false;
             // Empties the member list entirely, including selected rows, detaching this form's
             // handlers from each row before removing it. The outer while repeats the sweep until
             // no child is left.
@@ -236,6 +237,7 @@ namespace Valnetor.PCsKeeper.Controls
                     _TH.ControlsRemove(FlUserList, ct);
                 }
             }
+            LabOK_MouseLeave(BtOK, null);
             // Re-selects the first department so the right side is repopulated for the fresh
             // session.
             ClickOneControl();
@@ -264,16 +266,19 @@ namespace Valnetor.PCsKeeper.Controls
                 if (OrganizationFlConversationBox.Controls.Count > 0 && GlobaVariable.IsShowOrganization)
                 {
                     // Assumes the first child of the department list is a FlowLayoutPanel of
-                    // Panels. It clicks the first and second panels of that inner list, 50 ms
-                    // apart.
+                    // Panels. It clicks the first and, if present, the second panel of that inner
+                    // list, 50 ms apart.
                     FlowLayoutPanel flcromax = (FlowLayoutPanel)OrganizationFlConversationBox.Controls[0];
                     if (flcromax.Controls.Count > 0)
                     {
                         Panel pl = (Panel)flcromax.Controls[0];
                         OrganizationFlConversationBox.PanelClick(pl);
                         Thread.Sleep(50);
-                        OrganizationFlConversationBox.PanelClick((Panel)flcromax.Controls[1]);
-                        Thread.Sleep(50);
+                        if (flcromax.Controls.Count > 1)
+                        {
+                            OrganizationFlConversationBox.PanelClick((Panel)flcromax.Controls[1]);
+                            Thread.Sleep(50);
+                        }
                         //点击一次，无法捕捉事件，手动点击一次
                         var point = Control.MousePosition;
                         NativeMethods.MouseEventClick(this.Left + 105, this.Top + 163);
@@ -1117,9 +1122,9 @@ namespace Valnetor.PCsKeeper.Controls
                                             {
                                                 if (TxtSearch.Text.Trim() != string.Empty && TxtSearch.Text.Trim() != _Language.Search)
                                                 {
-                                                    // IsSeach is set only for the duration of this
-                                                    // search. The shared tail below always clears it and
-                                                    // re-enables the box and the clear icon.
+                                                    // IsSeach stays set while the search results are
+                                                    // shown. The shared tail below re-enables the box
+                                                    // and the clear icon.
                                                     IsSeach = true;
                                                     _TH.SetControlEnabled(PicSearchClose, false);
                                                     _TH.SetControlEnabled(TxtSearch, false);
@@ -1140,8 +1145,9 @@ namespace Valnetor.PCsKeeper.Controls
                                                 }
                                                 else
                                                 {
-                                                    // An empty or placeholder query just scrolls the
-                                                    // left list back to the top.
+                                                    // An empty or placeholder query leaves search mode
+                                                    // and scrolls the left list back to the top.
+                                                    IsSeach = false;
                                                     if (OrganizationPanelScrollBar.InvokeRequired)
                                                     {
                                                         OrganizationPanelScrollBar.Invoke(new Action(() =>
@@ -1154,7 +1160,6 @@ namespace Valnetor.PCsKeeper.Controls
                                                         OrganizationPanelScrollBar.Value = 0;
                                                     }
                                                 }
-                                                IsSeach = false;
                                                 _TH.SetControlEnabled(TxtSearch, true);
                                                 _TH.SetControlEnabled(PicSearchClose, true);
                                             }));
