@@ -202,13 +202,17 @@ namespace Valnetor.PCsKeeper.Controls
                 else
                 {
                     // Removes from the end down to index 1 and keeps the header at index 0. With
-                    // Count 4, indices 3, 2 and 1 go, and 90 pixels of height are given back.
+                    // Count 4, indices 3, 2 and 1 go, and 30 pixels of height are given back for
+                    // every row they hold, nested rows included.
                     for (int i = _panel.Controls.Count; i > 1; i--)
                     {
                         if (i != 0)
                         {
-                            _TH.ControlsRemove(_panel, _panel.Controls[i - 1]);
-                            _TH.SetControlSize(this, new Size(this.Width, this.Height - 30));
+                            var row = _panel.Controls[i - 1];
+                            int rows = RowCount(row);
+                            _TH.ControlsRemove(_panel, row);
+                            _TH.SetControlSize(this, new Size(this.Width, this.Height - 30 * rows));
+                            DisposeRow(row);
                         }
                     }
                 }
@@ -268,8 +272,11 @@ namespace Valnetor.PCsKeeper.Controls
                     {
                         if (i != 0)
                         {
-                            _TH.ControlsRemove(_panel, _panel.Controls[i - 1]);
-                            _TH.SetControlSize(this, new Size(this.Width, this.Height - 30));
+                            var row = _panel.Controls[i - 1];
+                            int rows = RowCount(row);
+                            _TH.ControlsRemove(_panel, row);
+                            _TH.SetControlSize(this, new Size(this.Width, this.Height - 30 * rows));
+                            DisposeRow(row);
                         }
                     }
                 }
@@ -284,6 +291,34 @@ namespace Valnetor.PCsKeeper.Controls
             if (OrgGetUser != null)
             {
                 OrgGetUser(strorgID);
+            }
+        }
+        /// <summary>
+        /// Counts the header panels (rows) held in a control and its descendants.
+        /// </summary>
+        private int RowCount(Control control)
+        {
+            int count = control.Tag is IMContactsDTO ? 1 : 0;
+            foreach (Control con in control.Controls)
+            {
+                count += RowCount(con);
+            }
+            return count;
+        }
+        /// <summary>
+        /// Disposes a removed row, its nested controls and the fonts created for its labels.
+        /// </summary>
+        private void DisposeRow(Control control)
+        {
+            foreach (Control con in control.Controls.Cast<Control>().ToList())
+            {
+                DisposeRow(con);
+            }
+            Font font = control is Label ? control.Font : null;
+            control.Dispose();
+            if (font != null)
+            {
+                font.Dispose();
             }
         }
         /// <summary>
