@@ -33,6 +33,10 @@ namespace Valnetor.PCsKeeper.Controls.Right
     {
         #region 字段
         private ChromiumWebBrowser _ChatRecordWeb;
+        /// <summary>
+        /// 搜索框字体
+        /// </summary>
+        private readonly Font _SearchFont = new Font("微软雅黑", 14F, FontStyle.Regular, GraphicsUnit.Pixel, ((byte)(134)));
         private Language.Controls.Right.ChatRecord _language { get; set; }
         #endregion
 
@@ -357,7 +361,7 @@ namespace Valnetor.PCsKeeper.Controls.Right
 
         private void PicLast_MouseUp(object sender, MouseEventArgs e)
         {
-            PicLastStateChange("btn_final_page_nor");
+            PicLastStateChange("btn_final_page_hov");
         }
         #endregion
 
@@ -550,7 +554,7 @@ namespace Valnetor.PCsKeeper.Controls.Right
             this.PlSearchControlBox.BackColor = Color.FromArgb(217, 223, 237);
             this.TxtSearch.BackColor = Color.FromArgb(217, 223, 237);
             this.TxtSearch.BorderStyle = BorderStyle.None;
-            this.TxtSearch.Font = new Font("微软雅黑", 14F, FontStyle.Regular, GraphicsUnit.Pixel, ((byte)(134)));
+            this.TxtSearch.Font = _SearchFont;
             this.TxtSearch.ForeColor = Color.FromArgb(102, 102, 102);
             this.PlSearchControlBox.BorderStyle = BorderStyle.None;
         }
@@ -560,7 +564,7 @@ namespace Valnetor.PCsKeeper.Controls.Right
             this.PlSearchControlBox.BackColor = Color.White;
             this.TxtSearch.BackColor = Color.White;
             this.TxtSearch.BorderStyle = BorderStyle.None;
-            this.TxtSearch.Font = new Font("微软雅黑", 14F, FontStyle.Regular, GraphicsUnit.Pixel, ((byte)(134)));
+            this.TxtSearch.Font = _SearchFont;
             this.TxtSearch.ForeColor = Color.FromArgb(102, 102, 102);
             this.PlSearchControlBox.BorderStyle = BorderStyle.FixedSingle;
         }
