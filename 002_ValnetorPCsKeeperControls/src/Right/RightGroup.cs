@@ -255,7 +255,7 @@ namespace Valnetor.PCsKeeper.Controls.Right
             // Pressing Enter (or a key matching Keys.Control) applies the search in expanded mode,
             // listing every match instead of the collapsed subset; MaxList itself sets
             // _IsLoadUserALL.
-            if (e.KeyCode == Keys.Control || e.KeyCode == Keys.Return)
+            if ((e.KeyCode == Keys.Control || e.KeyCode == Keys.Return) && this._ApiGroup != null)
             {
                 _TH.SetLabelText(labelLoadALLUser, _Language.MaxLockALL);
                 MaxList();
@@ -279,6 +279,7 @@ namespace Valnetor.PCsKeeper.Controls.Right
             TxtSearch.BorderStyle = BorderStyle.None;
             TxtSearch.Font = new Font("微软雅黑", 14F, FontStyle.Regular, GraphicsUnit.Pixel, ((byte)(134)));
             TxtSearch.ForeColor = Color.FromArgb(102, 102, 102);
+            PlSearchControlBox.BorderStyle = BorderStyle.None;
         }
 
         /// <summary>
@@ -337,7 +338,8 @@ namespace Valnetor.PCsKeeper.Controls.Right
             // TxtSearch_GotFocus is called only afterwards to clear the box for typing. If the box
             // were emptied first, the empty search string would match every member, because
             // IndexOf with an empty string returns 0.
-            MinList();
+            if (this._ApiGroup != null)
+                MinList();
             TxtSearch_GotFocus(TxtSearch, null);
 
             if (this._ApiGroup != null)
@@ -1047,11 +1049,25 @@ namespace Valnetor.PCsKeeper.Controls.Right
             // thread.
             if (FlConversationBox.InvokeRequired)
             {
-                FlConversationBox.Invoke(new Action(() => { FlConversationBox.Controls.Clear(); }));
+                FlConversationBox.Invoke(new Action(() => { ClearTiles(); }));
             }
             else
             {
-                FlConversationBox.Controls.Clear();
+                ClearTiles();
+            }
+        }
+
+        private void ClearTiles()
+        {
+            Control[] oldItems = FlConversationBox.Controls.Cast<Control>().ToArray();
+            FlConversationBox.Controls.Clear();
+            foreach (Control item in oldItems)
+            {
+                foreach (PictureBox picture in item.Controls.OfType<PictureBox>())
+                {
+                    picture.Image?.Dispose();
+                }
+                item.Dispose();
             }
         }
 
