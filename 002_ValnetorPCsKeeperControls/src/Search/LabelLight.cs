@@ -142,9 +142,9 @@ namespace Valnetor.PCsKeeper.Controls.Search
         private void SplitText(string txt)
         {
             // SplitText recurses: each call appends the pieces of txt in order, so the left part
-            // is split before the keyword is added and the right part after it. Whitespace-only
-            // parts, such as a single space between two matches, are dropped and never reach data.
-            if (string.IsNullOrWhiteSpace(txt)) return;
+            // is split before the keyword is added and the right part after it. Empty parts are
+            // dropped and never reach data; whitespace-only parts are kept.
+            if (string.IsNullOrEmpty(txt)) return;
             // An exact, case-sensitive match of the whole text is kept as one keyword piece.
             if (txt.Equals(this.Keyword))
             {
@@ -220,7 +220,7 @@ namespace Valnetor.PCsKeeper.Controls.Search
             data.Clear(); //清空data数据
             SplitText(this.ShowText);
             //展示文字
-            float startWdith = g.MeasureString(ShowText, TextFont).Width;
+            float startWdith = 0;
             // y is the control height minus the text height, which puts the text against the
             // bottom edge.
             float startHeight = this.Height - g.MeasureString(ShowText, TextFont).Height;
