@@ -31,6 +31,7 @@ namespace Valnetor.PCsKeeper.Controls.Search
             this.UserPicPicture.TabStop = false;
             this.UserPicPicture.Click += new System.EventHandler(this.SearchContactControl_Click);
             this.UserPicPicture.MouseEnter += new System.EventHandler(this.SearchContactControl_MouseEnter);
+            this.UserPicPicture.MouseLeave += new System.EventHandler(this.SearchContactControl_MouseLeave);
             // 
             // labelLight1
             // 
