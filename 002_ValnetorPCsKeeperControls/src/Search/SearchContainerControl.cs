@@ -3,9 +3,9 @@
  * with the number of rows shown. SetData records the keyword, type and data, sets the title and
  * total Count, then calls the matching Add method. GetCount decides how many rows to load (two
  * while folded, all when expanded) and resets FlowHeight to 64 for the header, and each row then
- * adds another 64. Rows are built inside Task.Run and passed to _TH together with
- * flowLayoutPanel1. Row clicks become OnClickFlowContentEvent, and the show-all label rebuilds the
- * rows with IsShowAll flipped.
+ * adds another 64. Rows are built one after another on a task chain and added in result order
+ * through AddRow, which drops the rows of an earlier build. Row clicks become
+ * OnClickFlowContentEvent, and the show-all label rebuilds the rows with IsShowAll flipped.
  */
 using Valnetor.PCsKeeper.Entity.DTO;
 using Valnetor.PCsKeeper.Entity.IM;
@@ -58,6 +58,16 @@ namespace Valnetor.PCsKeeper.Controls.Search
         Public.ThreadEntrustment _TH { get; set; }
 
         /// <summary>
+        /// 行加载任务链，保证行按结果顺序加入
+        /// </summary>
+        private Task _rowTask = Task.FromResult(0);
+
+        /// <summary>
+        /// 当前加载批次
+        /// </summary>
+        private int _buildId;
+
+        /// <summary>
         /// 装载控件大小改变事件
         /// </summary>
         /// <param name="sender"></param>
@@ -102,6 +112,8 @@ namespace Valnetor.PCsKeeper.Controls.Search
             IsShowAll = false;
             SearchDataType = type;
             Keyword = keyword;
+            _buildId++;
+            ClearRows();
             flowLayoutPanel1.Controls.Clear();
             switch (type)
             {
@@ -174,14 +186,15 @@ namespace Valnetor.PCsKeeper.Controls.Search
             _TH.SetControlHeight(this, FlowHeight);
         }
         /// <summary>
-        /// The row is created and filled inside Task.Run, so Init and the avatar file load run on a
-        /// thread pool thread. The height sent afterwards is whatever FlowHeight holds when the
-        /// task runs, not when it was queued.
+        /// The row is created and filled in a task chained after the previous row's, so Init and the
+        /// avatar file load run on a thread pool thread. The height sent afterwards is whatever
+        /// FlowHeight holds when the task runs, not when it was queued.
         /// </summary>
         private void AddConversation(SearchUserDTO searchConversation)
         {
+            int build = _buildId;
             //异步多线程加载
-            Task.Run(() =>
+            _rowTask = _rowTask.ContinueWith(t =>
             {
                 SearchContactControl searchContactControl1 = new SearchContactControl();
                 searchContactControl1.OnClickEventHandler += ContactControl_OnClickEventHandler;
@@ -190,7 +203,7 @@ namespace Valnetor.PCsKeeper.Controls.Search
                 searchContactControl1.Name = searchConversation.UserId;
                 searchContactControl1.Margin = new Padding(0, 0, 0, 0);
                 searchContactControl1.Init(searchConversation, Keyword);
-                _TH.AddControlObject(flowLayoutPanel1, searchContactControl1);
+                AddRow(build, searchContactControl1);
                 _TH.SetControlHeight(this, FlowHeight);
             });
         }
@@ -209,8 +222,9 @@ namespace Valnetor.PCsKeeper.Controls.Search
 
         private void AddGroup(GroupAndMemberDTO group)
         {
+            int build = _buildId;
             //异步多线程加载
-            Task.Run(() =>
+            _rowTask = _rowTask.ContinueWith(t =>
             {
                 SingleTalkControl singleTalkControl2 = new SingleTalkControl();
                 // The prefix keeps group row names apart from chat record row names, and
@@ -231,7 +245,7 @@ namespace Valnetor.PCsKeeper.Controls.Search
                 info.IMType = TalkType.Group;
                 singleTalkControl2.Init(info);
 
-                _TH.AddControlObject(flowLayoutPanel1, singleTalkControl2);
+                AddRow(build, singleTalkControl2);
                 _TH.SetControlHeight(this, FlowHeight);
             });
         }
@@ -285,15 +299,16 @@ namespace Valnetor.PCsKeeper.Controls.Search
 
         private void AddUser(SearchUserDTO search)
         {
+            int build = _buildId;
             //异步多线程加载
-            Task.Run(() =>
+            _rowTask = _rowTask.ContinueWith(t =>
             {
                 SearchContactControl searchContactControl1 = new SearchContactControl();
                 searchContactControl1.OnClickEventHandler += ContactControl_OnClickEventHandler;
                 searchContactControl1.Name = search.UserId;
                 searchContactControl1.Margin = new Padding(0, 0, 0, 0);
                 searchContactControl1.Init(search, Keyword);
-                _TH.AddControlObject(flowLayoutPanel1, searchContactControl1);
+                AddRow(build, searchContactControl1);
                 _TH.SetControlHeight(this, FlowHeight);
             });
         }
@@ -366,10 +381,34 @@ namespace Valnetor.PCsKeeper.Controls.Search
             return count;
         }
 
+        private void ClearRows()
+        {
+            for (int i = flowLayoutPanel1.Controls.Count - 1; i >= 0; i--)
+            {
+                flowLayoutPanel1.Controls[i].Dispose();
+            }
+        }
+
+        private void AddRow(int build, Control row)
+        {
+            this.Invoke(new Action(() =>
+            {
+                if (build == _buildId)
+                {
+                    flowLayoutPanel1.Controls.Add(row);
+                }
+                else
+                {
+                    row.Dispose();
+                }
+            }));
+        }
+
         private void AddRecord(SearchAllChatRecordDTO chatRecord)
         {
+            int build = _buildId;
             //异步多线程加载
-            Task.Run(() =>
+            _rowTask = _rowTask.ContinueWith(t =>
             {
                 SingleTalkControl singleTalkControl2 = new SingleTalkControl();
                 singleTalkControl2.Name = "SingleRecord_" + chatRecord.Id;
@@ -428,7 +467,7 @@ namespace Valnetor.PCsKeeper.Controls.Search
                 }
                 singleTalkControl2.Init(info);
                 //更新UI
-                _TH.AddControlObject(flowLayoutPanel1, singleTalkControl2);
+                AddRow(build, singleTalkControl2);
                 _TH.SetControlHeight(this, FlowHeight);
             });
         }
@@ -467,6 +506,8 @@ namespace Valnetor.PCsKeeper.Controls.Search
             IsShowAll = !IsShowAll;
             // Rebuilding through the same Add methods recomputes FlowHeight via GetCount; for
             // example, Count 5 expanded gives 64 + 5 × 64 = 384.
+            _buildId++;
+            ClearRows();
             flowLayoutPanel1.Controls.Clear();
             switch (SearchDataType)
             {
