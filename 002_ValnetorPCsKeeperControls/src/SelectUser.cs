@@ -504,14 +504,15 @@ namespace Valnetor.PCsKeeper.Controls
 
             // The hit area is widened to the form's width so the scroll bar column on the right
             // also counts. The new pixel offset is the old one minus Delta. Example: value 20,
-            // list height 800, Delta 120 gives 160 - 120 = 40 pixels, which is 5 percent. With
-            // Delta -120 it gives 280 pixels, 35 percent, clamped to 0 to 100.
+            // hidden height 800, Delta 120 gives 160 - 120 = 40 pixels, which is 5 percent. With
+            // Delta -120 it gives 280 pixels, 35 percent; the offset is clamped to the hidden height.
             Rectangle mo = this.panelUserListMax.RectangleToScreen(panelUserListMax.DisplayRectangle);
             mo.Width = this.Width;
             if (FormHelper.ISContains(mo, e.X, e.Y))
             {
-                double PosData = myScrollBarUserList.Value / 100d * FlUserList.Height - e.Delta;
-                double PosData2 = ((PosData) / FlUserList.Height) * 100;
+                double HideH = Math.Max(panelUserListMax.DisplayRectangle.Height - panelUserListMax.Height, 1d);
+                double PosData = Math.Min(Math.Max(myScrollBarUserList.Value / 100d * HideH - e.Delta, 0d), HideH);
+                double PosData2 = ((PosData) / HideH) * 100;
                 if (PosData2 > 100)
                 {
                     PosData2 = 100;
@@ -653,6 +654,7 @@ namespace Valnetor.PCsKeeper.Controls
             if (!re && _SelectUserType == SelectUserType.Select)
             {
                 ShowTips();
+                return;
             }
             TaskEx.Run(() =>
             {
@@ -944,7 +946,7 @@ namespace Valnetor.PCsKeeper.Controls
         #region 绑定数据
         void BindData()
         {
-            // Starts from the current height and adds 40 for each member bound, matching the fixed
+            // Starts from the current height and adds 40 for each member not yet shown, matching the fixed
             // row height. Matching is a substring test on UserName or PositionName; an empty
             // search text matches every member because IndexOf of "" is 0.
             int FlUserListH = FlUserList.Height;
@@ -955,8 +957,9 @@ namespace Valnetor.PCsKeeper.Controls
                 {
                     if (apiGroupMemberContact.UserName.IndexOf(searchText) >= 0 || apiGroupMemberContact.PositionName.IndexOf(searchText) >= 0)
                     {
+                        if (!FlUserList.Controls.ContainsKey("organizationUser" + apiGroupMemberContact.UserId))
+                            FlUserListH += 40;
                         BindData(apiGroupMemberContact);
-                        FlUserListH += 40;
                     }
                 }
             }
@@ -967,11 +970,13 @@ namespace Valnetor.PCsKeeper.Controls
                     // Each task gets its own copy; without it, closures over the foreach variable
                     // can all see the last member under C# versions before 5.
                     ApiGroupMember apiGroupMember = apiGroupMemberContact;
+                    bool IsNew = !FlUserList.Controls.ContainsKey("organizationUser" + apiGroupMember.UserId);
                     TaskEx.Run(() =>
                     {
                         BindData(apiGroupMember);
                     });
-                    FlUserListH += 40;
+                    if (IsNew)
+                        FlUserListH += 40;
                 }
             }
             _TH.SetControlHeight(FlUserList, FlUserListH);
