@@ -273,6 +273,7 @@ namespace Valnetor.PCsKeeper.Controls
         {
             InitializeComponent();
             this.IsShowInTaskbar = false;
+            this.FormClosed += (s, e) => { aTimer.Elapsed -= new System.Timers.ElapsedEventHandler(TimersElapsedEventHandler); };
         }
 
         #region 属性
@@ -319,6 +320,7 @@ namespace Valnetor.PCsKeeper.Controls
 
         private void StartTimer()
         {
+            aTimer.Elapsed -= new System.Timers.ElapsedEventHandler(TimersElapsedEventHandler);
             aTimer.Elapsed += new System.Timers.ElapsedEventHandler(TimersElapsedEventHandler);
             // Elapsed fires on a thread-pool thread after 500 ms; the handler stops the timer, so
             // AutoReset does not make it close the notice again.
