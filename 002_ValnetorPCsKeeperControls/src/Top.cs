@@ -271,7 +271,7 @@ namespace Valnetor.PCsKeeper.Controls
                 else
                 {
                     IsMax = false;
-                    this.NormalEvent(sender, e);
+                    this.NormalEvent?.Invoke(sender, e);
                 }
             }
         }
@@ -301,7 +301,7 @@ namespace Valnetor.PCsKeeper.Controls
                 else
                 {
                     IsMax = false;
-                    this.NormalEvent(sender, e);
+                    this.NormalEvent?.Invoke(sender, e);
                 }
             }
         }
