@@ -563,7 +563,9 @@ namespace Valnetor.PCsKeeper.Controls
             GraphicsPath graphics = new GraphicsPath();
             graphics.AddEllipse(picture.ClientRectangle);
             graphics.CloseFigure();
-            return new Region(graphics);
+            Region region = new Region(graphics);
+            graphics.Dispose();
+            return region;
         }
 
         /// <summary>
@@ -751,6 +753,11 @@ namespace Valnetor.PCsKeeper.Controls
             // afterwards.
             MainPicture.MouseWheel -= new MouseEventHandler(MainPicture_MouseWheel);
             HooKHelper.OnMouseActivity -= new MouseEventHandler(HooKHelper_OnMouseActivity);//取消绑定
+            if (!e.Cancel && bitmap != null)
+            {
+                MainPicture.Image = null;
+                bitmap.Dispose();
+            }
         }
 
         /// <summary>
