@@ -171,7 +171,7 @@ namespace Valnetor.PCsKeeper.Login.Logic
             string strVersion = GetCurrentVersion().ToUpper();
             int intVersion = strVersion.IndexOf("V", StringComparison.Ordinal);
 
-            if (intVersion > 0)
+            if (intVersion >= 0)
             {
                 Config.CurrentVersion = strVersion.Substring(intVersion, (strVersion.Length - intVersion));
             }
