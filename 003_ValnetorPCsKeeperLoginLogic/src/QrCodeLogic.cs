@@ -11,6 +11,7 @@ using Valnetor.PCsKeeper.Public.Photo;
 using Valnetor.PCsKeeper.Public.Web;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Net;
 using System.Timers;
 
@@ -52,6 +53,11 @@ namespace Valnetor.PCsKeeper.Login.Logic
         /// 定时器计数
         /// </summary>
         private static int _ForCount = 0;
+
+        /// <summary>
+        /// 是否正在查询扫描状态
+        /// </summary>
+        private static int _Polling = 0;
 
         public static void Load()
         {
@@ -227,15 +233,30 @@ namespace Valnetor.PCsKeeper.Login.Logic
         /// <param name="e"></param>
         private static void TimersElapsedEventHandler(object source, ElapsedEventArgs e)
         {
-            _ForCount++;
-            if (_ForCount > 30)
+            if (System.Threading.Interlocked.CompareExchange(ref _Polling, 1, 0) != 0)
             {
-                StopTimer();
-                MainLogic.CodeOvertime();
+                return;
             }
-            else
+            try
             {
-                QueryScanState();
+                if (!_QrStateTimer.Enabled)
+                {
+                    return;
+                }
+                _ForCount++;
+                if (_ForCount > 30)
+                {
+                    StopTimer();
+                    MainLogic.CodeOvertime();
+                }
+                else
+                {
+                    QueryScanState();
+                }
+            }
+            finally
+            {
+                System.Threading.Interlocked.Exchange(ref _Polling, 0);
             }
         }
 
@@ -285,8 +306,12 @@ namespace Valnetor.PCsKeeper.Login.Logic
 
                     try
                     {
-                        Image image = Image.FromStream(WebRequest.Create(objBusiness.userHeadPic).GetResponse().GetResponseStream());
-                        loginUser.UserImage = image;
+                        using (WebResponse response = WebRequest.Create(objBusiness.userHeadPic).GetResponse())
+                        using (Stream stream = response.GetResponseStream())
+                        using (Image image = Image.FromStream(stream))
+                        {
+                            loginUser.UserImage = new Bitmap(image);
+                        }
                     }
                     catch (System.Exception e)
                     {
