@@ -17,6 +17,8 @@ namespace Valnetor.PCsKeeper.Login.Logic
     {
         private static readonly Timer _SelectStateTimer = new Timer();
 
+        private static readonly object _QueryLock = new object();
+
         public delegate void LoadLanguage(ToBeConfirmed languageToBeConfirmed);
 
         public delegate void ConfirmTimeOut();
@@ -102,15 +104,30 @@ namespace Valnetor.PCsKeeper.Login.Logic
         /// <param name="e"></param>
         private static void TimersElapsedEventHandler(object source, ElapsedEventArgs e)
         {
-            _ForCount++;
-            if (_ForCount > 3600 * 5)
+            if (!System.Threading.Monitor.TryEnter(_QueryLock))
             {
-                StopTimer();
-                MainLogic.CodeOvertime();
+                return;
             }
-            else
+            try
             {
-                QueryScanState();
+                if (!_SelectStateTimer.Enabled)
+                {
+                    return;
+                }
+                _ForCount++;
+                if (_ForCount > 3600 * 5)
+                {
+                    StopTimer();
+                    MainLogic.CodeOvertime();
+                }
+                else
+                {
+                    QueryScanState();
+                }
+            }
+            finally
+            {
+                System.Threading.Monitor.Exit(_QueryLock);
             }
         }
 
