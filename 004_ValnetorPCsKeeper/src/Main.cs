@@ -1112,9 +1112,10 @@ namespace Valnetor.PCsKeeper
             {
                 Img = CaptureImageTool.Image;
             }
+            CaptureImageTool.Dispose();
             GlobaVariable.IsCaptureImage = false;
-            // A hidden window is made visible and normal again after the capture.
-            if (!this.Visible)
+            // A hidden or minimised window is made visible and normal again after the capture.
+            if (!this.Visible || iSscreenshotHideWindow)
             {
                 this.Visible = true;
                 this.WindowState = System.Windows.Forms.FormWindowState.Normal;
