@@ -43,7 +43,7 @@ namespace Valnetor.PCsKeeper.DataOperation.DataLogic
                 // doubled inline. Unix, MsgType and RemindState are written as bare numbers, and
                 // all rows share one BEGIN/COMMIT transaction.
                 sql.Append("insert into Remind(RemindMessageId,Fk_ConversationId,Unix,CreateDate,Fk_SendUserId,Fk_ReceiveUserId,MsgType,RemindState,MsgContent)" +
-               $" values('{SqlLiteral.Escape(item.RemindMessageId)}','{SqlLiteral.Escape(item.FK_ConversationId)}',{item.Unix},'{SqlLiteral.Escape(item.CreateDate)}','{SqlLiteral.Escape(item.FK_SendUserId)}','{SqlLiteral.Escape(item.FK_ReceiveUserId)}',{item.MsgType},{item.RemindState},'{item.MsgContent.Replace("'", "''")}');");
+               $" values('{SqlLiteral.Escape(item.RemindMessageId)}','{SqlLiteral.Escape(item.FK_ConversationId)}',{item.Unix},'{SqlLiteral.Escape(item.CreateDate)}','{SqlLiteral.Escape(item.FK_SendUserId)}','{SqlLiteral.Escape(item.FK_ReceiveUserId)}',{item.MsgType},{item.RemindState},'{( item.MsgContent ?? string.Empty ).Replace("'", "''")}');");
             }
             sql.Append("COMMIT;");
             int result =SQLiteHelper.Execute(sql.ToString());
