@@ -315,7 +315,7 @@ namespace Valnetor.PCsKeeper.DataOperation.SQLite
         /// 无黑标
         /// </summary>
         internal static readonly string UpdateNoBacklog =
-            "Update ChatRecord set Backlog=1 where id=@id ";
+            "Update ChatRecord set Backlog=0 where id=@id ";
 
         /// <summary>
         /// 修改单条数据状态
