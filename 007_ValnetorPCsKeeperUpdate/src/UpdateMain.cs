@@ -34,6 +34,8 @@ namespace Valnetor.PCsKeeper.Update
 
         private System.Timers.Timer UpdateListTimer;
 
+        private readonly object TimerLock = new object();
+
         private System.ComponentModel.IContainer components;
 
         private System.Windows.Forms.Panel TitlePanel;
@@ -170,12 +172,14 @@ namespace Valnetor.PCsKeeper.Update
 
         private void TimerInit()
         {
-            // The timer and its Elapsed handler are created only once; later calls only re-arm it.
+            // The timer is created only once; later calls re-attach its Elapsed handler and re-arm it.
             if (UpdateListTimer == null)
             {
                 UpdateListTimer = new System.Timers.Timer();
                 UpdateListTimer.Elapsed += new System.Timers.ElapsedEventHandler(UpdateListTimer_Elapsed);
             }
+            UpdateListTimer.Elapsed -= new System.Timers.ElapsedEventHandler(UpdateListTimer_Elapsed);
+            UpdateListTimer.Elapsed += new System.Timers.ElapsedEventHandler(UpdateListTimer_Elapsed);
             UpdateListTimer.AutoReset = true;
             // 100 ms interval; with +5 per tick this sets the two-second placeholder cycle.
             UpdateListTimer.Interval = 100;
@@ -201,25 +205,32 @@ namespace Valnetor.PCsKeeper.Update
         {
             try
             {
-                SetTimerValue(GetTimerValue() + 5);
-                ShowBarData(GetTimerValue(), GetTimerValue(), 100);
-                // Once the placeholder reaches 100, it downloads only when both info objects exist
-                // and FileList has entries. If either object is missing, the counter drops to 0
-                // and the cycle repeats. If FileList is empty, neither branch runs and the counter
-                // keeps climbing past 100, rechecking on every tick.
-                if (GetTimerValue() >= 100)
+                lock (TimerLock)
                 {
-                    if (UpdateHelper._ClientUpdateInfo != null && UpdateHelper._UpdateInfo != null)
+                    if (!UpdateListTimer.Enabled)
                     {
-                        if (UpdateHelper._UpdateInfo.FileList.Count > 0)
-                        {
-                            TimerStop();
-                            DownFile();
-                        }
+                        return;
                     }
-                    else
+                    SetTimerValue(GetTimerValue() + 5);
+                    ShowBarData(GetTimerValue(), GetTimerValue(), 100);
+                    // Once the placeholder reaches 100, it downloads only when both info objects exist
+                    // and FileList has entries. If either object is missing, the counter drops to 0
+                    // and the cycle repeats. If FileList is empty, neither branch runs and the counter
+                    // keeps climbing past 100, rechecking on every tick.
+                    if (GetTimerValue() >= 100)
                     {
-                        SetTimerValue(0);
+                        if (UpdateHelper._ClientUpdateInfo != null && UpdateHelper._UpdateInfo != null)
+                        {
+                            if (UpdateHelper._UpdateInfo.FileList.Count > 0)
+                            {
+                                TimerStop();
+                                DownFile();
+                            }
+                        }
+                        else
+                        {
+                            SetTimerValue(0);
+                        }
                     }
                 }
             }
