@@ -32,6 +32,7 @@ namespace ClientConnection
 
         Request ClientSocket { get; set; }
         bool IsDisConnect { get; set; }
+        readonly object ReconnectLock = new object();
 
         #region SocketClient
 
@@ -68,6 +69,7 @@ namespace ClientConnection
             }
             else
             {
+                Disconnect2();
                 ClientSocket = new Request();
                 ReconnectServer();
                 return false;
@@ -186,10 +188,13 @@ namespace ClientConnection
         /// </summary>
         void ReconnectServer()
         {
-            if (!IsDisConnect)
+            lock (ReconnectLock)
             {
-                IsDisConnect = true;
-                TaskEx.Run(Reconnect);
+                if (!IsDisConnect)
+                {
+                    IsDisConnect = true;
+                    TaskEx.Run(Reconnect);
+                }
             }
         }
 
