@@ -73,6 +73,14 @@ namespace Valnetor.PCsKeeper.UpdateService.Logic
                 // The startup structure must carry its own size before the call.
                 lpStartupInfo.cb = (uint) Marshal.SizeOf(lpStartupInfo);
                 ApiDefinitions.CreateProcessAsUser(hToken, lpCommandLine, string.Empty, IntPtr.Zero, IntPtr.Zero, false, 0, IntPtr.Zero, null, ref lpStartupInfo, out lpProcessInformation);
+                if (lpProcessInformation.hProcess != IntPtr.Zero)
+                {
+                    ApiDefinitions.CloseHandle(lpProcessInformation.hProcess);
+                }
+                if (lpProcessInformation.hThread != IntPtr.Zero)
+                {
+                    ApiDefinitions.CloseHandle(lpProcessInformation.hThread);
+                }
                 // The token is closed only on the normal path; a throw before this line skips it.
                 if (hToken != IntPtr.Zero)
                 {
