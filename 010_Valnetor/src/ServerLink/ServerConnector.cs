@@ -47,6 +47,11 @@ namespace ServerLink
         /// </summary>
         private Boolean _IsReconnecting { get; set; }
 
+        /// <summary>
+        /// Guards the check and set of _IsReconnecting.
+        /// </summary>
+        private readonly Object _reconnectLock = new Object();
+
         #endregion
 
         #region Events
@@ -138,6 +143,14 @@ namespace ServerLink
             }
             catch
             {
+                try
+                {
+                    CloseConnection();
+                }
+                catch
+                {
+                }
+
                 // After an exception _tcpRequest holds a fresh, unconnected Request, so
                 // IsConnected reports false until a retry succeeds.
                 _tcpRequest = new Request();
@@ -277,11 +290,14 @@ namespace ServerLink
         /// </summary>
         private void ScheduleReconnect()
         {
-            if (!_IsReconnecting)
+            lock (_reconnectLock)
             {
-                _IsReconnecting = true;
+                if (!_IsReconnecting)
+                {
+                    _IsReconnecting = true;
 
-                TaskEx.Run(new Action(ReconnectLoop));
+                    TaskEx.Run(new Action(ReconnectLoop));
+                }
             }
         }
 
