@@ -4,8 +4,8 @@
  * differently: the integer-rectangle versions treat radius as the size of the corner arc's box (a
  * diameter), the float version treats it as a true radius, and the Control and Label versions
  * inset the corners by a fraction or a pixel count. Region-setting overloads replace whatever
- * Region the control had before. Paths are built fresh on each call; only the float overload
- * disposes its path.
+ * Region the control had before. Paths are built fresh on each call; Draw and the float overload
+ * dispose their path.
  */
 using System.Drawing;
 using System.Drawing.Drawing2D;

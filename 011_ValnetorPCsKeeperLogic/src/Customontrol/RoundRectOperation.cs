@@ -92,6 +92,7 @@ namespace Valnetor.PCsKeeper.Logic.Customontrol
             // Replacing Region hides everything of the control that lies outside the curve,
             // including its border and any children there.
             sender.Region = new Region(graphicsPath_1);//显示一个给定大小和面积的区域
+            graphicsPath_1.Dispose();
         }
 
         /// <summary>
@@ -120,6 +121,7 @@ namespace Valnetor.PCsKeeper.Logic.Customontrol
             // open path as closed.
             path.AddLines(points);
             label.Region = new Region(path);
+            path.Dispose();
         }
 
         /// <summary>
@@ -131,12 +133,13 @@ namespace Valnetor.PCsKeeper.Logic.Customontrol
         /// <returns></returns>
         public static Region DrawRoundRect(int Width, int Height, int RectSite)
         {
-            GraphicsPath mPath = new GraphicsPath();
             // The rectangle starts at (-1,-1) and is one pixel wider, so the shape is shifted up
             // and left to cover the item's edge pixels.
             Rectangle rect = new Rectangle(-1, -1, Width + 1, Height);
-            mPath = GetRoundedRectPath(rect, RectSite);
-            return new Region(mPath);
+            using (GraphicsPath mPath = GetRoundedRectPath(rect, RectSite))
+            {
+                return new Region(mPath);
+            }
         }
         /// <summary>
         /// The arc box keeps its size radius x radius and moves corner by corner. With rect

@@ -15,10 +15,13 @@ namespace Valnetor.PCsKeeper.Update.Logic
     {
         public static void Draw(Rectangle rectangle, System.Drawing.Graphics g, int _radius)
         {
-            Pen pen = new Pen(Color.Blue);
+            using (Pen pen = new Pen(Color.Blue))
             // Width and height are reduced by 2 and 1, and the builder treats them as right and
             // bottom coordinates, not sizes.
-            g.DrawPath(pen, DrawRoundRect(rectangle.X, rectangle.Y, rectangle.Width - 2, rectangle.Height - 1, _radius));
+            using (GraphicsPath path = DrawRoundRect(rectangle.X, rectangle.Y, rectangle.Width - 2, rectangle.Height - 1, _radius))
+            {
+                g.DrawPath(pen, path);
+            }
         }
 
         /// <summary>
@@ -80,6 +83,7 @@ namespace Valnetor.PCsKeeper.Update.Logic
 
             aPath.AddClosedCurve(pp, (float)p_2);
             sender.Region = new System.Drawing.Region(aPath);
+            aPath.Dispose();
         }
 
         /// <summary>
@@ -106,6 +110,7 @@ namespace Valnetor.PCsKeeper.Update.Logic
             path.AddLines(PointFs);
             //将定义好的多边形曲线，设置成控件的区域
             label.Region = new System.Drawing.Region(path);
+            path.Dispose();
         }
 
         /// <summary>
@@ -114,11 +119,12 @@ namespace Valnetor.PCsKeeper.Update.Logic
         /// </summary>
         public static Region DrawRoundRect(int Width, int Height, int RectSite)
         {
-            System.Drawing.Drawing2D.GraphicsPath temp = new System.Drawing.Drawing2D.GraphicsPath();
             //获取圆角路径
-            temp = CreateRoundedPath(new Rectangle(-1, -1, Width + 1, Height), RectSite);
-            //返回创建的区域
-            return new Region(temp);
+            using (GraphicsPath temp = CreateRoundedPath(new Rectangle(-1, -1, Width + 1, Height), RectSite))
+            {
+                //返回创建的区域
+                return new Region(temp);
+            }
         }
 
         /// <summary>
