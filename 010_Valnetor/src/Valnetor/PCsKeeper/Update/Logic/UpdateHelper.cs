@@ -62,13 +62,16 @@ namespace Valnetor.PCsKeeper.Update.Logic
         //指定下载
         public static void DownFile()
         {
-            try
+            TaskEx.Run(() =>
             {
-                TaskEx.Run(() =>
+                try
                 {
+                    // A failure or a restart (Init, which the ReInstallationEvent handler runs on
+                    // this thread, reads new lists) ends this run instead of leaving it waiting.
+                    var updateInfo = _UpdateInfo;
                     for (int i = 0; i < _UpdateInfo.FileList.Count; i++)
                     {
-                        if (_blIsBreak == true)
+                        if (_blIsBreak == true || updateInfo != _UpdateInfo)
                         {
                             return;
                         }
@@ -79,21 +82,21 @@ namespace Valnetor.PCsKeeper.Update.Logic
                             DownFileInfo(fileInfo.FileName, _UpdateInfo.FileList.Count, i + 1); //抛出信息
                             PlastUploadFile(fileInfo);
                             _intDownFileCount = i + 1;
-                            while (_blIsOk != true)
+                            while (_blIsOk != true && _blIsBreak != true && updateInfo == _UpdateInfo)
                             {
                                 Thread.Sleep(new Random().Next(500, 1500));
                             }
                         }
 
                     }
-                });
-            }
-            catch (Exception ex)
-            {
-                ErrorHelper.WriteLog("对象引用未设置到对象的实例" + ex.Message);
-                UnhandledExceptionEventArgs exits = new UnhandledExceptionEventArgs(ex, false);
-                ErrorHelper.CurrentDomain_UnhandledException(null, exits);
-            }
+                }
+                catch (Exception ex)
+                {
+                    ErrorHelper.WriteLog("对象引用未设置到对象的实例" + ex.Message);
+                    UnhandledExceptionEventArgs exits = new UnhandledExceptionEventArgs(ex, false);
+                    ErrorHelper.CurrentDomain_UnhandledException(null, exits);
+                }
+            });
 
         }
 
@@ -290,6 +293,8 @@ namespace Valnetor.PCsKeeper.Update.Logic
             {
                 TaskEx.Run(() =>
                  {
+                     try
+                     {
                      if (_blIsBreak == true)
                      {
                          return;
@@ -329,7 +334,7 @@ namespace Valnetor.PCsKeeper.Update.Logic
                          if (SharpZip.DecomparessFile(uploadFileResult.LocalFilePath, fileInfo.DirectoryName, "")//解压
                              == true)
                          {
-                             _intInstallationFileCount++;
+                             Interlocked.Increment(ref _intInstallationFileCount);
                              if (InstallationProgressEvent != null)
                              {
                                  InstallationProgressEvent(downFile[0].FileName, _intInstallationFileCount, _UpdateInfo.FileList.Count, true);
@@ -346,6 +351,19 @@ namespace Valnetor.PCsKeeper.Update.Logic
                              {
                                  ReInstallationEvent();  //重新下载
                              }
+                         }
+                     }
+                     }
+                     catch (Exception ex)
+                     {
+                         ErrorHelper.WriteLog("对象引用未设置到对象的实例" + ex.Message);
+                         UnhandledExceptionEventArgs exits = new UnhandledExceptionEventArgs(ex, false);
+                         ErrorHelper.CurrentDomain_UnhandledException(null, exits);
+                         //如果出现错误通知客户端重启
+                         _blIsBreak = true;
+                         if (ReInstallationEvent != null)
+                         {
+                             ReInstallationEvent();  //重新下载
                          }
                      }
                  });
