@@ -242,7 +242,7 @@ namespace Valnetor.PCsKeeper.Logic.Customontrol.Left
                 // The download call returns a path relative to UserCachePath, with forward slashes
                 // turned into backslashes. The existence check prepends UserCachePath to it.
                 var tempFilePath = CommonBiz.DownloadUrlFile(Config.ApiLoginInfo.uid, apiUser.UserPir, "Contacts", false).Replace("/", "\\");
-                if (!System.IO.File.Exists(Config.UserCachePath + tempFilePath))
+                if (System.IO.File.Exists(Config.UserCachePath + tempFilePath))
                 {
                     ti.Image = tempFilePath;
                 }
