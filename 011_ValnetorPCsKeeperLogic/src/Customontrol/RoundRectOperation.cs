@@ -18,23 +18,26 @@ namespace Valnetor.PCsKeeper.Logic.Customontrol
         /// </summary>
         public static void Draw(Rectangle rectangle, Graphics g, int _radius)
         {
-            Pen pen = new Pen(System.Drawing.Color.Blue);
+            using (Pen pen = new Pen(System.Drawing.Color.Blue))
             // Passing Width - 2 and Height - 1 shrinks the outline so its right and bottom edges
             // fall inside the rectangle instead of on its outer boundary.
-            g.DrawPath(pen, DrawRoundRect(rectangle.X, rectangle.Y, rectangle.Width - 2, rectangle.Height - 1, _radius));
+            using (GraphicsPath path = DrawRoundRect(rectangle.X, rectangle.Y, rectangle.Width - 2, rectangle.Height - 1, _radius))
+            {
+                g.DrawPath(pen, path);
+            }
         }
 
         /// <summary>
         /// radius is the side of each corner arc's bounding box, so the visible corner radius is
-        /// half of it. The right and bottom arcs are placed at width - radius and height - radius.
+        /// half of it. The right and bottom arcs are placed at x + width - radius and y + height - radius.
         /// </summary>
         public static GraphicsPath DrawRoundRect(int x, int y, int width, int height, int radius)
         {
             GraphicsPath gp = new GraphicsPath();
             gp.AddArc(x, y, radius, radius, 180, 90);
-            gp.AddArc(width - radius, y, radius, radius, 270, 90);
-            gp.AddArc(width - radius, height - radius, radius, radius, 0, 90);
-            gp.AddArc(x, height - radius, radius, radius, 90, 90);
+            gp.AddArc(x + width - radius, y, radius, radius, 270, 90);
+            gp.AddArc(x + width - radius, y + height - radius, radius, radius, 0, 90);
+            gp.AddArc(x, y + height - radius, radius, radius, 90, 90);
             // GraphicsPath links each arc to the next with a straight edge, and closing the figure
             // adds the final left edge back to the first arc.
             gp.CloseAllFigures();
