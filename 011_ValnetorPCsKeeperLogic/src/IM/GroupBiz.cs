@@ -988,7 +988,7 @@ namespace Valnetor.PCsKeeper.Logic.IM
 
                 // Id-to-name map for SendSystemNoticeOnHtml. The first name wins when an id
                 // repeats.
-                apiGroupOld.Data.GroupMember.ForEach(a =>
+                apiGroupOld?.Data?.GroupMember?.ForEach(a =>
                 {
                     if (!dicUserNames.Keys.Contains(a.UserId))
                     {
@@ -1005,12 +1005,12 @@ namespace Valnetor.PCsKeeper.Logic.IM
                 string userString = "{" + string.Join("}、{", userIdList) + "}";
                 string message = string.Format(GetOperateMessage(3), "{" + userId + "}", userString);
 
-                var userNameList = apiGroupOld.Data.GroupMember.Where(a => userIdList.Contains(a.UserId))
-              .Select(a => a.UserName);
+                var userNameList = apiGroupOld?.Data?.GroupMember?.Where(a => userIdList.Contains(a.UserId))
+              .Select(a => a.UserName) ?? Enumerable.Empty<string>();
 
                 // The user in the first slot is the one performing the removal (userId), not one
                 // of the removed users.
-                var groupMaster = apiGroupOld.Data.GroupMember.FirstOrDefault(a => a.UserId == userId);
+                var groupMaster = apiGroupOld?.Data?.GroupMember?.FirstOrDefault(a => a.UserId == userId);
 
                 string messageText = string.Format(GetOperateMessage(3), groupMaster?.UserName, string.Join("、", userNameList));
 
@@ -1024,8 +1024,8 @@ namespace Valnetor.PCsKeeper.Logic.IM
                 chatRecordOut.GroupInfoChange = true;
                 // Computed rather than re-read: a group of 8 with 2 ids in userItems gives 6.
                 // Every id in userItems counts as removed.
-                chatRecordOut.GroupNumbers = apiGroupOld.Data.GroupMember.Count - userIdList.Count; ;
-                chatRecordOut.GroupName = apiGroupOld.Data.GroupName;
+                chatRecordOut.GroupNumbers = (apiGroupOld?.Data?.GroupMember?.Count - userIdList.Count) ?? GetGroupMembersCount(groupId); ;
+                chatRecordOut.GroupName = apiGroupOld?.Data?.GroupName;
 
                 SendSystemNoticeOnHtml(dicUserNames, message, chatRecordOut);
             }
@@ -1096,7 +1096,7 @@ namespace Valnetor.PCsKeeper.Logic.IM
                 ApiContact user = new IMContactLogic().QueryUser(userId);
 
                 string message = string.Format(GetOperateMessage(4), "{" + userId + "}", groupName);
-                string messageText = string.Format(GetOperateMessage(4), user.UserName);
+                string messageText = string.Format(GetOperateMessage(4), user.UserName, groupName);
 
 
                 SendModifyGroupNameInfoToSocket(userId, groupId, groupName, messageId, messageText);
@@ -1878,9 +1878,9 @@ namespace Valnetor.PCsKeeper.Logic.IM
             {
                 id = messageId,
                 data = groupName,
-                gavatar = result.Data.GroupPic,
+                gavatar = result?.Data?.GroupPic,
                 gid = groupId,
-                members = result.Data.MemberSum.ToSafeString(),
+                members = result?.Data?.MemberSum.ToSafeString(),
                 notice = message,
                 uid = userId
             };
@@ -1911,9 +1911,9 @@ namespace Valnetor.PCsKeeper.Logic.IM
             {
                 id = messageId,
                 data = newUserId,
-                gavatar = result.Data.GroupPic,
+                gavatar = result?.Data?.GroupPic,
                 gid = groupId,
-                gname = result.Data.GroupName,
+                gname = result?.Data?.GroupName,
                 notice = message,
                 uid = oldUserId
             };
@@ -2158,7 +2158,7 @@ namespace Valnetor.PCsKeeper.Logic.IM
                     TransferGroupOnLocal(response.gid, response.uid, response.data);
                     break;
                 case CodeEnum.ModifyGroupName:
-                    UpdateGroupName(groupChat.GroupId, response.gname);
+                    UpdateGroupName(groupChat.GroupId, response.data);
                     break;
             }
 
