@@ -25,6 +25,7 @@ namespace Valnetor.PCsKeeper.Logic.IM
             {
                 // Each retry unpacks into a different folder, because ZipCache assigns a fresh
                 // path on every call.
+                Close();
                 Thread.Sleep(1500);
             }
             // 升级
