@@ -542,19 +542,27 @@ namespace Valnetor.PCsKeeper.Logic.IM
             var message = new ChatRecordLogic().QueryChatRecord(messageId);
             if (message != null)
             {
+                var noticeMessage = new ApiMessage
+                {
+                    Id = message.Id,
+                    Uid = message.Uid,
+                    ReceiverUid = message.ReceiverUid,
+                    GroupId = message.GroupId,
+                    Msg = msgContent.Replace("{" + message.Uid + "}", message.Nick)
+                };
+                var localUrl = message.LocalUrl;
                 TaskEx.Run(() =>
                 {
                     // The stored text keeps msgContent with its {uid} placeholder, and the local
                     // copy of any attached file is deleted after its absolute path is resolved.
                     new ChatRecordLogic().UpdateToSystemMsg(messageId, msgContent, MsgType.SystemMessage);
-                    var path = CommonBiz.GetAbsolutePath(message.LocalUrl);
+                    var path = CommonBiz.GetAbsolutePath(localUrl);
                     if (File.Exists(path))
                         File.Delete(path);
                     // For the socket notice the placeholder is replaced by the sender's nick, so
                     // "{u1}" followed by the text becomes the nick followed by the text.
-                    message.Msg = msgContent.Replace("{" + message.Uid + "}", message.Nick);
                     //发送通知
-                    RecallMessageToSocket(message, talkInfo);
+                    RecallMessageToSocket(noticeMessage, talkInfo);
                 });
                 message.Type = MsgType.SystemMessage;
                 // For the returned message the placeholder is replaced by the name of UsageEnum.你
@@ -1119,16 +1127,19 @@ namespace Valnetor.PCsKeeper.Logic.IM
 
             if (records.Count > 0)
             {
-                // Messages already stored are dropped first. Read states and recalls below then
-                // apply only when at least one new record remains.
+                // Messages already stored are dropped first. Read states and recalls below apply
+                // to new records in memory and to stored rows through the store.
                 RemoveMessageExisted(records);
-                if (records.Count > 0)
+            }
+            {
                 {
                     // Read states are applied in memory before saving: type "0" sets IsRead to 0,
                     // type "1" sets VoiceHear to 1, and any other type changes nothing. Each read
-                    // state touches at most the first record with its id.
+                    // state touches at most the first record with its id; a read state with no
+                    // new record updates the stored row instead.
                     readStateRecords.ForEach(x =>
                     {
+                        var found = false;
                         foreach (var y in records)
                         {
                             if (x.data == y.Id)
@@ -1142,13 +1153,27 @@ namespace Valnetor.PCsKeeper.Logic.IM
                                         y.VoiceHear = 1;
                                         break;
                                 }
+                                found = true;
                                 break;
+                            }
+                        }
+                        if (!found)
+                        {
+                            switch (x.type)
+                            {
+                                case "0":
+                                    new ChatRecordLogic().UpdateReadState(x.data, 0, "0");
+                                    break;
+                                case "1":
+                                    new ChatRecordLogic().UpdateVoiceHear(x.data);
+                                    break;
                             }
                         }
                     });
                     // All remaining records are saved in one call, after their read states are
                     // set.
-                    new ChatRecordLogic().AddChatRecord(records);
+                    if (records.Count > 0)
+                        new ChatRecordLogic().AddChatRecord(records);
                     // Each recall updates the store by id with "{uid}" in front of the text, which
                     // reaches rows just saved as well as rows stored earlier. A matching new
                     // record in memory gets the text without the placeholder.
@@ -1169,7 +1194,8 @@ namespace Valnetor.PCsKeeper.Logic.IM
 
                     // Raised on the background task that pulls offline pages, with the saved
                     // records and the page's conversations.
-                    ReceiveOfflineMessageEvent?.Invoke(records, unreadConversations);
+                    if (records.Count > 0)
+                        ReceiveOfflineMessageEvent?.Invoke(records, unreadConversations);
                 }
             }
             return records;
