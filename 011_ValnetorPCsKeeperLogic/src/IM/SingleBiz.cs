@@ -56,8 +56,8 @@ namespace Valnetor.PCsKeeper.Logic.IM
             Synchronize sync = syncLogic.Query(SyncType.SingleChat, receiveUserId);
             if (sync == null)
             {
-                // Asks for the first 10000 messages from before the one-year cutoff that
-                // GetSingleChatRecordsFromApi computes (before = 1).
+                // Asks for the first 10000 messages of the last year: before = 1 keeps those at or
+                // after the one-year cutoff that GetSingleChatRecordsFromApi computes.
                 var result = GetSingleChatRecordsFromApi(sendUserId, receiveUserId, "", 1, 10000, 1);
                 if (result != null && result.Status == 1 && result.Data.Data != null && result.Data.Data.Count > 0)
                 {
@@ -463,7 +463,7 @@ namespace Valnetor.PCsKeeper.Logic.IM
                         var record = this.GetSingleChatFromSocket(tcpResponse.utc, singleResponse);
                         // The message is saved and the conversation's sync time moved forward
                         // before any UI handler sees it.
-                        this.AddSingleChatAndUpdateUtc(new List<ApiMessage>() { record }, record.Utc, singleResponse.to);
+                        this.AddSingleChatAndUpdateUtc(new List<ApiMessage>() { record }, record.Utc, singleResponse.uid);
                         //触发单聊接收事件
                         if (ReceiveMessageEvent != null)
                         {
