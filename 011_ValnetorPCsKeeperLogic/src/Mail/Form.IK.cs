@@ -60,6 +60,8 @@ namespace Valnetor.PCsKeeper.Logic.Mail
         /// </summary>
         private static bool _IsRemind { get; set; }
 
+        private static readonly object _RemindLock = new object();
+
         /// <summary>
         /// 是否存在声音文件
         /// </summary>
@@ -154,11 +156,14 @@ namespace Valnetor.PCsKeeper.Logic.Mail
                 }
                 // _IsRemind gates the timer, so further messages that arrive while the icon is
                 // already blinking do not start it again.
-                if (!_IsRemind)
+                lock (_RemindLock)
                 {
-                    _IsRemind = true;
-                    //闪动通知小图标
-                    StartTimer();
+                    if (!_IsRemind)
+                    {
+                        _IsRemind = true;
+                        //闪动通知小图标
+                        StartTimer();
+                    }
                 }
 
             });
@@ -199,6 +204,7 @@ namespace Valnetor.PCsKeeper.Logic.Mail
         private void StopTimer()
         {
             _ExecTimer.Elapsed -= TimersElapsedEventHandler;
+            _IsRemind = false;
             _ExecTimer.Interval = 600;
             _ExecTimer.AutoReset = false;
             _ExecTimer.Enabled = false;
