@@ -17,10 +17,13 @@ namespace Valnetor.PCsKeeper.Logic
     {
         public static void Draw(Rectangle rectangle, Graphics g, int _radius)
         {
-            Pen pen = new Pen(Color.Blue);
+            using (Pen pen = new Pen(Color.Blue))
             // Width is reduced by 2 and height by 1 before the path is built, and the outline is
             // drawn with a one-pixel blue pen.
-            g.DrawPath(pen, DrawRoundRect(rectangle.X, rectangle.Y, rectangle.Width - 2, rectangle.Height - 1, _radius));
+            using (GraphicsPath path = DrawRoundRect(rectangle.X, rectangle.Y, rectangle.Right - 2, rectangle.Bottom - 1, _radius))
+            {
+                g.DrawPath(pen, path);
+            }
         }
 
         /// <summary>
