@@ -41,6 +41,10 @@ namespace Valnetor.PCsKeeper.Logic.Tcp
         /// socket connect.
         /// </summary>
         private static System.Timers.Timer getTimer = new System.Timers.Timer();
+        /// <summary>
+        /// Guards the check and set of ISReConn so only one reconnect loop starts.
+        /// </summary>
+        private static readonly object ReConnLock = new object();
 
         /// <summary>
         /// Set true after a successful connect and login, and refreshed by every heartbeat. It
@@ -100,10 +104,12 @@ namespace Valnetor.PCsKeeper.Logic.Tcp
                     var bl = IsConnect;//临时值
                     StartgetTimer();
                     StartTimer();
-                    // bl holds the login result. On failure, Disconnect stops the clock timer and
-                    // clears IsConnect, and it starts a reconnect unless one is already running.
+                    // bl holds the login result. On failure the heartbeat is stopped, Disconnect stops
+                    // the clock timer and clears IsConnect, and it starts a reconnect unless one is
+                    // already running.
                     if (!bl)
                     {
+                        StopTimer();
                         Disconnect();
                     }
                     else
@@ -381,9 +387,9 @@ namespace Valnetor.PCsKeeper.Logic.Tcp
         {
             // The flag is set before the task starts, so calls that arrive while it runs return at
             // once.
-            if (!ISReConn)
+            lock (ReConnLock)
             {
-                lock (_TCP)
+                if (!ISReConn)
                 {
                     ISReConn = true;
                     // The task stops the heartbeat, tears down the old client, then retries Start
