@@ -88,6 +88,8 @@ namespace Valnetor.PCsKeeper.SignalCommunication.Client
 
             // The shared manager is replaced before connecting, so after a failed attempt it holds
             // the new, unconnected manager.
+            if (smanager != null)
+                Disconnect();
             smanager = new SocketManager(strIP, intPort);
 
             SocketError error = smanager.Connect();
@@ -130,8 +132,9 @@ namespace Valnetor.PCsKeeper.SignalCommunication.Client
             if (heartTimer == null)
             {
                 heartTimer = new System.Timers.Timer();
-                heartTimer.Elapsed += new ElapsedEventHandler(TimeElapsed);
             }
+            heartTimer.Elapsed -= new ElapsedEventHandler(TimeElapsed);
+            heartTimer.Elapsed += new ElapsedEventHandler(TimeElapsed);
 
             heartTimer.AutoReset = true;
             // Elapsed is raised on a thread-pool thread, so beats and the failure events they
@@ -244,8 +247,7 @@ namespace Valnetor.PCsKeeper.SignalCommunication.Client
 
             heartRes.Data["beat"] = DateTime.Now.ToString("HH:mm:ss");
 
-            if (!Send(heartRes))
-            { OnServerStopEvent(); }
+            Send(heartRes);
         }
     }
 }
