@@ -91,6 +91,7 @@ namespace Valnetor.PCsKeeper.Logic.Update
             {
                 // A fresh, unconnected Request replaces the client, so ConnectionState reports
                 // false while the retry loop runs.
+                try { Stop(); } catch { }
                 _Client = new Request();
                 Reconnect();
                 res = false;
@@ -242,6 +243,8 @@ namespace Valnetor.PCsKeeper.Logic.Update
         /// </summary>
         private bool _IsReconnect { get; set; } = false;
 
+        private readonly object _ReconnectLock = new object();
+
         /// <summary>
         /// The first call sets the flag, waits 60 s and calls Init, then waits another 60 s after
         /// each false result. Calls that arrive meanwhile, including the one from a failing Init's
@@ -249,18 +252,24 @@ namespace Valnetor.PCsKeeper.Logic.Update
         /// </summary>
         private void Reconnect()
         {
-            if (!_IsReconnect)
+            lock (_ReconnectLock)
             {
-                _IsReconnect = true;
-                TaskEx.Run(() =>
+                if (!_IsReconnect)
                 {
-                    System.Threading.Thread.Sleep(60000);
-                    while (!Init())
+                    _IsReconnect = true;
+                    TaskEx.Run(() =>
                     {
                         System.Threading.Thread.Sleep(60000);
-                    }
-                    _IsReconnect = false;
-                });
+                        while (!Init())
+                        {
+                            System.Threading.Thread.Sleep(60000);
+                        }
+                        lock (_ReconnectLock)
+                        {
+                            _IsReconnect = false;
+                        }
+                    });
+                }
             }
         }
 
