@@ -172,6 +172,7 @@ namespace Valnetor.PCsKeeper.Language
                         {
                             //获取对象信息
                             FieldInfo fieldInfomation = Type.GetField(txtReturn);
+                            if (fieldInfomation == null) return txtReturn;
 
                             //获取custom中描述的内容
                             object[] customs = fieldInfomation.GetCustomAttributes(typeof(DescriptionAttribute), false);
