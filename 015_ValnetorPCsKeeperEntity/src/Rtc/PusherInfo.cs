@@ -50,7 +50,7 @@ namespace Valnetor.PCsKeeper.Entity.Rtc
         PUSH_WARNING_HW_ACCELERATION_FAIL = 1103, // 硬编码启动失败，采用软编码
         [Description("视频编码失败,非致命错,内部会重启编码器")]
         PUSH_WARNING_VIDEO_ENCODE_FAIL = 1104,    // 视频编码失败,非致命错,内部会重启编码器
-        [Description("视频编码码率异常，警告")]
+        [Description("推流关键参数的设定值无效")]
         PUSH_WARNING_BEAUTYSURFACE_VIEW_INIT_FAIL = 1105, //推流关键参数的设定值无效
         [Description("视频编码码率异常，警告")]
         PUSH_WARNING_VIDEO_ENCODE_BITRATE_OVERFLOW = 1106, // 视频编码码率异常，警告
