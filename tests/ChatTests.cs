@@ -438,6 +438,28 @@ namespace Valnetor.PCsKeeper.Tests
         }
 
         [Fact]
+        public void Job6_AnEmoticonAfterADraftIsSentAsItsOwnName()
+        {
+            OpenZhang();
+            Client.Type("草稿 ");
+            Client.Click("Picsmile");
+            Until(() => Client.InReach("Main") && Client.InReach("UserFace"));
+            Until(() => Client.Click("UserFace", "pictureBox1"));
+            Until(() => Client.Box.EndsWith("?"));
+            Client.Open("g2001");
+            Until(() => Client.Row("u1001").EndsWith("|草稿 [调皮]"));
+            Client.Open("u1001");
+            Until(() => Client.Box.StartsWith("草稿 [调皮]|"));
+            Client.Type("好 ");
+            Client.Click("Picsmile");
+            Until(() => Client.InReach("Main") && Client.InReach("UserFace"));
+            Until(() => Client.Click("UserFace", "pictureBox2"));
+            Until(() => Client.Box.EndsWith("?"));
+            Client.Click("BtSendMsg");
+            Assert.Equal("好 [流汗]", (string)Next()["msg"]);
+        }
+
+        [Fact]
         public void Job6_AFileAndAPictureAreUploadedAndSentWithTheirAddress()
         {
             OpenZhang();

@@ -125,6 +125,14 @@ namespace Valnetor.PCsKeeper.Tests
             var last = logic.QueryLastRemind();
             Assert.Equal("r3", last.RemindMessageId);
             Assert.Equal(0, last.RemindState);
+
+            // A reminder without content is stored with the rest of its batch.
+            logic.AddRemind(new List<ApiRemindMessage>
+            {
+                new ApiRemindMessage { RemindMessageId = "r4", Unix = Day2 + 2000, MsgContent = null, RemindState = 1 },
+                new ApiRemindMessage { RemindMessageId = "r5", Unix = Day2 + 3000, MsgContent = "e", RemindState = 1 },
+            });
+            Assert.Equal(5, logic.QueryList(1, 10).Sum(d => d.Reminds.Count));
         }
 
         [Fact]

@@ -6,7 +6,7 @@ namespace Valnetor.PCsKeeper.Tests
 {
     public class LanguageTests
     {
-        private enum ErrorEnum { ServerClosed }
+        private enum ErrorEnum { ServerClosed, Net1 }
 
         [Fact]
         public void GetLanguage_fills_the_text_class_from_the_zh_CN_pack_file()
@@ -23,6 +23,8 @@ namespace Valnetor.PCsKeeper.Tests
         public void GetEnum_gives_the_description_of_the_packs_member_of_the_same_name()
         {
             Assert.Equal("远程服务器断开", LanguageLogic.GetEnum(ErrorEnum.ServerClosed));
+            // A member the pack lacks gives its own name.
+            Assert.Equal("Net1", LanguageLogic.GetEnum(ErrorEnum.Net1));
         }
     }
 }

@@ -284,6 +284,23 @@ namespace Valnetor.PCsKeeper.Tests
         }
 
         [Fact]
+        public void An_offline_page_holding_only_a_recall_turns_the_stored_message_into_a_notice()
+        {
+            f.Li.Send(6003, new { id = "m-offline-recall-1", proxyid = "valnetor", uid = "u1002", nick = "李四", to = "u1001", type = "0", length = "3", msg = "撤回我" });
+            f.Li.Expect(6003, e => e["data"].ToString() == "m-offline-recall-1"); // the server's acknowledgement
+            Wait.Until(() => new MessageBiz().GetMessage("m-offline-recall-1") != null, 10000);
+            var utc = CommonBiz.GetTimestamp(DateTime.UtcNow);
+            var page = new ApiOfflineResult<string>
+            {
+                state = "1", utc = utc,
+                data = new System.Collections.Generic.List<string> { JsonConvert.SerializeObject(new { code = 6028, state = "-1", err = "", pid = "", utc,
+                    data = new { id = "m-offline-recall-1", uid = "u1002", notice = "{u1002}撤回了一条消息", code = 6003, to = "u1001", data = "m-offline-recall-1" } }) }
+            };
+            typeof(MessageBiz).GetMethod("AddOfflineFromSocket", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(new MessageBiz(), new object[] { page });
+            Assert.Equal(MsgType.SystemMessage, new MessageBiz().GetMessage("m-offline-recall-1").Type);
+        }
+
+        [Fact]
         public void A_group_is_created_grown_shrunk_handed_over_left_and_another_dissolved()
         {
             var biz = new GroupBiz();
@@ -292,6 +309,11 @@ namespace Valnetor.PCsKeeper.Tests
             Assert.Equal(gid, notice.GroupId);
             Assert.Equal(gid, (string)f.Li.Expect(6006)["data"]["gid"]);
             Assert.Equal(3, biz.GetGroupMembersCount(gid));
+
+            new OrgUser().GetOrg(); // the operator's contact row, which the rename notice names
+            Assert.Equal(1, biz.ModifyGroupName("u1001", gid, "新的群名", CommonBiz.GetMessageId()).Status);
+            Assert.Equal("新的群名", (string)f.Li.Expect(6019, e => (string)e["data"]["gid"] == gid)["data"]["data"]);
+            Assert.Equal("新的群名", new GroupLogic().QueryGroup(gid).GroupName);
 
             Assert.Equal(1, biz.AddGroup("u1001", gid, "u1004", CommonBiz.GetMessageId()).Status);
             Assert.Equal(4, biz.GetGroupMembersCount(gid));

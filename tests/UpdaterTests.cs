@@ -145,6 +145,31 @@ namespace Valnetor.PCsKeeper.Tests
                 System.Threading.Tasks.Task.Run(() => AppDomain.Unload(domain)).Wait(5000);
             }
         }
+
+        [Fact]
+        public void UpdateHelper_RestartAfterAFailedDownload_DownloadsEachFileOnce()
+        {
+            // The 404 list of the test above, and the shipped 1.0.1 list for the restart.
+            Install(() =>
+            {
+                string lists = Path.Combine(dir, "UpdateFiles");
+                File.Copy(Path.Combine(lists, "ClientUpdateInfo.xml"), Path.Combine(lists, "ClientUpdateInfo.1.0.1"));
+                XmlUtil.Serializer(new ClientUpdateInfo { VersionNo = "0.0.404", IsUpdate = true }, lists, "ClientUpdateInfo.xml");
+                var info = new UpdateInfo { VersionNo = "0.0.404" };
+                info.FileList.Add(new UpdateFileInfo { ID = 1, FileName = "Missing.zip", HttpUrl = ServerStandIn.ObjectStore.Url("UpdateFiles/0.0.404/Missing.zip") });
+                XmlUtil.Serializer(info, lists, "0.0.404.xml");
+            });
+            AppDomain domain = AppDomain.CreateDomain("updater", null, new AppDomainSetup { ApplicationBase = dir + "/" });
+            try
+            {
+                var helper = (UpdaterDomain)domain.CreateInstanceFromAndUnwrap(typeof(UpdaterDomain).Assembly.Location, typeof(UpdaterDomain).FullName);
+                Assert.Equal(new[] { "Missing.zip", "Program.zip", "Docs.zip" }, helper.DownloadRestartingOnce());
+            }
+            finally
+            {
+                System.Threading.Tasks.Task.Run(() => AppDomain.Unload(domain)).Wait(5000);
+            }
+        }
     }
 
     /// <summary>UpdateHelper's download in an AppDomain whose base is the updater's folder, as the program has it.</summary>
@@ -160,6 +185,27 @@ namespace Valnetor.PCsKeeper.Tests
             UpdateHelper.ReadUpdateData();
             UpdateHelper.DownFile();
             return result.TryTake(out string first, 15000) ? first : "nothing";
+        }
+
+        /// <summary>As UpdateMain: the failed download's ReInstallationEvent runs Init on that thread, then the timer downloads again.</summary>
+        public string[] DownloadRestartingOnce()
+        {
+            var files = new BlockingCollection<string>();
+            var done = new System.Threading.ManualResetEventSlim();
+            UpdateHelper.DownFileInfo += (name, count, number) => files.Add(name);
+            UpdateHelper.UpdateOkEveent += () => done.Set();
+            UpdateHelper.ReInstallationEvent += () =>
+            {
+                string lists = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UpdateFiles");
+                File.Copy(Path.Combine(lists, "ClientUpdateInfo.1.0.1"), Path.Combine(lists, "ClientUpdateInfo.xml"), true);
+                UpdateHelper.Init();
+                System.Threading.Tasks.Task.Run(() => { System.Threading.Thread.Sleep(500); UpdateHelper.DownFile(); });
+            };
+            UpdateHelper.ReadUpdateData();
+            UpdateHelper.DownFile();
+            done.Wait(15000);
+            System.Threading.Thread.Sleep(3000); // a run left waiting goes on within 1.5 s of the restarted one ending
+            return files.ToArray();
         }
     }
 }
