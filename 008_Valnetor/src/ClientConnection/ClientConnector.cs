@@ -9,7 +9,6 @@ using Valnetor.PCsKeeper.Update.Entity;
 using Valnetor.PCsKeeper.SignalCommunication.Client;
 using Newtonsoft.Json;
 using Valnetor.PCsKeeper.UpdateService.Logic;
-using nMXDCuX4FA2o4SQvSS;
 
 namespace ClientConnection
 {
@@ -39,13 +38,13 @@ namespace ClientConnection
         /// <summary>
         /// 启动 TCP 客服端服务
         /// </summary>
-        internal bool Connect2()
+        internal bool Connect()
         {
             #region 检查网络
 
             if (Config.IsNetworkIsAvailable)
             {
-                Disconnect2();
+                Disconnect();
                 ClientSocket = new Request();
 
                 ClientSocket.ServerTypeInfo = ServerType.UpdateService;
@@ -69,7 +68,7 @@ namespace ClientConnection
             }
             else
             {
-                Disconnect2();
+                Disconnect();
                 ClientSocket = new Request();
                 ReconnectServer();
                 return false;
@@ -81,7 +80,7 @@ namespace ClientConnection
         /// <summary>
         /// 停止TCP 客服端服务
         /// </summary>
-        internal void Disconnect2()
+        internal void Disconnect()
         {
             if (ClientSocket != null)
             {
@@ -150,7 +149,7 @@ namespace ClientConnection
         /// <param name="data"></param>
         void ON_SocketClient_ReceiveData(byte[] data)
         {
-            TcpResponse tcpResponse = JsonConvert.DeserializeObject<TcpResponse>(new Valnetor.PCsKeeper.Update.Public.Base64Crypt().Decode(Encoding.UTF8.GetString(data)));
+            TcpResponse tcpResponse = JsonConvert.DeserializeObject<TcpResponse>(new Base64Crypt().Decode(Encoding.UTF8.GetString(data)));
             switch (tcpResponse.Code)
             {
                 case TcpCode.心跳应答: break;
@@ -201,7 +200,7 @@ namespace ClientConnection
         void Reconnect()
         {
             Thread.Sleep(1000 * 60);
-            while (!Connect2())
+            while (!Connect())
             {
                 Thread.Sleep(1000 * 60);
             }

@@ -7,7 +7,7 @@ using Valnetor.PCsKeeper.SignalCommunication.Server;
 using Valnetor.PCsKeeper.Update.Entity;
 using Valnetor.PCsKeeper.Update.Public;
 using Newtonsoft.Json;
-using nMXDCuX4FA2o4SQvSS;
+using Valnetor.PCsKeeper.UpdateService.Logic;
 
 namespace SocketServer
 {
@@ -20,9 +20,9 @@ namespace SocketServer
         /// <summary>
         /// 启动 TCP 服务
         /// </summary>
-        internal void Start2()
+        internal void Start()
         {
-            Stop2();
+            Stop();
             ServerSocket = new SocketManager(20, 1024 * 100);
             ServerSocket.Init();
             ServerSocket.ClientNumberChange += new SocketManager.OnClientNumberChange(ON_ClientNumberChange);
@@ -33,7 +33,7 @@ namespace SocketServer
         /// <summary>
         /// 停止TCP 服务
         /// </summary>
-        internal void Stop2()
+        internal void Stop()
         {
             if (ServerSocket != null)
             {
@@ -51,7 +51,7 @@ namespace SocketServer
         /// <returns></returns>
         internal bool SendTcpResponse(TcpResponse tcpResponse, AsyncUserToken token)
         {
-            string strVal = new Valnetor.PCsKeeper.Update.Public.Base64Crypt().Encode(JsonConvert.SerializeObject(tcpResponse)); ;
+            string strVal = new Base64Crypt().Encode(JsonConvert.SerializeObject(tcpResponse));
             return ServerSocket.SendMessage(token, Encoding.UTF8.GetBytes(strVal));
         }
 
@@ -61,7 +61,7 @@ namespace SocketServer
         /// <param name="tcpResponse"></param>
         internal void Broadcast(TcpResponse tcpResponse)
         {
-            string strVal = new Valnetor.PCsKeeper.Update.Public.Base64Crypt().Encode(JsonConvert.SerializeObject(tcpResponse));
+            string strVal = new Base64Crypt().Encode(JsonConvert.SerializeObject(tcpResponse));
             ServerSocket.SendMessage(Encoding.UTF8.GetBytes(strVal));
         }
 
@@ -76,7 +76,7 @@ namespace SocketServer
             {
                 if (ServerSocket.m_clients[i].Type == serverType)
                 {
-                    string strVal = new Valnetor.PCsKeeper.Update.Public.Base64Crypt().Encode(JsonConvert.SerializeObject(tcpResponse));
+                    string strVal = new Base64Crypt().Encode(JsonConvert.SerializeObject(tcpResponse));
                     flag = ServerSocket.SendMessage(ServerSocket.m_clients[i], Encoding.UTF8.GetBytes(strVal));
                     if (!flag)
                         break;
@@ -98,7 +98,7 @@ namespace SocketServer
         {
             try
             {
-                TcpResponse tcpResponse = JsonConvert.DeserializeObject<TcpResponse>(new Valnetor.PCsKeeper.Update.Public.Base64Crypt().Decode(Encoding.UTF8.GetString(data)));
+                TcpResponse tcpResponse = JsonConvert.DeserializeObject<TcpResponse>(new Base64Crypt().Decode(Encoding.UTF8.GetString(data)));
                 switch (tcpResponse.Code)
                 {
                     case TcpCode.心跳应答:
@@ -110,8 +110,8 @@ namespace SocketServer
                         res.Type = ServerType.UpdateService;
                         Broadcast(res); break;
                     default:
-                        DaemonLogic DL = new DaemonLogic();
-                        DL.ReceiveVCData(tcpResponse, token);
+                        DaemonLogic daemonLogic = new DaemonLogic();
+                        daemonLogic.ReceiveVCData(tcpResponse, token);
                         break;
                 }
             }

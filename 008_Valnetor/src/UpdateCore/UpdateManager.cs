@@ -34,9 +34,9 @@ namespace UpdateCore
 
         internal void Start()
         {
-            serverHost.Start2();
+            serverHost.Start();
             clientConnector.AddResponseHandler(new ClientConnector.ResponseHandler(this.OnResponseReceived));
-            clientConnector.Connect2();
+            clientConnector.Connect();
 
             webSocketHost.AddMessageReceived(new WebSocketHost.MessageReceivedHandler(this.OnMessageReceived));
             webSocketHost.Start(9997);
@@ -44,9 +44,9 @@ namespace UpdateCore
 
         internal void Stop()
         {
-            serverHost.Stop2();
+            serverHost.Stop();
             clientConnector.RemoveResponseHandler(new ClientConnector.ResponseHandler(this.OnResponseReceived));
-            clientConnector.Disconnect2();
+            clientConnector.Disconnect();
 
             webSocketHost.RemoveMessageReceived(new WebSocketHost.MessageReceivedHandler(this.OnMessageReceived));
             webSocketHost.Stop();
@@ -97,7 +97,7 @@ namespace UpdateCore
 
         void HandleVersionResponse(Entity.TcpResponse e)
         {
-            Dictionary<string, object> data = (Dictionary<string, object>)e.Data;
+            Dictionary<string, object> data = e.Data;
             if (data.ContainsKey(LocalizedStrings.GetString(1684)))
             {
                 Config.LatestVersion = data[LocalizedStrings.GetString(1684)].ToString();
@@ -112,8 +112,8 @@ namespace UpdateCore
                     {
                         Entity.TcpResponse response = new Entity.TcpResponse(Entity.TcpCode.CheckVersion);
                         response.Type = Entity.ServerType.UpdateService;
-                        ((Dictionary<string, object>)response.Data).Add(LocalizedStrings.GetString(1684), Config.LatestVersion);
-                        ((Dictionary<string, object>)response.Data).Add(LocalizedStrings.GetString(1768), updateInfo);
+                        response.Data.Add(LocalizedStrings.GetString(1684), Config.LatestVersion);
+                        response.Data.Add(LocalizedStrings.GetString(1768), updateInfo);
                         serverHost.SendToServerType(response, Entity.ServerType.Client);
                     }
                 }

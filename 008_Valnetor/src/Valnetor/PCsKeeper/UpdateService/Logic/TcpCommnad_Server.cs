@@ -7,7 +7,7 @@ using Valnetor.PCsKeeper.Update.Entity;
 using Valnetor.PCsKeeper.Update.Public;
 using Valnetor.PCsKeeper.UpdateService.Logic;
 
-namespace nMXDCuX4FA2o4SQvSS
+namespace Valnetor.PCsKeeper.UpdateService.Logic
 {
     class DaemonLogic
     {
@@ -197,10 +197,10 @@ namespace nMXDCuX4FA2o4SQvSS
               if( System.IO.File.Exists(  System.IO.Path.Combine(filePath,versionFilePath)))
               {
                   updateInfo.IsUpdate = true;
-                     var video = XmlUtil.Deserialize<UpdateInfo>(System.IO.Path.Combine(filePath, versionFilePath));
-                    updateInfo.IsCompulsoryEscalation = video.IsCompulsoryEscalation;
+                     var latestUpdateInfo = XmlUtil.Deserialize<UpdateInfo>(System.IO.Path.Combine(filePath, versionFilePath));
+                    updateInfo.IsCompulsoryEscalation = latestUpdateInfo.IsCompulsoryEscalation;
                     updateInfo.VersionNo = Config.LatestVersion;
-                    updateInfo.VersionInfo = video.VersionInfo;
+                    updateInfo.VersionInfo = latestUpdateInfo.VersionInfo;
               }
                 
             }
