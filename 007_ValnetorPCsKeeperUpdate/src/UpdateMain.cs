@@ -137,7 +137,7 @@ namespace Valnetor.PCsKeeper.Update
                 GetThreadEntrust().SetControlRegion(this, RoundRectOperation.DrawRoundRect(this.Width, this.Height, 12));
 
                 UpdateHelper.DownFileInfo += new Logic.UpdateHelper.DownFileInfoEventHelper(UpdateHelper_DownFileInfo);
-                UpdateHelper.UpdateProgressState += new Logic.UpdateHelper.UpdateProgressStateEventHelper(AfterDownFileCallBack1);
+                UpdateHelper.UpdateProgressState += new Logic.UpdateHelper.UpdateProgressStateEventHelper(UpdateHelper_UpdateProgressState);
                 UpdateHelper.UpdateOkEveent += new Logic.UpdateHelper.UpdateOkEveentHelper(UpdateHelper_UpdateOk);
                 UpdateHelper.InstallationProgressEvent += new UpdateHelper.InstallationProgressEventHelper(UpdateHelper_InstallationProgress);
                 UpdateHelper.ReInstallationEvent += new UpdateHelper.ReInstallationEventHelper(UpdateHelper_ReInstallation);
@@ -163,7 +163,7 @@ namespace Valnetor.PCsKeeper.Update
             // Removing a freshly built delegate still detaches the handler added in Load, because
             // delegate equality compares target and method.
             UpdateHelper.DownFileInfo -= new Logic.UpdateHelper.DownFileInfoEventHelper(UpdateHelper_DownFileInfo);
-            UpdateHelper.UpdateProgressState -= new Logic.UpdateHelper.UpdateProgressStateEventHelper(AfterDownFileCallBack1);
+            UpdateHelper.UpdateProgressState -= new Logic.UpdateHelper.UpdateProgressStateEventHelper(UpdateHelper_UpdateProgressState);
             UpdateHelper.UpdateOkEveent -= new Logic.UpdateHelper.UpdateOkEveentHelper(UpdateHelper_UpdateOk);
             UpdateHelper.InstallationProgressEvent -= new UpdateHelper.InstallationProgressEventHelper(UpdateHelper_InstallationProgress);
             UpdateHelper.ReInstallationEvent -= new UpdateHelper.ReInstallationEventHelper(UpdateHelper_ReInstallation);
@@ -251,7 +251,7 @@ namespace Valnetor.PCsKeeper.Update
             GetThreadEntrust().SetLabelText(DownUpdateOk, "/" + status.ToString());
         }
 
-        private void AfterDownFileCallBack1(double e)
+        private void UpdateHelper_UpdateProgressState(double e)
         {
             UploadFileProgress(e);
         }
@@ -288,7 +288,7 @@ namespace Valnetor.PCsKeeper.Update
             GetThreadEntrust().SetLabelText(statusText, string.Format("进度：{0}/{1}", Count, NowFileCount));
             // Called once per file. The cast in the next line truncates the percentage before the
             // ×3 scaling: file 2 of 3 gives 66.67, then 66, then 198.
-            double value = ((double)NowFileCount / (double)Count) * 100;
+            double value = ((double)NowFileCount / Count) * 100;
 
             GetThreadEntrust().SetPictureBoxImage(DownUpdateBar, new Valnetor.PCsKeeper.Update.Logic.UploadProgress((int)value * 3).PressImg);
             GetThreadEntrust().SetLabelText(downUpdatePli, NowFileCount.ToString());
@@ -313,10 +313,10 @@ namespace Valnetor.PCsKeeper.Update
 
             // Same truncation as the download bar: 3 of 8 gives 37.5, which draws 37×3 = 111 px
             // while the label still reads "37.50%".
-            double value2 = ((double)NowPercentage / (double)percentage) * 100;
+            double installPercent = ((double)NowPercentage / percentage) * 100;
 
-            GetThreadEntrust().SetPictureBoxImage(downUpdatePli2, new Valnetor.PCsKeeper.Update.Logic.UploadProgress((int)value2 * 3).PressImg);
-            GetThreadEntrust().SetLabelText(DownUpdateNowPli, value2.ToString("0.00") + "%");
+            GetThreadEntrust().SetPictureBoxImage(downUpdatePli2, new Valnetor.PCsKeeper.Update.Logic.UploadProgress((int)installPercent * 3).PressImg);
+            GetThreadEntrust().SetLabelText(DownUpdateNowPli, installPercent.ToString("0.00") + "%");
             GetThreadEntrust().SetControlVisibleandEnabled(DownUpdateNowPliPanel, true);
         }
 

@@ -3,7 +3,7 @@
  * position lookups, falling back to web calls when the store lacks data. SyncContactsToLocal calls
  * GetAcsContacts, which flattens an organization tree through ToApiContacts and GetContacts into
  * "Org" and "User" rows linked by Pid. It then empties the local table, reuses or downloads each
- * user's photo, reports progress per item and bulk-inserts the rows. SyncContactsToLocal1 instead
+ * user's photo, reports progress per item and bulk-inserts the rows. SyncContactsToLocalIncrementally instead
  * updates the store incrementally from a different endpoint. The position queries read from
  * IMContactLogic and rewrite UserPir to a cached file path or a default image. GetUserInfoFromApi
  * maps web user records, and the other online lookups go through it.
@@ -31,7 +31,7 @@ namespace Valnetor.PCsKeeper.Logic.IM
         /// A(p1), B(p2), A(p1) against local A(p1), B(p0) skips A twice and yields Delete([B])
         /// followed by Add([B]).
         /// </summary>
-        public ApiResult SyncContactsToLocal1(string token, string userId)
+        public ApiResult SyncContactsToLocalIncrementally(string token, string userId)
         {
             var resultApi = GetContactsFromApi(token, userId);
             if (resultApi != null && resultApi.Status == 1 && resultApi.Data != null)
