@@ -51,7 +51,6 @@ namespace Valnetor.PCsKeeper.Update.Logic
             _blIsBreak = false;
             _intDownFileCount = 0;
             _intInstallationFileCount = 0;
-            _intInstallationFileCount = 0;
             _strConnPath = string.Empty;
             StartClient();
             ReadUpdateData();
@@ -80,7 +79,7 @@ namespace Valnetor.PCsKeeper.Update.Logic
                             _blIsOk = false;
                             var fileInfo = _UpdateInfo.FileList[i];
                             DownFileInfo(fileInfo.FileName, _UpdateInfo.FileList.Count, i + 1); //抛出信息
-                            PlastUploadFile(fileInfo);
+                            DownloadFile(fileInfo);
                             _intDownFileCount = i + 1;
                             while (_blIsOk != true && _blIsBreak != true && updateInfo == _UpdateInfo)
                             {
@@ -188,13 +187,13 @@ namespace Valnetor.PCsKeeper.Update.Logic
         /// 指定下载
         /// </summary>
         /// <param name="updateFileInfo"></param>
-        private static void PlastUploadFile(UpdateFileInfo updateFileInfo)
+        private static void DownloadFile(UpdateFileInfo updateFileInfo)
         {
             try
             {
                 FileHelper oss = new FileHelper();
                 oss.Id = updateFileInfo.ID.ToString();
-                oss.FilePath = _strDownloadFolder.Replace(@"\", "/").Replace(@"\", "/") + "/" +
+                oss.FilePath = _strDownloadFolder.Replace(@"\", "/") + "/" +
                        ClassifyUrl(updateFileInfo.HttpUrl);
                 if (!IsUnderFolder(oss.FilePath, _strBeginPath))
                 {
@@ -254,10 +253,10 @@ namespace Valnetor.PCsKeeper.Update.Logic
         {
             try
             {
-                double intUpdateProgressState = (double)result.CompletedParts / (double)result.TotalParts * 100;
+                double progressPercent = (double)result.CompletedParts / (double)result.TotalParts * 100;
                 if (UpdateProgressState != null)
                 {
-                    UpdateProgressState(intUpdateProgressState);
+                    UpdateProgressState(progressPercent);
                 }
                 if (result.CompletedParts >= result.TotalParts)
                 {
