@@ -70,24 +70,24 @@ namespace Valnetor.PCsKeeper.Logic
             gp.Dispose();
         }
 
-        public static void DrawRoundRect(Control sender, int p_1, double p_2)
+        public static void DrawRoundRect(Control sender, int cornerDivisor, double tension)
         {
             GraphicsPath oPath = new GraphicsPath();
-            // Eight points are inset from each corner by Width/p_1 and Height/p_1, and a closed
-            // cardinal curve with tension p_2 smooths between them; a larger p_1 gives smaller
-            // corners, and p_1 of 0 throws DivideByZeroException in the integer division.
+            // Eight points are inset from each corner by Width/cornerDivisor and Height/cornerDivisor, and a closed
+            // cardinal curve with the given tension smooths between them; a larger cornerDivisor gives smaller
+            // corners, and cornerDivisor of 0 throws DivideByZeroException in the integer division.
             oPath.AddClosedCurve(new Point[]
                                 {
-                                        new Point(0, sender.Height / p_1),
-                                        new Point(sender.Width / p_1, 0),
-                                        new Point(sender.Width - sender.Width / p_1, 0),
-                                        new Point(sender.Width, sender.Height / p_1),
-                                        new Point(sender.Width, sender.Height - sender.Height / p_1),
-                                        new Point(sender.Width - sender.Width / p_1, sender.Height),
-                                        new Point(sender.Width / p_1, sender.Height),
-                                        new Point(0, sender.Height - sender.Height / p_1),
+                                        new Point(0, sender.Height / cornerDivisor),
+                                        new Point(sender.Width / cornerDivisor, 0),
+                                        new Point(sender.Width - sender.Width / cornerDivisor, 0),
+                                        new Point(sender.Width, sender.Height / cornerDivisor),
+                                        new Point(sender.Width, sender.Height - sender.Height / cornerDivisor),
+                                        new Point(sender.Width - sender.Width / cornerDivisor, sender.Height),
+                                        new Point(sender.Width / cornerDivisor, sender.Height),
+                                        new Point(0, sender.Height - sender.Height / cornerDivisor),
                                 }
-            , (float)p_2);
+            , (float)tension);
 
             sender.Region = new Region(oPath);
         }

@@ -71,31 +71,31 @@ namespace Valnetor.PCsKeeper.Logic.Customontrol
         /// 让任意控件外观显示成一个任意大小多边形
         /// </summary>
         /// <param name="sender"></param>如果传送的是this(在一个逻辑层执行代码 ） 则相当于让窗口变圆角
-        /// <param name="p_1"></param>与0的距离分之一
-        /// <param name="p_2"></param>多边形圆角大小
-        public static void DrawRoundRect(Control sender, int p_1, double p_2)
+        /// <param name="cornerDivisor"></param>与0的距离分之一
+        /// <param name="tension"></param>多边形圆角大小
+        public static void DrawRoundRect(Control sender, int cornerDivisor, double tension)
         {
-            System.Drawing.Drawing2D.GraphicsPath graphicsPath_1 = new System.Drawing.Drawing2D.GraphicsPath();//创建一个多边形对象
-            // Eight points cut each corner by 1/p_1 of the width and height, using integer
-            // division. A 200x100 control with p_1=10 gives
-            // (0,10),(20,0),(180,0),(200,10),(200,90),(180,100),(20,100),(0,90). p_1 of 0 throws
-            // DivideByZeroException. p_2 is the curve tension, and 0 yields straight segments.
-            graphicsPath_1.AddClosedCurve(new Point[]//使用给定点构成的多边形添加一条闭合的三次 Bézier 曲线
+            System.Drawing.Drawing2D.GraphicsPath path = new System.Drawing.Drawing2D.GraphicsPath();//创建一个多边形对象
+            // Eight points cut each corner by 1/cornerDivisor of the width and height, using integer
+            // division. A 200x100 control with cornerDivisor=10 gives
+            // (0,10),(20,0),(180,0),(200,10),(200,90),(180,100),(20,100),(0,90). cornerDivisor of 0 throws
+            // DivideByZeroException. tension is the curve tension, and 0 yields straight segments.
+            path.AddClosedCurve(new Point[]//使用给定点构成的多边形添加一条闭合的三次 Bézier 曲线
             {   //在这里指定多边形的各个点的坐标
-	       new Point(0,sender.Height/p_1),
-	       new Point(sender.Width/p_1,0),
-	       new Point(sender.Width-sender.Width/p_1,0),
-	       new Point(sender.Width,sender.Height/p_1),
-	       new Point(sender.Width,sender.Height-sender.Height/p_1),
-	       new Point(sender.Width-sender.Width/p_1,sender.Height),
-	       new Point(sender.Width/p_1,sender.Height),
-	       new Point(0,sender.Height-sender.Height/p_1),
+	       new Point(0,sender.Height/cornerDivisor),
+	       new Point(sender.Width/cornerDivisor,0),
+	       new Point(sender.Width-sender.Width/cornerDivisor,0),
+	       new Point(sender.Width,sender.Height/cornerDivisor),
+	       new Point(sender.Width,sender.Height-sender.Height/cornerDivisor),
+	       new Point(sender.Width-sender.Width/cornerDivisor,sender.Height),
+	       new Point(sender.Width/cornerDivisor,sender.Height),
+	       new Point(0,sender.Height-sender.Height/cornerDivisor),
             },
-            (float)p_2);
+            (float)tension);
             // Replacing Region hides everything of the control that lies outside the curve,
             // including its border and any children there.
-            sender.Region = new Region(graphicsPath_1);//显示一个给定大小和面积的区域
-            graphicsPath_1.Dispose();
+            sender.Region = new Region(path);//显示一个给定大小和面积的区域
+            path.Dispose();
         }
 
         /// <summary>

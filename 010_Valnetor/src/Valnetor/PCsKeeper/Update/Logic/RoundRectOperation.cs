@@ -61,27 +61,27 @@ namespace Valnetor.PCsKeeper.Update.Logic
         }
 
         /// <summary>
-        /// Places two points per side, inset from each corner by width or height divided by p_1
-        /// (integer division), and joins them with tension p_2, where 0 gives straight edges.
-        /// Example: 120x60 with p_1 4 gives insets 30 and 15. A p_1 of 0 throws
+        /// Places two points per side, inset from each corner by width or height divided by cornerDivisor
+        /// (integer division), and joins them with the given tension, where 0 gives straight edges.
+        /// Example: 120x60 with cornerDivisor 4 gives insets 30 and 15. A cornerDivisor of 0 throws
         /// DivideByZeroException.
         /// </summary>
-        public static void DrawRoundRect(Control sender, int p_1, double p_2)
+        public static void DrawRoundRect(Control sender, int cornerDivisor, double tension)
         {
             System.Drawing.Drawing2D.GraphicsPath aPath = new System.Drawing.Drawing2D.GraphicsPath();
 
-            System.Drawing.Point p1 = new System.Drawing.Point(0, sender.Height / p_1);
-            System.Drawing.Point p2 = new System.Drawing.Point(sender.Width / p_1, 0);
-            System.Drawing.Point p3 = new System.Drawing.Point(sender.Width - sender.Width / p_1, 0);
-            System.Drawing.Point p4 = new System.Drawing.Point(sender.Width, sender.Height / p_1);
-            System.Drawing.Point p5 = new System.Drawing.Point(sender.Width, sender.Height - sender.Height / p_1);
-            System.Drawing.Point p6 = new System.Drawing.Point(sender.Width - sender.Width / p_1, sender.Height);
-            System.Drawing.Point p7 = new System.Drawing.Point(sender.Width / p_1, sender.Height);
-            System.Drawing.Point p8 = new System.Drawing.Point(0, sender.Height - sender.Height / p_1);
+            System.Drawing.Point p1 = new System.Drawing.Point(0, sender.Height / cornerDivisor);
+            System.Drawing.Point p2 = new System.Drawing.Point(sender.Width / cornerDivisor, 0);
+            System.Drawing.Point p3 = new System.Drawing.Point(sender.Width - sender.Width / cornerDivisor, 0);
+            System.Drawing.Point p4 = new System.Drawing.Point(sender.Width, sender.Height / cornerDivisor);
+            System.Drawing.Point p5 = new System.Drawing.Point(sender.Width, sender.Height - sender.Height / cornerDivisor);
+            System.Drawing.Point p6 = new System.Drawing.Point(sender.Width - sender.Width / cornerDivisor, sender.Height);
+            System.Drawing.Point p7 = new System.Drawing.Point(sender.Width / cornerDivisor, sender.Height);
+            System.Drawing.Point p8 = new System.Drawing.Point(0, sender.Height - sender.Height / cornerDivisor);
 
-            System.Drawing.Point[] pp = new System.Drawing.Point[] { p1, p2, p3, p4, p5, p6, p7, p8 };
+            System.Drawing.Point[] points = new System.Drawing.Point[] { p1, p2, p3, p4, p5, p6, p7, p8 };
 
-            aPath.AddClosedCurve(pp, (float)p_2);
+            aPath.AddClosedCurve(points, (float)tension);
             sender.Region = new System.Drawing.Region(aPath);
             aPath.Dispose();
         }
