@@ -36,7 +36,7 @@ namespace Valnetor.PCsKeeper.Entity.Rtc
         //                      warning 错误码
         //
         ////////////////////////////////////////////////////////////////////////////////
-        //MTA:推流优化* #7问题_网络状况
+        //MTA:推流优化* 网络状况
         [Description("网络状况不佳：上行带宽太小，上传数据受阻")]
         PUSH_WARNING_NET_BUSY = 1101,             // 网络状况不佳：上行带宽太小，上传数据受阻
         /// <summary>
@@ -45,7 +45,7 @@ namespace Valnetor.PCsKeeper.Entity.Rtc
         /// </summary>
         [Description("网络断连, 已启动自动重连 (自动重连连续失败超过三次会放弃)")]
         PUSH_WARNING_RECONNECT = 1102,            // 网络断连, 已启动自动重连 (自动重连连续失败超过三次会放弃)
-        //MTA:推流优化* #4问题_U2800M2系列手机硬编码启动失败问题
+        //MTA:推流优化* U2800M2系列手机硬编码启动失败问题
         [Description("硬编码启动失败，采用软编码")]
         PUSH_WARNING_HW_ACCELERATION_FAIL = 1103, // 硬编码启动失败，采用软编码
         [Description("视频编码失败,非致命错,内部会重启编码器")]
