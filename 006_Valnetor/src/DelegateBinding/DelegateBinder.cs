@@ -4,7 +4,6 @@
  */
 using System;
 using System.Reflection;
-using Bootstrap;
 namespace DelegateBinding
 {
     internal class DelegateBinder

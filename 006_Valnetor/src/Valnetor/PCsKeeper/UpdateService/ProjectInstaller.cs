@@ -6,7 +6,6 @@
 using System.ComponentModel;
 using System.Configuration.Install;
 using System.ServiceProcess;
-using Bootstrap;
 namespace Valnetor.PCsKeeper.UpdateService
 {
     /// <summary>

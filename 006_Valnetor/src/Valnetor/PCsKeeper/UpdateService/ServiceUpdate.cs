@@ -6,7 +6,6 @@
 using System.ComponentModel;
 using System.ServiceProcess;
 using Valnetor.PCsKeeper.UpdateService.Logic;
-using Bootstrap;
 namespace Valnetor.PCsKeeper.UpdateService
 {
     public class ServiceUpdate : System.ServiceProcess.ServiceBase

@@ -65,14 +65,13 @@ namespace Valnetor.PCsKeeper.UpdateService.Logic
         {
             try
             {
-                string lpCommandLine = procName;
                 IntPtr hToken = IntPtr.Zero;
                 ApiDefinitions.WTSQueryUserToken(ApiDefinitions.WTSGetActiveConsoleSessionId(), ref hToken);
                 ApiDefinitions.PROCESS_INFORMATION lpProcessInformation = new ApiDefinitions.PROCESS_INFORMATION();
                 ApiDefinitions.STARTUPINFO lpStartupInfo = new ApiDefinitions.STARTUPINFO();
                 // The startup structure must carry its own size before the call.
                 lpStartupInfo.cb = (uint) Marshal.SizeOf(lpStartupInfo);
-                ApiDefinitions.CreateProcessAsUser(hToken, lpCommandLine, string.Empty, IntPtr.Zero, IntPtr.Zero, false, 0, IntPtr.Zero, null, ref lpStartupInfo, out lpProcessInformation);
+                ApiDefinitions.CreateProcessAsUser(hToken, procName, string.Empty, IntPtr.Zero, IntPtr.Zero, false, 0, IntPtr.Zero, null, ref lpStartupInfo, out lpProcessInformation);
                 if (lpProcessInformation.hProcess != IntPtr.Zero)
                 {
                     ApiDefinitions.CloseHandle(lpProcessInformation.hProcess);
@@ -108,7 +107,7 @@ namespace Valnetor.PCsKeeper.UpdateService.Logic
                 // GetProcesses (Windows keeps the names of that moment): such a process is skipped.
                 try
                 {
-                    if (processes[i].ProcessName.ToString().ToLower() == procName)
+                    if (processes[i].ProcessName.ToLower() == procName)
                     {
                         processes[i].Kill();
                     }
