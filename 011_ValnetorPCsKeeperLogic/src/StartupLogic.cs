@@ -132,7 +132,7 @@ namespace Valnetor.PCsKeeper.Logic
             for (int i = 0; i < process.Length; i++)
             {
                 // A process that exits after the listing has no name any more: it is skipped.
-                try { if (process[i].ProcessName.ToString().ToLower() != strProcessName) continue; } catch (InvalidOperationException) { continue; }
+                try { if (process[i].ProcessName.ToLower() != strProcessName) continue; } catch (InvalidOperationException) { continue; }
                 intCont++;
                 bln = true;
             }
@@ -154,7 +154,7 @@ namespace Valnetor.PCsKeeper.Logic
             strProcessName = GetProcessName(strProcessName);
             for (int i = 0; i < process.Length; i++)
             {
-                try { if (process[i].ProcessName.ToString().ToLower() != strProcessName) continue; } catch (InvalidOperationException) { continue; }
+                try { if (process[i].ProcessName.ToLower() != strProcessName) continue; } catch (InvalidOperationException) { continue; }
                 process[i].Kill();
             }
         }

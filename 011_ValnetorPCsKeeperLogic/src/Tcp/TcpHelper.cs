@@ -423,8 +423,7 @@ namespace Valnetor.PCsKeeper.Logic.Tcp
             heartBeat.uid = UserID;
             Entity.Tcp.TcpUtils<Entity.Tcp.Request.TcpHeartBeat> tcpUtils = new Entity.Tcp.TcpUtils<Entity.Tcp.Request.TcpHeartBeat>(heartBeat);
             tcpUtils.code = Entity.Tcp.CodeEnum.Sn6001_71;
-            bool bl = _TCP.Send<Entity.Tcp.TcpUtils<Entity.Tcp.Request.TcpHeartBeat>>(tcpUtils);
-            return bl;
+            return _TCP.Send<Entity.Tcp.TcpUtils<Entity.Tcp.Request.TcpHeartBeat>>(tcpUtils);
         }
         private static string UserToken { get; set; }
         private static string UserID { get; set; }
@@ -435,8 +434,7 @@ namespace Valnetor.PCsKeeper.Logic.Tcp
         {
             // Credentials come from Config.LoginInfo. Its token and uid are cached before sending,
             // so the heartbeat can reuse the uid.
-            Entity.Tcp.TcpLogin tcpLogin = new Entity.Tcp.TcpLogin();
-            tcpLogin = Config.LoginInfo;
+            Entity.Tcp.TcpLogin tcpLogin = Config.LoginInfo;
             Entity.Tcp.TcpUtils<Entity.Tcp.TcpLogin> tcpUtils = new Entity.Tcp.TcpUtils<Entity.Tcp.TcpLogin>(tcpLogin);
             tcpUtils.code = Entity.Tcp.CodeEnum.Sn6002_71;
             //服务器端存储后不再存储。更新token,并保存token

@@ -226,7 +226,7 @@ namespace Valnetor.PCsKeeper.Logic.Update
 
             #region 添加客户端用户名
             // The name and ID are read from Config.ApiLoginInfo again on every successful connect.
-            tcpResponse.Data.Add("UserInfoModel", new UserInfoModel()
+            tcpResponse.Data.Add(Valnetor.PCsKeeper.Update.Public.Constant.USER_INFO_KEY, new UserInfoModel()
             {
                 Nickname = Config.ApiLoginInfo.UserName,
                 UserID = Config.ApiLoginInfo.uid
