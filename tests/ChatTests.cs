@@ -172,12 +172,16 @@ namespace Valnetor.PCsKeeper.Tests
         public bool PickFiles(string names)
         {
             Form dialog = Forms().FirstOrDefault(f => f.Visible && f.Text == "请选择要上传的文件");
-            dialog?.BeginInvoke(new Action(() =>
+            if (dialog == null) return false;
+            // A second to look at the list, as a user does: Mono's dialog hangs when it is accepted while its
+            // thread still makes the thumbnails of the folder's pictures (that thread holds a lock the accept takes).
+            Thread.Sleep(1000);
+            dialog.BeginInvoke(new Action(() =>
             {
                 All(dialog).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = names;
                 dialog.AcceptButton.PerformClick();
             }));
-            return dialog != null;
+            return true;
         }
 
         /// <summary>Drags a rectangle on the open screenshot tool (screen coordinates).</summary>
@@ -357,6 +361,15 @@ namespace Valnetor.PCsKeeper.Tests
             Until(() => Client.Title == "张三|工程师" && Client.Page().Contains("getChat("));
         }
 
+        /// <summary>Opens the emoticon panel and clicks one: the box shows its image (a "?" in the text).</summary>
+        private void InsertEmoticon(string pictureBox)
+        {
+            Client.Click("Picsmile");
+            Until(() => Client.InReach("Main") && Client.InReach("UserFace"));
+            Until(() => Client.Click("UserFace", pictureBox));
+            Until(() => Client.Box.EndsWith("?"));
+        }
+
         /// <summary>The next message 张三 gets (a relayed 6003, not the answer to his own): its data.</summary>
         private JToken Next() => f.Zhang.Expect(6003, e => (string)e["state"] == "-1")["data"];
 
@@ -428,10 +441,7 @@ namespace Valnetor.PCsKeeper.Tests
         {
             OpenZhang();
             Client.Type("好 ");
-            Client.Click("Picsmile");
-            Until(() => Client.InReach("Main") && Client.InReach("UserFace"));
-            Until(() => Client.Click("UserFace", "pictureBox1"));
-            Until(() => Client.Box.EndsWith("?"));
+            InsertEmoticon("pictureBox1");
             Assert.Equal("好  |好 ?", Client.Box);
             Client.Click("BtSendMsg");
             Assert.Equal("好 [调皮]", (string)Next()["msg"]);
@@ -442,19 +452,13 @@ namespace Valnetor.PCsKeeper.Tests
         {
             OpenZhang();
             Client.Type("草稿 ");
-            Client.Click("Picsmile");
-            Until(() => Client.InReach("Main") && Client.InReach("UserFace"));
-            Until(() => Client.Click("UserFace", "pictureBox1"));
-            Until(() => Client.Box.EndsWith("?"));
+            InsertEmoticon("pictureBox1");
             Client.Open("g2001");
             Until(() => Client.Row("u1001").EndsWith("|草稿 [调皮]"));
             Client.Open("u1001");
             Until(() => Client.Box.StartsWith("草稿 [调皮]|"));
             Client.Type("好 ");
-            Client.Click("Picsmile");
-            Until(() => Client.InReach("Main") && Client.InReach("UserFace"));
-            Until(() => Client.Click("UserFace", "pictureBox2"));
-            Until(() => Client.Box.EndsWith("?"));
+            InsertEmoticon("pictureBox2");
             Client.Click("BtSendMsg");
             Assert.Equal("好 [流汗]", (string)Next()["msg"]);
         }

@@ -429,6 +429,9 @@ namespace Valnetor.PCsKeeper.Tests
             Until(() => Client.InFront("Contact"));
             Until(() => Client.Dept("d110"));
             Until(() => Client.Members == "u1001,u1002,u1003");
+            // The picker opens 研发部 by itself too (a click at a fixed point of its tree): a second for that load to
+            // end, or its rows are added to the search's list.
+            Thread.Sleep(1000);
             // Search: the tree shrinks to the departments of the matches, a department lists only them; select all picks them.
             Client.PickerSearch("王");
             Until(() => Client.Depts == "d100,d110" && Client.Members.Split(',').Distinct().SequenceEqual(new[] { "u1003" }));
