@@ -122,34 +122,20 @@ namespace Valnetor.PCsKeeper.Tests
         }
 
         [Fact]
-        public void UpdateHelper_FailedDownload_StartsOverInsteadOfInstalling()
+        public void UpdateHelper_FailedDownload_StartsOverInsteadOfInstalling() => WithAMissingFile(helper =>
         {
-            // The list names an object the object store does not hold (HTTP 404).
-            Install(() =>
-            {
-                string lists = Path.Combine(dir, "UpdateFiles");
-                XmlUtil.Serializer(new ClientUpdateInfo { VersionNo = "0.0.404", IsUpdate = true }, lists, "ClientUpdateInfo.xml");
-                var info = new UpdateInfo { VersionNo = "0.0.404" };
-                info.FileList.Add(new UpdateFileInfo { ID = 1, FileName = "Missing.zip", HttpUrl = ServerStandIn.ObjectStore.Url("UpdateFiles/0.0.404/Missing.zip") });
-                XmlUtil.Serializer(info, lists, "0.0.404.xml");
-            });
-            AppDomain domain = AppDomain.CreateDomain("updater", null, new AppDomainSetup { ApplicationBase = dir + "/" });
-            try
-            {
-                var helper = (UpdaterDomain)domain.CreateInstanceFromAndUnwrap(typeof(UpdaterDomain).Assembly.Location, typeof(UpdaterDomain).FullName);
-                Assert.Equal("start over", helper.Download());
-                Assert.False(File.Exists(Path.Combine(root, "Missing.zip")));
-            }
-            finally
-            {
-                System.Threading.Tasks.Task.Run(() => AppDomain.Unload(domain)).Wait(5000);
-            }
-        }
+            Assert.Equal("start over", helper.Download());
+            Assert.False(File.Exists(Path.Combine(root, "Missing.zip")));
+        });
 
         [Fact]
-        public void UpdateHelper_RestartAfterAFailedDownload_DownloadsEachFileOnce()
+        public void UpdateHelper_RestartAfterAFailedDownload_DownloadsEachFileOnce() => WithAMissingFile(helper =>
+            Assert.Equal(new[] { "Missing.zip", "Program.zip", "Docs.zip" }, helper.DownloadRestartingOnce()));
+
+        /// <summary>Installs a list naming an object the object store does not hold (HTTP 404), keeps the shipped
+        /// 1.0.1 list for a restart, and runs the test on UpdateHelper in the updater's folder.</summary>
+        private void WithAMissingFile(Action<UpdaterDomain> test)
         {
-            // The 404 list of the test above, and the shipped 1.0.1 list for the restart.
             Install(() =>
             {
                 string lists = Path.Combine(dir, "UpdateFiles");
@@ -162,8 +148,7 @@ namespace Valnetor.PCsKeeper.Tests
             AppDomain domain = AppDomain.CreateDomain("updater", null, new AppDomainSetup { ApplicationBase = dir + "/" });
             try
             {
-                var helper = (UpdaterDomain)domain.CreateInstanceFromAndUnwrap(typeof(UpdaterDomain).Assembly.Location, typeof(UpdaterDomain).FullName);
-                Assert.Equal(new[] { "Missing.zip", "Program.zip", "Docs.zip" }, helper.DownloadRestartingOnce());
+                test((UpdaterDomain)domain.CreateInstanceFromAndUnwrap(typeof(UpdaterDomain).Assembly.Location, typeof(UpdaterDomain).FullName));
             }
             finally
             {
