@@ -454,10 +454,9 @@ namespace Valnetor.PCsKeeper.Controls
                 {
                     TaskEx.Run(() =>
                     {
-                        if (info.UserID == message.GroupId)
-                            info.LastMessage.Follow = message.Follow;
                         if (info.UserID == message.GroupId)//当前聊天窗口
                         {
+                            info.LastMessage.Follow = message.Follow;
                             AddChatRecordOnHtml(message, false);//追加聊天内容
                             if (message.GroupInfoChange)
                             {

@@ -288,12 +288,10 @@ namespace Valnetor.PCsKeeper.Update.Logic
         /// <param name="uploadFileResult"></param>
         private static void PalstDecomparessFile(UploadFileResult uploadFileResult) //解压文件
         {
-            try
-            {
-                TaskEx.Run(() =>
+            TaskEx.Run(() =>
+             {
+                 try
                  {
-                     try
-                     {
                      if (_blIsBreak == true)
                      {
                          return;
@@ -352,34 +350,21 @@ namespace Valnetor.PCsKeeper.Update.Logic
                              }
                          }
                      }
-                     }
-                     catch (Exception ex)
+                 }
+                 catch (Exception ex)
+                 {
+                     ErrorHelper.WriteLog("对象引用未设置到对象的实例" + ex.Message);
+                     UnhandledExceptionEventArgs exits = new UnhandledExceptionEventArgs(ex, false);
+                     ErrorHelper.CurrentDomain_UnhandledException(null, exits);
+                     //如果出现错误通知客户端重启
+                     _blIsBreak = true;
+                     if (ReInstallationEvent != null)
                      {
-                         ErrorHelper.WriteLog("对象引用未设置到对象的实例" + ex.Message);
-                         UnhandledExceptionEventArgs exits = new UnhandledExceptionEventArgs(ex, false);
-                         ErrorHelper.CurrentDomain_UnhandledException(null, exits);
-                         //如果出现错误通知客户端重启
-                         _blIsBreak = true;
-                         if (ReInstallationEvent != null)
-                         {
-                             ReInstallationEvent();  //重新下载
-                         }
+                         ReInstallationEvent();  //重新下载
                      }
-                 });
-            }
-            catch (Exception ex)
-            {
-                ErrorHelper.WriteLog("对象引用未设置到对象的实例" + ex.Message);
-                UnhandledExceptionEventArgs exits = new UnhandledExceptionEventArgs(ex, false);
-                ErrorHelper.CurrentDomain_UnhandledException(null, exits);
-                //如果出现错误通知客户端重启
-                _blIsBreak = true;
-                if (ReInstallationEvent != null)
-                {
-                    ReInstallationEvent();  //重新下载
-                }
 
-            }
+                 }
+             });
         }
 
 
