@@ -43,6 +43,10 @@ namespace Valnetor.PCsKeeper.Controls
         /// constructor with this form as its owner.
         /// </summary>
         private ThreadEntrustment _TH { get; set; }
+        /// <summary>
+        /// 搜索框字体
+        /// </summary>
+        private readonly Font _SearchFont = new Font("微软雅黑", 14, FontStyle.Regular, GraphicsUnit.Pixel, ((byte)(134)));
 
         /// <summary>
         /// Localized strings. Its Search text doubles as the search box placeholder, so code that
@@ -575,7 +579,7 @@ namespace Valnetor.PCsKeeper.Controls
             PlSearchControlBox.BackColor = Color.FromArgb(217, 223, 237);
             TxtSearch.BackColor = Color.FromArgb(217, 223, 237);
             TxtSearch.BorderStyle = BorderStyle.None;
-            TxtSearch.Font = new Font("微软雅黑", 14, FontStyle.Regular, GraphicsUnit.Pixel, ((byte)(134)));
+            TxtSearch.Font = _SearchFont;
             TxtSearch.ForeColor = Color.FromArgb(102, 102, 102);
         }
 
@@ -584,7 +588,7 @@ namespace Valnetor.PCsKeeper.Controls
             PlSearchControlBox.BackColor = Color.White;
             TxtSearch.BackColor = Color.White;
             TxtSearch.BorderStyle = BorderStyle.None;
-            TxtSearch.Font = new Font("微软雅黑", 14, FontStyle.Regular, GraphicsUnit.Pixel, ((byte)(134)));
+            TxtSearch.Font = _SearchFont;
             TxtSearch.ForeColor = Color.FromArgb(102, 102, 102);
         }
 

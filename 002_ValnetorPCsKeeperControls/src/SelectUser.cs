@@ -34,6 +34,10 @@ namespace Valnetor.PCsKeeper.Controls
         /// </summary>
         ThreadEntrustment _TH { get; set; }
         /// <summary>
+        /// 搜索框字体
+        /// </summary>
+        private readonly Font _SearchFont = new Font("微软雅黑", 14, FontStyle.Regular, GraphicsUnit.Pixel, ((byte)(134)));
+        /// <summary>
         /// Raised only by SelectOrganizaionFun, with the Tag strings (user ids) of the ticked rows
         /// and the mode that SetData stored.
         /// </summary>
@@ -410,7 +414,7 @@ namespace Valnetor.PCsKeeper.Controls
             PlSearchControlBox.BackColor = Color.FromArgb(217, 223, 237);
             TxtSearch.BackColor = Color.FromArgb(217, 223, 237);
             TxtSearch.BorderStyle = BorderStyle.None;
-            TxtSearch.Font = new Font("微软雅黑", 14, FontStyle.Regular, GraphicsUnit.Pixel, ((byte)(134)));
+            TxtSearch.Font = _SearchFont;
             TxtSearch.ForeColor = Color.FromArgb(102, 102, 102);
         }
 
@@ -424,7 +428,7 @@ namespace Valnetor.PCsKeeper.Controls
             PlSearchControlBox.BackColor = Color.FromArgb(255, 255, 255);
             TxtSearch.BackColor = Color.FromArgb(255, 255, 255);
             TxtSearch.BorderStyle = BorderStyle.None;
-            TxtSearch.Font = new Font("微软雅黑", 14, FontStyle.Regular, GraphicsUnit.Pixel, ((byte)(134)));
+            TxtSearch.Font = _SearchFont;
             TxtSearch.ForeColor = Color.FromArgb(102, 102, 102);
 
             PlSearchControlBox.BorderStyle = BorderStyle.FixedSingle;

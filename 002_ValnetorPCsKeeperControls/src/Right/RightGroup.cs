@@ -49,6 +49,10 @@ namespace Valnetor.PCsKeeper.Controls.Right
 
 
         private ThreadEntrustment _TH { get; set; }
+        /// <summary>
+        /// 搜索框字体
+        /// </summary>
+        private readonly Font _SearchFont = new Font("微软雅黑", 14F, FontStyle.Regular, GraphicsUnit.Pixel, ((byte)(134)));
 
         private double PanelShowH = 0;//面板实际内容高度
         /// <summary>
@@ -277,7 +281,7 @@ namespace Valnetor.PCsKeeper.Controls.Right
             PlSearchControlBox.BackColor = Color.FromArgb(217, 223, 237);
             TxtSearch.BackColor = Color.FromArgb(217, 223, 237);
             TxtSearch.BorderStyle = BorderStyle.None;
-            TxtSearch.Font = new Font("微软雅黑", 14F, FontStyle.Regular, GraphicsUnit.Pixel, ((byte)(134)));
+            TxtSearch.Font = _SearchFont;
             TxtSearch.ForeColor = Color.FromArgb(102, 102, 102);
             PlSearchControlBox.BorderStyle = BorderStyle.None;
         }
@@ -292,7 +296,7 @@ namespace Valnetor.PCsKeeper.Controls.Right
             PlSearchControlBox.BackColor = Color.White;
             TxtSearch.BackColor = Color.White;
             TxtSearch.BorderStyle = BorderStyle.None;
-            TxtSearch.Font = new Font("微软雅黑", 14F, FontStyle.Regular, GraphicsUnit.Pixel, ((byte)(134)));
+            TxtSearch.Font = _SearchFont;
             TxtSearch.ForeColor = Color.FromArgb(102, 102, 102);
             PlSearchControlBox.BorderStyle = BorderStyle.FixedSingle;
         }
