@@ -176,7 +176,6 @@ namespace Valnetor.PCsKeeper.Update
             if (UpdateListTimer == null)
             {
                 UpdateListTimer = new System.Timers.Timer();
-                UpdateListTimer.Elapsed += new System.Timers.ElapsedEventHandler(UpdateListTimer_Elapsed);
             }
             UpdateListTimer.Elapsed -= new System.Timers.ElapsedEventHandler(UpdateListTimer_Elapsed);
             UpdateListTimer.Elapsed += new System.Timers.ElapsedEventHandler(UpdateListTimer_Elapsed);

@@ -1131,73 +1131,69 @@ namespace Valnetor.PCsKeeper.Logic.IM
                 // to new records in memory and to stored rows through the store.
                 RemoveMessageExisted(records);
             }
+            // Read states are applied in memory before saving: type "0" sets IsRead to 0,
+            // type "1" sets VoiceHear to 1, and any other type changes nothing. Each read
+            // state touches at most the first record with its id; a read state with no
+            // new record updates the stored row instead.
+            readStateRecords.ForEach(x =>
             {
+                var found = false;
+                foreach (var y in records)
                 {
-                    // Read states are applied in memory before saving: type "0" sets IsRead to 0,
-                    // type "1" sets VoiceHear to 1, and any other type changes nothing. Each read
-                    // state touches at most the first record with its id; a read state with no
-                    // new record updates the stored row instead.
-                    readStateRecords.ForEach(x =>
+                    if (x.data == y.Id)
                     {
-                        var found = false;
-                        foreach (var y in records)
+                        switch (x.type)
                         {
-                            if (x.data == y.Id)
-                            {
-                                switch (x.type)
-                                {
-                                    case "0":
-                                        y.IsRead = 0;
-                                        break;
-                                    case "1":
-                                        y.VoiceHear = 1;
-                                        break;
-                                }
-                                found = true;
+                            case "0":
+                                y.IsRead = 0;
                                 break;
-                            }
-                        }
-                        if (!found)
-                        {
-                            switch (x.type)
-                            {
-                                case "0":
-                                    new ChatRecordLogic().UpdateReadState(x.data, 0, "0");
-                                    break;
-                                case "1":
-                                    new ChatRecordLogic().UpdateVoiceHear(x.data);
-                                    break;
-                            }
-                        }
-                    });
-                    // All remaining records are saved in one call, after their read states are
-                    // set.
-                    if (records.Count > 0)
-                        new ChatRecordLogic().AddChatRecord(records);
-                    // Each recall updates the store by id with "{uid}" in front of the text, which
-                    // reaches rows just saved as well as rows stored earlier. A matching new
-                    // record in memory gets the text without the placeholder.
-                    string recallMessage = "撤回了一条消息";
-                    foreach (var item in recallResponses)
-                    {
-                        var newRecallMessage = "{" + item.uid + "}" + recallMessage;
-                        new ChatRecordLogic().UpdateToSystemMsg(item.id, newRecallMessage, MsgType.SystemMessage);
-                        foreach (var itemRecord in records)
-                        {
-                            if (item.id == itemRecord.Id)
-                            {
-                                itemRecord.Msg = recallMessage;
+                            case "1":
+                                y.VoiceHear = 1;
                                 break;
-                            }
                         }
+                        found = true;
+                        break;
                     }
-
-                    // Raised on the background task that pulls offline pages, with the saved
-                    // records and the page's conversations.
-                    if (records.Count > 0)
-                        ReceiveOfflineMessageEvent?.Invoke(records, unreadConversations);
+                }
+                if (!found)
+                {
+                    switch (x.type)
+                    {
+                        case "0":
+                            new ChatRecordLogic().UpdateReadState(x.data, 0, "0");
+                            break;
+                        case "1":
+                            new ChatRecordLogic().UpdateVoiceHear(x.data);
+                            break;
+                    }
+                }
+            });
+            // All remaining records are saved in one call, after their read states are
+            // set.
+            if (records.Count > 0)
+                new ChatRecordLogic().AddChatRecord(records);
+            // Each recall updates the store by id with "{uid}" in front of the text, which
+            // reaches rows just saved as well as rows stored earlier. A matching new
+            // record in memory gets the text without the placeholder.
+            string recallMessage = "撤回了一条消息";
+            foreach (var item in recallResponses)
+            {
+                var newRecallMessage = "{" + item.uid + "}" + recallMessage;
+                new ChatRecordLogic().UpdateToSystemMsg(item.id, newRecallMessage, MsgType.SystemMessage);
+                foreach (var itemRecord in records)
+                {
+                    if (item.id == itemRecord.Id)
+                    {
+                        itemRecord.Msg = recallMessage;
+                        break;
+                    }
                 }
             }
+
+            // Raised on the background task that pulls offline pages, with the saved
+            // records and the page's conversations.
+            if (records.Count > 0)
+                ReceiveOfflineMessageEvent?.Invoke(records, unreadConversations);
             return records;
         }
 
