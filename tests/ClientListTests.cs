@@ -203,6 +203,9 @@ namespace Valnetor.PCsKeeper.Tests
         /// <summary>The member picker's OK, once it takes clicks (something is picked).</summary>
         public bool SelectOk() => Ui(() => Find(Selector, "BtOK").Enabled) && Click(Find(Selector, "BtOK"));
 
+        /// <summary>The member picker's cancel, once it takes clicks (its list is built).</summary>
+        public bool SelectCancel() => Ui(() => Find(Selector, "Btcan").Enabled) && Click(Find(Selector, "Btcan"));
+
         /// <summary>Whether the member picker shows its tip (transfer takes exactly one member).</summary>
         public bool SelectTip => Ui(() => ((Form)Get(Selector, "_showTips")).Visible);
 
@@ -419,6 +422,16 @@ namespace Valnetor.PCsKeeper.Tests
             Client.ClickHit(hit.Split(':')[1]);
             Until(() => Client.RightPanel.Contains("UserDissolveTheGroup") && Client.Page(true).Contains("青松项目的预算表"));
             Assert.Equal("赵六", Client.ChatTitle);
+
+            // A group hit whose conversation was deleted from the list opens it again, as a group.
+            Client.RightClick("g2002");
+            Until(() => Client.Menu("labelDelete"));
+            Confirm();
+            Until(() => Row("g2002") == null);
+            Client.Search("赵");
+            Until(() => Client.Hits.Contains("群成员:SingleGroupId_g2002"));
+            Client.ClickHit("SingleGroupId_g2002");
+            Until(() => Client.ChatTitle == "行政通知 (3)" && Row("g2002") != null);
         }
 
         [Fact]
@@ -465,6 +478,15 @@ namespace Valnetor.PCsKeeper.Tests
             Assert.StartsWith("panelAdminTO", Client.Buttons);
             Client.GroupSearch("赵");
             Until(() => Client.Tiles == "Add,Reduce,u1004");
+            Client.GroupClick("PicSearchClose");
+            Until(() => Client.Tiles.Contains("u1003"));
+
+            // The member picker, cancelled, leaves the panel's own members whole (the owner among them).
+            Until(() => Client.Tile("Reduce"));
+            Until(() => Client.Selection.Contains("u1004") && Client.SelectCancel());
+            Until(() => Client.Selection == "");
+            Client.GroupSearch("钱");
+            Until(() => Client.Tiles == "Add,Reduce,u1005");
             Client.GroupClick("PicSearchClose");
             Until(() => Client.Tiles.Contains("u1003"));
 

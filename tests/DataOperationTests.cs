@@ -76,6 +76,8 @@ namespace Valnetor.PCsKeeper.Tests
             var found = logic.SearchIMContact("Brien").Single();
             Assert.Equal("o1", found.UserId);
             Assert.Equal("o2", found.Children.Single().UserId);
+            // Matches in a department and in its parent give the root once.
+            Assert.Equal("o1", logic.SearchIMContact("i").Single().UserId);
 
             Assert.Equal(1, logic.Delete(new List<string> { "u3" }));
             Assert.Null(logic.QueryUser("u3"));

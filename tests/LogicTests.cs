@@ -13,6 +13,7 @@ using Valnetor.PCsKeeper.DataOperation.DataLogic;
 using Valnetor.PCsKeeper.Entity;
 using Valnetor.PCsKeeper.Entity.API.Response;
 using Valnetor.PCsKeeper.Entity.DataBase;
+using Valnetor.PCsKeeper.Entity.Tcp;
 using Valnetor.PCsKeeper.Logic;
 using Valnetor.PCsKeeper.Logic.Common;
 using Valnetor.PCsKeeper.Logic.Customontrol.Left;
@@ -194,6 +195,13 @@ namespace Valnetor.PCsKeeper.Tests
             Assert.False(Config.IsOrgError);
             Assert.Equal("李四", new ContactsBiz().QueryUser("u1002").UserName);
             Assert.Equal("王五", new ContactsBiz().GetUserInfoFromApi("u1003").Name);
+
+            // A directory that does not answer gives Status 0, and the local contacts stay.
+            string directory = Config.GetAcsContacts;
+            Config.GetAcsContacts = "http://127.0.0.1:9/";
+            try { Assert.Equal(0, new ContactsBiz().SyncContactsToLocal("sso-u1001", "u1001").Status); }
+            finally { Config.GetAcsContacts = directory; }
+            Assert.Equal("李四", new ContactsBiz().QueryUser("u1002").UserName);
         }
 
         [Fact]
@@ -226,6 +234,10 @@ namespace Valnetor.PCsKeeper.Tests
 
             Assert.Equal(gid, (string)f.Li.Expect(6005, e => (string)e["data"]["id"] == record.Id)["data"]["gid"]);
             Assert.Equal("大家好", new MessageBiz().GetMessage(record.Id).Msg);
+
+            // A pushed group message whose send time is in milliseconds, as in the server's sample.
+            new GroupBiz().AddGroupChatFromSocket(new TcpUtils<object> { state = "-1", data = JsonConvert.SerializeObject(new { id = "m-group-stime-1", uid = "u1002", gid, type = "0", length = "3", msg = "早上好", stime = 1554974340000 }) });
+            Assert.Equal("早上好", new MessageBiz().GetMessage("m-group-stime-1").Msg);
         }
 
         [Fact]

@@ -284,11 +284,12 @@ namespace Valnetor.PCsKeeper.Tests
             var parameter = JsonConvert.DeserializeObject<StartupParameter>(Decode(root + "S2332"));
             Assert.Equal("tok-u1001", parameter.Token);
             Assert.Equal("zhangsan", parameter.LoginName);
+            Assert.True(string.IsNullOrEmpty(parameter.PassWord)); // needed only for the token, so not written
             Assert.Contains("Valnetor.PCsKeeper.exe", Launched());
         }
 
         [Fact]
-        public void WebLaunch_UnknownSessionIsRefused_EmptyMessageDisconnects()
+        public void WebLaunch_UnknownSessionIsRefused_EmptyMessageOrClosedLinkDisconnects_AFailedLaunchIsNoStart()
         {
             StartService();
             using (NetworkStream ws = WebSocket(out _))
@@ -298,6 +299,20 @@ namespace Valnetor.PCsKeeper.Tests
 
             using (NetworkStream ws = WebSocket(out _))
                 Assert.EndsWith("<closed>", WebSocketSend(ws, "", "<closed>"));
+
+            // A link that the other side closes is closed here too.
+            using (var link = new TcpClient("127.0.0.1", 9997))
+            {
+                link.Client.Shutdown(SocketShutdown.Send);
+                Assert.True(link.Client.Poll(10000000, SelectMode.SelectRead) && link.Client.Receive(new byte[16]) == 0);
+            }
+
+            // With the client program missing nothing starts, so the next request is checked again.
+            File.Delete(Path.Combine(root, "Valnetor.PCsKeeper.exe"));
+            using (NetworkStream ws = WebSocket(out _))
+                Assert.Contains("S2510", WebSocketSend(ws, "{\"SId\":\"sid-u1001\",\"UserId\":\"u1001\"}", "S2510"));
+            using (NetworkStream ws = WebSocket(out _))
+                Assert.Contains("session not found", WebSocketSend(ws, "{\"SId\":\"sid-none\",\"UserId\":\"u1001\"}", "session not found"));
         }
 
         [Fact]

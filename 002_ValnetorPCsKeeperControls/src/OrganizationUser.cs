@@ -127,23 +127,20 @@ namespace Valnetor.PCsKeeper.Controls
         /// </summary>
         private void ObjClick()
         {
-            // Runs on a thread-pool task, so the marker image is assigned and ClickEvent is raised
-            // off the thread that set IsSelect.
-            Task.Factory.StartNew(() =>
+            // Runs on the thread that set IsSelect, so the marker image and ClickEvent follow each
+            // change in order.
+            if (IsSelect)
             {
-                if (IsSelect)
-                {
-                    PicUserSelect.Image = ResourceSkpeeperManager.GetImage("btn_selece_pre");
-                }
-                else
-                {
-                    PicUserSelect.Image = ResourceSkpeeperManager.GetImage("btn_selece_nor");
-                }
-                // Passes the control's Name with "organizationUser" removed, for example
-                // "organizationUser42" becomes "42". The replacement is case-sensitive, so the
-                // designer default "OrganizationUser" passes through unchanged.
-                ClickEvent?.Invoke(this.Name.Replace("organizationUser", ""));
-            });
+                PicUserSelect.Image = ResourceSkpeeperManager.GetImage("btn_selece_pre");
+            }
+            else
+            {
+                PicUserSelect.Image = ResourceSkpeeperManager.GetImage("btn_selece_nor");
+            }
+            // Passes the control's Name with "organizationUser" removed, for example
+            // "organizationUser42" becomes "42". The replacement is case-sensitive, so the
+            // designer default "OrganizationUser" passes through unchanged.
+            ClickEvent?.Invoke(this.Name.Replace("organizationUser", ""));
         }
 
         private void OrganizationUser_MouseEnter(object sender, EventArgs e)

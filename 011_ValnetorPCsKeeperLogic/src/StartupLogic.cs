@@ -108,9 +108,11 @@ namespace Valnetor.PCsKeeper.Logic
             // The request carries a single entry keyed by the code's own name with an empty value.
             response.Data.Add(nameof(Valnetor.PCsKeeper.Update.Entity.TcpCode.NotificationProcessDisplay), "");
             Main_Load._TcpUpdateHelper.Send(response);
-            // Polls every 10 ms with no timeout, so startup blocks until
-            // Config.IsNotificationProcessDisplay becomes true.
-            while (!Config.IsNotificationProcessDisplay)
+            // Polls every 10 ms until Config.IsNotificationProcessDisplay becomes true, for ten
+            // seconds at most: a client or update service that never answers does not keep this
+            // process waiting.
+            DateTime deadline = DateTime.Now.AddSeconds(10);
+            while (!Config.IsNotificationProcessDisplay && DateTime.Now < deadline)
             {
                 Thread.Sleep(10);
             }

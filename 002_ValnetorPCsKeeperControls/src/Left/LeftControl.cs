@@ -269,7 +269,8 @@ namespace Valnetor.PCsKeeper.Controls.Left
         {
             this.ConsearchControl.ClearSearchText();
 
-            this.ShowUserMsgWindow(info.UserID);
+            // A group hit whose conversation is not in the list is added as a group.
+            this.ShowUserMsgWindow(info.UserID, info.IMType == LogicEntity.TalkType.Group ? LogicEntity.TalkType.Group : LogicEntity.TalkType.User);
 
             if (type == Entity.IM.SearchDataType.ChatRecord)
             {
@@ -382,7 +383,7 @@ namespace Valnetor.PCsKeeper.Controls.Left
         /// 设置焦点
         /// </summary>
         /// <param name="userID"></param>
-        public void ShowUserMsgWindow(string userID)
+        public void ShowUserMsgWindow(string userID, LogicEntity.TalkType iMType = LogicEntity.TalkType.User)
         {
             ShoworHidePanl(true);
             var lastList = new List<SingleTalkControl>();
@@ -403,7 +404,7 @@ namespace Valnetor.PCsKeeper.Controls.Left
             listTalk = lastList.Where(c => c.Info.UserID == userID).ToList();
             if (listTalk.Count == 0)
             {
-                this.AddUserMsgWindow(userID, LogicEntity.TalkType.User);
+                this.AddUserMsgWindow(userID, iMType);
             }
             else
             {

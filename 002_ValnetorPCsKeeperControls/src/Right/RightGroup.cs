@@ -1187,7 +1187,9 @@ namespace Valnetor.PCsKeeper.Controls.Right
             Win32API.GetCursorPos(ref pinstruct);
             _TH.SetControlLocation(_SelectUser, new Point(pinstruct.X - _SelectUser.Width - 30, pinstruct.Y - 30));
 
-            ApiGroup apiGroup = _ApiGroup;
+            // The picker gets its own copy of the member list, so the loaded group keeps the
+            // current user.
+            ApiGroup apiGroup = new ApiGroup() { GroupMember = new ApiGroupMembers(_ApiGroup.GroupMember) };
 
             //默认移除自己
             var self = apiGroup.GroupMember.FirstOrDefault(a => a.UserId == ApiLoginInfo.uid);

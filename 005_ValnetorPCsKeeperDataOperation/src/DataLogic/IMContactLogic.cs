@@ -237,8 +237,11 @@ namespace Valnetor.PCsKeeper.DataOperation.DataLogic
         {
             // Each pass loads the rows for the current ids and then recurses on their Pids,
             // climbing one level per query. It stops when a pass finds no rows, that is, when the
-            // Pids point at no stored contact.
+            // Pids point at no stored contact. A row already in the list (an ancestor that also
+            // matched, or that another branch reached) is not added again.
             var data =SQLiteHelper.QueryList<ApiContact>(SQLText.SelectInIMContacts, new { ids = ids });
+            var listed = list.Select(y => y.UserId).ToList();
+            data.RemoveAll(x => listed.Contains(x.UserId));
             if ( data.Count > 0 )
             {
                 list.AddRange(data);

@@ -66,17 +66,20 @@ namespace TcpWebSocketServer
         {
             // The keys are copied into a list first because removing entries while enumerating the
             // dictionary itself would throw. Keys are the same endpoint text as Session.IP, so at
-            // most one session matches.
-            List<string> keys = new List<string>(_sessions.Keys);
-            for (int i = 0; i < keys.Count; i++)
+            // most one session matches. The map is locked, as the receive callbacks change it.
+            lock (_sessions)
             {
-                if (_sessions[keys[i]].IP == IP)
+                List<string> keys = new List<string>(_sessions.Keys);
+                for (int i = 0; i < keys.Count; i++)
                 {
-                    //关闭socket
-                    _sessions[keys[i]].SockeClient.Close();
-                    _sessions[keys[i]].SockeClient.Dispose();
-                    //从连接列表中移除该会话
-                    _sessions.Remove(keys[i]);
+                    if (_sessions[keys[i]].IP == IP)
+                    {
+                        //关闭socket
+                        _sessions[keys[i]].SockeClient.Close();
+                        _sessions[keys[i]].SockeClient.Dispose();
+                        //从连接列表中移除该会话
+                        _sessions.Remove(keys[i]);
+                    }
                 }
             }
         }
@@ -90,11 +93,21 @@ namespace TcpWebSocketServer
         internal void Broadcast(string msg)
         {
             // The frame is built once, and the same bytes are written to each session in turn with
-            // a blocking Send on the caller's thread.
+            // a blocking Send on the caller's thread. A client that has gone is skipped, so the
+            // others still get the message.
             byte[] data = pkg(msg);
-            foreach (Session s in _sessions.Values)
+            lock (_sessions)
             {
-                s.SockeClient.Send(data, data.Length, SocketFlags.None);
+                foreach (Session s in _sessions.Values)
+                {
+                    try
+                    {
+                        s.SockeClient.Send(data, data.Length, SocketFlags.None);
+                    }
+                    catch (SocketException)
+                    {
+                    }
+                }
             }
         }
 
@@ -110,8 +123,9 @@ namespace TcpWebSocketServer
         {
             Socket socketListen = (Socket)ar.AsyncState;//获取监听Socket
 
-            // This buffer is stored in the Session and reused for every later receive, so a
-            // handshake or frame longer than 4096 bytes arrives over several callbacks.
+            // This buffer is stored in the Session for the first receive; each later receive gets
+            // a new one of the same size, so a handshake or frame longer than 4096 bytes arrives
+            // over several callbacks.
             byte[] arrClientRecBuffer = new byte[1024 * 4];//4K缓存
             try
             {
@@ -161,12 +175,24 @@ namespace TcpWebSocketServer
             if (recSocket == null || !_sessions.ContainsKey(clientIP)) return;
             try
             {
-                // EndReceive gives the byte count placed in the session buffer; the next receive
-                // is then started on that same buffer before this chunk is handled.
+                // EndReceive gives the byte count placed in the session buffer. No bytes means the
+                // client has closed the link: the socket is closed and the session dropped.
                 int length = recSocket.EndReceive(ar);//获取数据长度
+                if (length == 0)
+                {
+                    lock (_sessions)
+                    {
+                        _sessions.Remove(clientIP);
+                    }
+                    recSocket.Close();
+                    return;
+                }
+                // The next receive is started on a new buffer of the session before this chunk is
+                // handled, so it cannot overwrite the chunk.
                 byte[] buffer = _sessions[clientIP].buffer;
+                _sessions[clientIP].buffer = new byte[buffer.Length];
                 //建立新的缓冲区继续接收数据
-                recSocket.BeginReceive(buffer, 0, buffer.Length, SocketFlags.None, new AsyncCallback(ReceiveHandShark), recSocket);
+                recSocket.BeginReceive(_sessions[clientIP].buffer, 0, buffer.Length, SocketFlags.None, new AsyncCallback(ReceiveHandShark), recSocket);
                 // The raw text is used only to detect the handshake request.
                 string msg = Encoding.UTF8.GetString(buffer, 0, length);
 
@@ -198,7 +224,10 @@ namespace TcpWebSocketServer
                 // broadcasts skip this client.
                 recSocket.Disconnect(true);
                 Console.WriteLine(GS.Q("Valnetor.PCsKeeper.UpdateService.Logic.Tcp.ServerWebSockets.ReceiveHandShark4"), clientIP);
-                _sessions.Remove(clientIP);
+                lock (_sessions)
+                {
+                    _sessions.Remove(clientIP);
+                }
             }
         }
 
@@ -354,6 +383,19 @@ namespace TcpWebSocketServer
                 retunBytes[2] = (byte)(sendBytes.Length >> 8 & 0xFF);
                 retunBytes[3] = (byte)(sendBytes.Length & 0xFF);
                 Buffer.BlockCopy(sendBytes, 0, retunBytes, 4, sendBytes.Length);
+            }
+            else
+            {
+                retunBytes = new byte[sendBytes.Length + 10];
+                retunBytes[0] = (byte)0x81;
+                // Longer messages use the 127 marker followed by an eight-byte length, high
+                // byte first.
+                retunBytes[1] = 127;
+                for (int i = 0; i < 8; i++)
+                {
+                    retunBytes[9 - i] = (byte)((long)sendBytes.Length >> (8 * i) & 0xFF);
+                }
+                Buffer.BlockCopy(sendBytes, 0, retunBytes, 10, sendBytes.Length);
             }
             return retunBytes;//返回给浏览器
         }

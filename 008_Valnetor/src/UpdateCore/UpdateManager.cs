@@ -217,6 +217,8 @@ namespace UpdateCore
 
         void LaunchUpdate()
         {
+            // The password was needed only for the token; it is not written to the client's file.
+            Config.AppStartupParameter.PassWord = null;
             Public.ReadcOrReadFile.WriteFile(new DirectoryInfo(Config.BaseDirectory).Parent.FullName + LocalizedStrings.GetString(2332), new Public.Base64Crypt().Encode(Json.JsonConvert.SerializeObject(Config.AppStartupParameter)));
             Client.ProcessHelperer.StartUpdater(false);
             Public.TaskEx.Run(new Action(NotifyStarted));

@@ -269,10 +269,11 @@ namespace Valnetor.PCsKeeper.Logic.IM
             var result = new WebUtils().AcsGet<ApiResult<List<ApiAcsContact>>>(Config.GetAcsContacts + "ACS/Right/V1/ContactsNew", _useridDic, _ssoDic);
 
             // Only the flattened Data is copied; status and message fields from the web result are
-            // not carried over.
+            // not carried over. A failed call, or one without data, leaves Data null, and the
+            // caller's sync then reports Status 0.
             return new ApiResult<ApiContacts>()
             {
-                Data = ToApiContacts(result.Data)
+                Data = result?.Data == null ? null : ToApiContacts(result.Data)
             };
         }
 

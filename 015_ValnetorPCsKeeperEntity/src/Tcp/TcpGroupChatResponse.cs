@@ -1,9 +1,8 @@
 /*
  * Group chat packet that the server pushes to the client. It adds sender, group and message fields
  * to the TcpBaseResponse header, which supplies code, count, id and utc. msg is the body, type
- * selects how it is read, and istips marks a prompt rather than an ordinary message. stime is an
- * int here, while TcpSingleChatResponse and TcpMessageRecallResponse hold it as a long, so code
- * that compares times across packet types must widen it first.
+ * selects how it is read, and istips marks a prompt rather than an ordinary message. stime is in
+ * milliseconds and held as a long, as in TcpSingleChatResponse and TcpMessageRecallResponse.
  */
 namespace Valnetor.PCsKeeper.Entity.Tcp
 {
@@ -62,7 +61,7 @@ namespace Valnetor.PCsKeeper.Entity.Tcp
         /// <summary>
         /// 消息发送时间 时间戳
         /// </summary>
-        public int stime { get; set; }
+        public long stime { get; set; }
 
         /// <summary>
         /// 接收者头像

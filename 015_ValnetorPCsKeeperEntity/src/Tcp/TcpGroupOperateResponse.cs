@@ -25,7 +25,7 @@ namespace Valnetor.PCsKeeper.Entity.Tcp
  
         public string notice { get; set; }
 
-        public int stime { get; set; }
+        public long stime { get; set; }
 
         public string uid { get; set; }
     }

@@ -31,8 +31,11 @@ namespace Valnetor.PCsKeeper.UpdateService.Logic
             {
                 KillUpdateProcess();
             }
-            Create(new DirectoryInfo(Config.BaseDirectory).Parent.FullName + "//Valnetor.PCsKeeper.exe");
-            Config.IsStart = true;
+            // Only a program that was started counts as started.
+            if (Create(new DirectoryInfo(Config.BaseDirectory).Parent.FullName + "//Valnetor.PCsKeeper.exe"))
+            {
+                Config.IsStart = true;
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -61,7 +64,7 @@ namespace Valnetor.PCsKeeper.UpdateService.Logic
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static void Create(string procName)
+        private static bool Create(string procName)
         {
             try
             {
@@ -71,7 +74,9 @@ namespace Valnetor.PCsKeeper.UpdateService.Logic
                 ApiDefinitions.STARTUPINFO lpStartupInfo = new ApiDefinitions.STARTUPINFO();
                 // The startup structure must carry its own size before the call.
                 lpStartupInfo.cb = (uint) Marshal.SizeOf(lpStartupInfo);
-                ApiDefinitions.CreateProcessAsUser(hToken, procName, string.Empty, IntPtr.Zero, IntPtr.Zero, false, 0, IntPtr.Zero, null, ref lpStartupInfo, out lpProcessInformation);
+                // Without a console user the token stays empty and the launch fails; that failure
+                // is logged and returned.
+                bool created = ApiDefinitions.CreateProcessAsUser(hToken, procName, string.Empty, IntPtr.Zero, IntPtr.Zero, false, 0, IntPtr.Zero, null, ref lpStartupInfo, out lpProcessInformation);
                 if (lpProcessInformation.hProcess != IntPtr.Zero)
                 {
                     ApiDefinitions.CloseHandle(lpProcessInformation.hProcess);
@@ -85,12 +90,18 @@ namespace Valnetor.PCsKeeper.UpdateService.Logic
                 {
                     ApiDefinitions.CloseHandle(hToken);
                 }
+                if (!created)
+                {
+                    ErrorHelper.WriteLog("CreateUserError:" + procName);
+                }
+                return created;
             }
             catch (Exception exception)
             {
                 ErrorHelper.WriteLog("CreateUserError:" + procName);
                 UnhandledExceptionEventArgs e = new UnhandledExceptionEventArgs(exception, false);
                 ErrorHelper.CurrentDomain_UnhandledException(null, e);
+                return false;
             }
         }
 
